@@ -1,0 +1,430 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data;
+using GARDETOR.Common.Database.Query;
+using GARDETOR.Common.Database.Schema;
+
+namespace GARDETOR.Common.Database.Adapter
+{
+    using GARDETOR.Common.Database.ConnectionInformation;
+    using GARDETOR.Common.Database.Data;
+    using GARDETOR.Common.Database.MetaQuery;
+    using GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
+    using GARDETOR.Common.Core;
+    using GARDETOR.Global.Core;
+    using GARDETOR.Global.Database;
+    using GARDETOR.Global.Database.MetaQuery;
+    using GARDETOR.Common.Core.Licensing;
+
+    /// <summary>
+    /// Zakladni abstraktni trida databazoveho adapteru.
+    /// </summary>
+    internal abstract class ADatabaseAdapter : IBasic, IDatabaseAdapter
+    {
+        /// <summary>
+        /// Key under which Execute stores the SQL text on the returned table; UpdateTable reads it
+        /// back to rebuild the select command.
+        /// </summary>
+        const string ExtendedPropertyNameQuery = "Query";
+
+        #region Properties
+
+        private IBasicFrame _basicFrame = null;
+        /// <summary>
+        /// Created on first read; the setter merges the given frame into the existing one rather
+        /// than replacing it.
+        /// </summary>
+        public IBasicFrame BasicFrame
+        {
+            get
+            {
+                if (_basicFrame == null)
+                {
+                    _basicFrame = BasicFrameFactory.Create();
+                }
+                return _basicFrame;
+            }
+            set
+            {
+                this.BasicFrame.UpdateClass(value);
+            }
+        }
+
+        protected IConnectionInformation connectionInformation;
+        public IConnectionInformation ConnectionInformation
+        {
+            get { return connectionInformation; }
+        }
+
+        #endregion
+
+        protected IQueryFactory queryFactory;
+        protected DbProviderFactory providerFactory;
+
+        #region Konstruktory
+
+        /// <summary>
+        /// Throws before any other setup when licensing is not initialized, so no adapter exists
+        /// without it.
+        /// </summary>
+        public ADatabaseAdapter(IBasicFrame bf, IConnectionInformation ci, IQueryFactory queryFactory)
+        {
+            if (!AuthorizationManagerDefault.Initialized)
+                throw new AuthorizationException();
+
+            BasicFrame.UpdateClass(bf);
+
+            this.connectionInformation = ci;
+            this.queryFactory = queryFactory;
+
+            // The provider name must be registered with DbProviderFactories, otherwise
+            // construction fails here.
+            this.providerFactory = DbProviderFactories.GetFactory(connectionInformation.ProviderName);
+        }
+
+        #endregion
+
+        #region Metody
+        #region Abstract
+
+        public abstract List<IColumnSchema> GetColumnSchemas(string tableNameIncludingNamespace, out IColumnSchema[] primaryKey);
+
+        public abstract IDatabaseSchema GetDatabaseSchema();
+
+        public abstract IList<string> GetDataTableNames(string nameSpace);
+        public abstract IList<string> GetDataTableViewNames(string nameSpace);
+
+        public abstract ITableSchema GetDataTableSchema(string tableNameIncludingNamespace);
+
+        public abstract IColumnSchema GetColumnSchemaFromColumnSchemaTableRow(object columnSchemaTableRow);
+
+        public abstract Dictionary<IColumnIdentifier, IColumnIdentifier> GetForeignKeyColumnIdentifiers(string tableName);
+
+        #endregion
+
+        /// <summary>
+        /// The licensing check is repeated on every connection, not only at construction.
+        /// </summary>
+        private DbConnection GetConnection()
+        {
+            if(!AuthorizationManagerDefault.Initialized)
+                throw new AuthorizationException();
+
+            DbConnection connection = providerFactory.CreateConnection();
+            connection.ConnectionString = this.connectionInformation.ConnectionString;
+            return connection;
+        }
+
+        /// <summary>
+        /// Called after each connection is disposed, so subclasses can release provider state tied
+        /// to it.
+        /// </summary>
+        protected virtual void CleanUpAfterConnectionClosed()
+        {
+        }
+
+        protected virtual void OpenConnection(DbConnection connection)
+        {
+            connection.Open();
+        }
+
+        #region IDatabaseAdapter
+
+        #region Execute
+        public object Execute(IMetaQuery query)
+        {
+            string tableNameIncludingNamespace = null;
+
+            IStatement statement = query as IStatement;
+            // A table name is derived only for a statement with exactly one domain; otherwise it
+            // stays null and becomes empty later.
+            if (statement != null && statement.Domain != null && statement.Domain.Domains.Length == 1)
+            {
+                IParticleTableName particleTableName = statement.Domain.Domains[0] as IParticleTableName;
+                if (particleTableName != null)
+                {
+                    // Joins namespace and table with a dot, e.g. "sales" and "orders" give
+                    // "sales.orders"; without a namespace just "orders".
+                    tableNameIncludingNamespace = string.Format("{0}{1}{2}",
+                        !string.IsNullOrEmpty(particleTableName.NamespaceName) ? particleTableName.NamespaceName : "",
+                        !string.IsNullOrEmpty(particleTableName.NamespaceName) ? "." : "",
+                        particleTableName.TableName);
+                }
+                else
+                {
+                    // A single domain that is not a table name gives an empty name, not null.
+                    tableNameIncludingNamespace = "";
+                }
+            }
+            return this.Execute(this.queryFactory.Create(query), tableNameIncludingNamespace);
+        }
+
+        public object Execute(string query)
+        {
+            return this.Execute(query, null);
+        }
+
+        /// <summary>
+        /// Runs the query twice: first schema-only to get the provider's column schema table, then
+        /// a full fill.
+        /// </summary>
+        private DataTable Execute(string query, string tableNameIncludingNamespace)
+        {
+            DataTable dataTable = new DataTable();
+            DataTable schemaTable = null;
+
+            using (DbDataAdapter dataAdapter = providerFactory.CreateDataAdapter())
+            {
+                DbCommand dbCMD = providerFactory.CreateCommand();
+
+                using (DbConnection connection = GetConnection())
+                {
+                    OpenConnection(connection);
+
+                    dbCMD.Connection = connection;
+                    dbCMD.CommandText = query;
+
+                    // The schema-only reader must be closed before the adapter reuses the same
+                    // connection and command.
+                    DbDataReader reader = dbCMD.ExecuteReader(CommandBehavior.SchemaOnly);
+                    schemaTable = reader.GetSchemaTable();
+                    reader.Close();
+
+                    dataAdapter.SelectCommand = dbCMD;
+
+                    // Loads keys and column types first so the primary key exists before rows
+                    // arrive.
+                    dataAdapter.FillSchema(dataTable, SchemaType.Source);
+
+                    // Only a single-column key is made auto-incrementing, starting at 1; composite
+                    // keys are left as the provider reports them.
+                    if (dataTable.PrimaryKey != null && dataTable.PrimaryKey.Length == 1)
+                    {   //If the table data schema primary key is one column, then make it autoincreasment, and the AutoIncrementSeed will be self increasting
+                        dataTable.PrimaryKey[0].AutoIncrementSeed = 1;
+                        dataTable.PrimaryKey[0].AutoIncrement = true;
+                    }
+
+                    dataAdapter.Fill(dataTable);
+                }
+
+                // Runs after the connection has been disposed but before the adapter is.
+                CleanUpAfterConnectionClosed();
+            }
+
+            // Adds to the extended properties, so this must run only once per table.
+            dataTable.ExtendedProperties.Add(ExtendedPropertyNameQuery, query);
+            // Overwrites the table name with the derived name, or an empty string for raw queries.
+            WriteTableSchemaInformationInExtendedProperties(dataTable, tableNameIncludingNamespace, schemaTable);
+
+            return dataTable;
+        }
+
+        public int ExecuteNonQuery(string statement)
+        {
+            DbCommand dbCMD = providerFactory.CreateCommand();
+
+            int row = 0;
+            using (DbConnection connection = GetConnection())
+            {
+                OpenConnection(connection);
+
+                dbCMD.Connection = connection;
+                dbCMD.CommandText = statement;
+
+                row = dbCMD.ExecuteNonQuery();
+            }
+
+            CleanUpAfterConnectionClosed();
+
+            return row;
+        }
+
+        public int ExecuteNonQuery(IMetaQuery statement)
+        {
+            return this.ExecuteNonQuery(this.queryFactory.Create(statement));
+        }
+
+        /// <summary>
+        /// Default supplies no commands, so UpdateTable falls back to a command builder.
+        /// </summary>
+        protected virtual void GetUpdateCommands(DataTable dataTable, DbConnection connection, out DbCommand insertCommand, out DbCommand updateCommand, out DbCommand deleteCommand)
+        {
+            insertCommand = null;
+            updateCommand = null;
+            deleteCommand = null;
+        }
+        
+        /// <summary>
+        /// The table must come from Execute: its stored query is reused as the select command for
+        /// the command builder.
+        /// </summary>
+        public int UpdateTable(object dataTable)
+        {
+            DataTable dt = dataTable as DataTable;
+            string query = dt.ExtendedProperties[ExtendedPropertyNameQuery] as string;
+            using (DbDataAdapter dataAdapter = providerFactory.CreateDataAdapter())
+            {
+                DbCommand selectCommand = providerFactory.CreateCommand();
+                int updatedRows = 0;
+
+                using (DbConnection connection = GetConnection())
+                {
+                    OpenConnection(connection);
+
+                    selectCommand.Connection = connection;
+                    selectCommand.CommandText = query;
+
+                    dataAdapter.SelectCommand = selectCommand;
+
+                    DbCommand insertCommand;
+                    DbCommand updateCommand;
+                    DbCommand deleteCommand;
+                    GetUpdateCommands(dt, connection, out insertCommand, out updateCommand, out deleteCommand);
+                    // Custom commands are used only when all three are supplied; any null one
+                    // drops to the command builder.
+                    if (insertCommand != null && updateCommand != null && deleteCommand != null)
+                    {
+                        dataAdapter.InsertCommand = insertCommand;
+                        dataAdapter.UpdateCommand = updateCommand;
+                        dataAdapter.DeleteCommand = deleteCommand;
+                    }
+                    else
+                    {
+                        DbCommandBuilder commandBuilder = providerFactory.CreateCommandBuilder();
+                        // Square-bracket quoting is applied only for SQL Server 2005 workspaces;
+                        // other providers keep the builder's defaults.
+                        if (connectionInformation.WorkspaceTypeDatabase == WorkspaceTypeDatabase.SQLServer2005)
+                        {
+                            commandBuilder.QuotePrefix = "[";
+                            commandBuilder.QuoteSuffix = "]";
+                        }
+                        // Attaching the builder makes it generate insert, update and delete
+                        // commands from the select command during Update.
+                        commandBuilder.DataAdapter = dataAdapter;
+                    }
+
+                    updatedRows = dataAdapter.Update(dt);
+                }
+
+                CleanUpAfterConnectionClosed();
+
+                return updatedRows;
+            }
+        }
+
+        #endregion
+
+        #region GetDatabaseName
+
+        /// <summary>
+        /// Gets the name of the database.
+        /// </summary>
+        public string GetDatabaseName()
+        {
+            // The connection is opened so the provider reports its database name.
+            using (DbConnection connection = GetConnection())
+            {
+                OpenConnection(connection);
+                return connection.Database;
+            }
+        }
+
+        #endregion
+
+        #region GetDataTableSchema
+
+        protected DataTable ReadSchema(string collectionName)
+        {
+            return ReadSchema(collectionName, null);
+        }
+
+        /// <summary>
+        /// A null restriction array calls the overload without restrictions.
+        /// </summary>
+        protected DataTable ReadSchema(string collectionName, string[] restrictions)
+        {
+            DataTable schemaTable = null;
+
+            using (DbConnection connection = GetConnection())
+            {
+                OpenConnection(connection);
+
+                if (restrictions == null)
+                    schemaTable = connection.GetSchema(collectionName);
+                else
+                    schemaTable = connection.GetSchema(collectionName, restrictions);
+            }
+
+            CleanUpAfterConnectionClosed();
+
+            return schemaTable;
+        }
+
+        /// <summary>
+        /// Fetches at most one row of all columns, only to gain the column schema and extended
+        /// properties.
+        /// </summary>
+        protected DataTable GetDataTableForSchemaExtraction(string tableNameIncludingNameSpace)
+        {
+            IParticleTableName particleTableName = GetParticleTableName(tableNameIncludingNameSpace);
+
+            IParticleColumn particleColumn = ParticleFactory.CreateColumn("*", particleTableName);
+            IProjection projection = ProjectionFactory.Create(ProjectionModifier.TOP, 1, particleColumn);
+            IDomain domain = DomainFactory.Create(particleTableName);
+
+            IMetaQuery metaQuery = StatementFactory.CreateStatement(StatementKeyWord.SELECT, projection, domain, null, null, null);
+
+            return this.Execute(metaQuery) as DataTable;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Adds the foreign key map and per-column details; rows of the schema table without a
+        /// matching column are skipped.
+        /// </summary>
+        private void WriteTableSchemaInformationInExtendedProperties(DataTable dataTable, string tableNameIncludingNamespace, DataTable schemaTable)
+        {
+            if (dataTable == null)
+            {
+                return;
+            }
+            if (tableNameIncludingNamespace == null)
+            {
+                tableNameIncludingNamespace = "";
+            }
+            dataTable.TableName = tableNameIncludingNamespace;
+            dataTable.ExtendedProperties.Add("ForeignKeySourceDictionary", this.GetForeignKeyColumnIdentifiers(tableNameIncludingNamespace));
+            foreach (DataRow schemaTableRow in schemaTable.Rows)
+            {
+                IColumnSchema columnSchema = GetColumnSchemaFromColumnSchemaTableRow(schemaTableRow);
+                // Columns are matched by name, so a schema row renamed by the query finds no
+                // column and gets no details.
+                if (dataTable.Columns.Contains(columnSchema.ColumnIdentifier.ColumnName))
+                {
+                    DataColumn dataColumn = dataTable.Columns[columnSchema.ColumnIdentifier.ColumnName];
+                    dataColumn.ExtendedProperties.Add("AliasName", columnSchema.ColumnAlias);
+                    dataColumn.ExtendedProperties.Add("Description", columnSchema.Description);
+                    dataColumn.ExtendedProperties.Add("NumericPrecision", columnSchema.NumericPrecision);
+                    dataColumn.ExtendedProperties.Add("ScalePrecision", columnSchema.ScalePrecision);
+                    dataColumn.ExtendedProperties.Add("IsSystemColumn", columnSchema.IsSystemColumn);
+                    dataColumn.ExtendedProperties.Add("CharMaxLength", columnSchema.CharMaxLength);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns a particle table name for the (maybe namespace-suffixed) table name.
+        /// </summary>
+        public IParticleTableName GetParticleTableName(string tableName)
+        {
+            IParticleTableName particleTableName = ParticleFactory.CreateTable(tableName);
+            return particleTableName;
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+namespace GARDETOR.Common.Database.DotNET
+	{
+	/// <summary>
+	/// Table collection whose behaviour all comes from ADataTableCollectionDotNET.
+	/// </summary>
+	internal class DataTableCollectionDotNET : ADataTableCollectionDotNET
+		{
+		public DataTableCollectionDotNET(System.Data.DataTableCollection dataTableCollection)
+			: base(dataTableCollection)
+			{}
+		}
+	}

@@ -1,0 +1,11 @@
+namespace GARDETOR.Common.Core.Cryptography
+{
+    /// <summary>
+    /// Hash algorithms the factory can create.
+    /// </summary>
+    public enum HashAlgorithm
+    {
+        SHA256 = 0,
+        HMACSHA1_PBKDF2 = 1
+    }
+}

@@ -1,0 +1,12 @@
+namespace GARDETOR.Common.Core.Media
+{
+   /// <summary>
+   /// Png is the default value 0.
+   /// </summary>
+   public enum ImageFormat
+   {
+      Png,
+      Jpeg,
+      Bmp
+   }
+}

@@ -1,0 +1,16 @@
+namespace GARDETOR.Common.GIS.Cartography
+{
+    public interface IGroupLayer : ILayer
+    {
+        // Properties
+
+        ILayerCollection SubLayers
+        {
+            get;
+        }
+        ILayerCollection SubLayersFlat
+        {
+            get;
+        }
+    }
+}

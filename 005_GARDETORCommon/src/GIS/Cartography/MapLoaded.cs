@@ -1,0 +1,4 @@
+namespace GARDETOR.Common.GIS.Cartography
+{
+    public delegate void MapLoaded (IMap map);
+}

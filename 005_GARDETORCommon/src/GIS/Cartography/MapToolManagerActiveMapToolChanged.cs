@@ -1,0 +1,4 @@
+namespace GARDETOR.Common.GIS.Cartography
+{
+    public delegate void MapToolManagerActiveMapToolChanged (IMapTool mapTool, MapToolManagerActiveMapToolChangedReason reason);
+}

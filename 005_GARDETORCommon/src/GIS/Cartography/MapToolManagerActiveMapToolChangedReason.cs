@@ -1,0 +1,8 @@
+namespace GARDETOR.Common.GIS.Cartography
+{
+    public enum MapToolManagerActiveMapToolChangedReason
+    {
+        Activated,
+        Deactivated
+    }
+}

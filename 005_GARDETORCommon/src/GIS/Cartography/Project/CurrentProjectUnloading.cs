@@ -1,0 +1,4 @@
+namespace GARDETOR.Common.GIS.Cartography.Project
+{
+    public delegate void CurrentProjectUnloading (IProjectGIS project);
+}

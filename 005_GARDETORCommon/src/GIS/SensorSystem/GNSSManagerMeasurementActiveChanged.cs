@@ -1,0 +1,7 @@
+namespace GARDETOR.Common.GIS.SensorSystem
+{
+    /// <summary>
+    /// @cond DOC_HIDDEN
+    /// </summary>
+    public delegate void GNSSManagerMeasurementActiveChanged(bool active);
+}

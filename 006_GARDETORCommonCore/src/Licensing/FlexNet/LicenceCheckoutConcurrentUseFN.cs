@@ -1,0 +1,18 @@
+using System;
+using Core = GARDETOR.Common.Core;
+using Flex = GARDETOR.Common.Core.Licensing.FlexNet;
+
+namespace GARDETOR.Common.Core.Licensing.FlexNet
+{
+    internal class LicenceCheckoutConcurrentUseFN : Flex.ALicenceCheckoutFN
+    {
+        #region Constructors
+
+        public LicenceCheckoutConcurrentUseFN(GARDETOR.Common.Core.IBasicFrame bf, string featureName, Core.Licensing.IProductInfo productInfo, Core.Licensing.IProductKey productKey, System.Version productVersion, DateTime expirationDate, Flex.FlexNetAPI flexNetAPI)
+            : base(bf, featureName, productInfo, productKey, productVersion, Core.Licensing.LicenceType.ConcurrentUse, expirationDate, flexNetAPI)
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+namespace GARDETOR.Common.Core.Data
+{
+	public abstract class AMementoFactory
+	{
+		protected AMementoFactory()
+		{
+		}
+	}
+}

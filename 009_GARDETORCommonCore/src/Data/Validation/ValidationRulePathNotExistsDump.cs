@@ -1,0 +1,41 @@
+namespace GARDETOR.Common.Core.Data.Validation
+{
+    /// <summary>
+    /// Memento for <code>ValidationRulePathNotExists</code>.
+    /// </summary>
+    internal class ValidationRulePathNotExistsDump : AValidationRuleDump
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <code>ValidationRulePathNotExistsDump</code> class.
+        /// </summary>
+        /// <param name="toDump">
+        /// The to dump.
+        /// </param>
+        /// <param name="metaInformationLookUpTable">
+        /// The meta information look up table.
+        /// </param>
+        public ValidationRulePathNotExistsDump(object toDump, IMementoMetaInformationLookUpTable metaInformationLookUpTable)
+            : base(toDump, metaInformationLookUpTable)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <code>ValidationRulePathNotExistsDump</code> class.
+        /// </summary>
+        /// <param name="mementoPropertySetRepresentation">
+        /// The memento property set representation.
+        /// </param>
+        /// <param name="metaInformationLookUpTable">
+        /// The meta information look up table.
+        /// </param>
+        public ValidationRulePathNotExistsDump(
+            IPropertySet mementoPropertySetRepresentation, IMementoMetaInformationLookUpTable metaInformationLookUpTable)
+            : base(mementoPropertySetRepresentation, metaInformationLookUpTable)
+        {
+        }
+
+        #endregion
+    }
+}
