@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GARDETOR.Common.Core.FileSystem.Operation;
 
 namespace GARDETOR.Common.Core.FileSystem {
     public interface IPathFactory {

@@ -2,7 +2,6 @@ using System;
 
 using GARDETOR.Common.Core.Data.Validation;
 using GARDETOR.Common.Core.Security;
-using GARDETOR.Common.Database.Data.Serialization;
 
 namespace GARDETOR.Common.Database.Schema
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using GARDETOR.Common.Core.Data.Validation;
 using GARDETOR.Common.Core.Security;
-using GARDETOR.Common.Database.Data.Serialization;
 
 namespace GARDETOR.Common.Database.Schema
 {

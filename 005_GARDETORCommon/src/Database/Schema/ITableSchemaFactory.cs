@@ -1,7 +1,6 @@
 using System.Collections;
 
 using GARDETOR.Common.Database.Data;
-using GARDETOR.Common.Database.Data.Serialization;
 
 namespace GARDETOR.Common.Database.Schema
 {

@@ -1,4 +1,3 @@
-using GARDETOR.Common.GIS.Geometry.Clean;
 
 namespace GARDETOR.Common.GIS.Geometry
 {

@@ -1,3 +1,4 @@
+using System;
 using GARDETOR.Common.Core.Units;
 using GARDETOR.Common.GIS.CoordinateSystem;
 using GARDETOR.Common.GIS.Geometry;

@@ -1,0 +1,9 @@
+namespace GARDETOR.Common.Core.TaskManagement
+{
+    /// <summary>
+    /// A process started through the shell, without access to its streams.
+    /// </summary>
+    public interface IProcessShell : IProcess
+    {
+    }
+}

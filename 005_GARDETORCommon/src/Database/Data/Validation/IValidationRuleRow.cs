@@ -1,0 +1,11 @@
+using GARDETOR.Common.Core.Data.Validation;
+
+namespace GARDETOR.Common.Database.Data.Validation
+{
+    /// <summary>
+    /// A rule that validates a whole data row.
+    /// </summary>
+    public interface IValidationRuleRow : IValidationRule
+    {
+    }
+}
