@@ -2,10 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Print;
-using GARDETOR.Global.Core.Data;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Core
 {
@@ -178,7 +174,7 @@ namespace GARDETOR.Common.Core
             {
                 if (_comparerIntAsStringAscending == null)
                 {
-                    _comparerIntAsStringAscending = ComparerFactory.CreateIntAsStringAscending();
+                    _comparerIntAsStringAscending = Global.Core.Data.ComparerFactory.CreateIntAsStringAscending();
                 }
                 return _comparerIntAsStringAscending;
             }
@@ -536,7 +532,7 @@ namespace GARDETOR.Common.Core
             {
                 return false;
             }
-            if (ReflectionManager.ImplementsInterface(objType, typeof(IDictionary)))
+            if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(objType, typeof(IDictionary)))
             {
                 return true;
             }
@@ -567,7 +563,7 @@ namespace GARDETOR.Common.Core
             }
 
             // Array is also of type IEnumerable => check this before
-            if (objectType.IsArray || ReflectionManager.ImplementsInterface(objectType, typeof(System.Collections.IEnumerable)))
+            if (objectType.IsArray || Global.Core.Reflection.ReflectionManager.ImplementsInterface(objectType, typeof(System.Collections.IEnumerable)))
             {
                 return true;
             }
@@ -624,7 +620,7 @@ namespace GARDETOR.Common.Core
 
         public static string DictionaryToString(IDictionary dictionary)
         {
-            return DictionaryToString(dictionary, ", ", ": ", "[ ", " ]", null, false, true, Format.General);
+            return DictionaryToString(dictionary, ", ", ": ", "[ ", " ]", null, false, true, Global.Core.Print.Format.General);
         }
 
         /// <summary>
@@ -752,7 +748,7 @@ namespace GARDETOR.Common.Core
 
         public static string ListToString(IEnumerable list)
         {
-            return ListToString(list, ", ", "[ ", " ]", null, false, true, Format.General);
+            return ListToString(list, ", ", "[ ", " ]", null, false, true, Global.Core.Print.Format.General);
         }
 
         public static string ListToString(IEnumerable list, string delimiterString, string listStartString, string listEndString, string nullRepresentation, bool ignoreOverridenToString, bool recursive, Common.Core.Print.IPrintFormatInformation formatInformation)

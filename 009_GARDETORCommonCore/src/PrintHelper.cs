@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 
 using GARDETOR.Common.Core.Conversion;
-using GARDETOR.Global.Core.Reflection;
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.Print;
 using GARDETOR.Common.Core.Reflection;
@@ -33,7 +32,7 @@ namespace GARDETOR.Common.Core
             }
 
             Type type = obj.GetType();
-            TypeCodeGI typeCode = ReflectionManager.GetTypeCode(type);
+            TypeCodeGI typeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(type);
 
             if (NumericConversionHelper.IsNumericType(type) == true)
             {
@@ -119,7 +118,7 @@ namespace GARDETOR.Common.Core
                     default:
                     {
                         //falls's ein Datentyp eine eigene ToString-Methode hat werden diese verwendent ...
-                        IMethodInfo toStringMethod = ReflectionManager.GetMethodInfo(type, "ToString", (Type[])null);
+                        IMethodInfo toStringMethod = Global.Core.Reflection.ReflectionManager.GetMethodInfo(type, "ToString", (Type[])null);
 
                         // A type that overrides ToString wins over enumeration, so a collection
                         // with its own ToString is not listed element by element.

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Core
 {
@@ -10,7 +9,7 @@ namespace GARDETOR.Common.Core
         {
             // The copy silently does nothing until AuthorizationManagerDefault is initialized. No
             // exception is thrown and nothing is written.
-            if (AuthorizationManagerDefault.Initialized == false)
+            if (Global.Core.AuthorizationManagerDefault.Initialized == false)
             {
                 return;
             }

@@ -1,4 +1,3 @@
-using GARDETOR.Global.Core.FileSystem;
 using System;
 using System.IO;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.FileSystem
 {

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.FileSystem
 {
@@ -127,7 +126,7 @@ namespace GARDETOR.Common.Core.FileSystem
     }
     public IFilePath AppendFilePath(string relativeFilePath)
     {
-      IFilePath newFilePath = PathFactory.CreateFilePath(this, relativeFilePath);
+      IFilePath newFilePath = Global.Core.FileSystem.PathFactory.CreateFilePath(this, relativeFilePath);
       // Unlike AppendDirectoryPath, each separator is added, which makes the new path reprocess
       // and extract its own parameters.
       foreach (string s in ParameterSeparators)
@@ -209,12 +208,12 @@ namespace GARDETOR.Common.Core.FileSystem
       IList<string> datasetNames = new List<string>();
 
       // Files come first, then directories; a name present as both is listed twice.
-      foreach (IFilePath filePath in FileSystemManager.GetFiles(this, null, false))
+      foreach (IFilePath filePath in Global.Core.FileSystem.FileSystemManager.GetFiles(this, null, false))
       {
         datasetNames.Add(filePath.Name);
       }
       
-      foreach (IDirectoryPath directoryPath in FileSystemManager.GetDirectories(this, null, false))
+      foreach (IDirectoryPath directoryPath in Global.Core.FileSystem.FileSystemManager.GetDirectories(this, null, false))
       {
         datasetNames.Add(directoryPath.Name);
       }
@@ -267,13 +266,13 @@ namespace GARDETOR.Common.Core.FileSystem
       // error.
       if ((directoryPath != null) && (directoryPath.ParentDirectoryPath.Equals(this)))
       {
-        FileSystemManager.DeleteDirectory(directoryPath, false);
+        Global.Core.FileSystem.FileSystemManager.DeleteDirectory(directoryPath, false);
         return;
       }
       IFilePath filePath = dataset as IFilePath;
       if ((filePath != null) && (filePath.ParentDirectoryPath.Equals(this)))
       {
-        FileSystemManager.DeleteFile(filePath, false);
+        Global.Core.FileSystem.FileSystemManager.DeleteFile(filePath, false);
         return;
       }
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.FileSystem
 {

@@ -1,8 +1,4 @@
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Compression;
-using GARDETOR.Global.Core.FileSystem;
-using GARDETOR.Global.Core.TaskManagement;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -100,13 +96,13 @@ namespace GARDETOR.Common.Core.FileSystem
         public IList<IDirectoryPath> GetDirectories(IDirectoryPath directoryPath, string searchExpression, bool recursive)
         {
             string[] rawDirectoryPaths = FileSystemHelper.GetDirectories(directoryPath.RawPathCorrected, searchExpression, recursive);
-            return PathFactory.CreateDirectoryPathList(rawDirectoryPaths);
+            return Global.Core.FileSystem.PathFactory.CreateDirectoryPathList(rawDirectoryPaths);
         }
 
         public IList<IFilePath> GetFiles(IDirectoryPath directoryPath, string searchExpression, bool recursive)
         {
             string[] rawFilePaths = FileSystemHelper.GetFiles(directoryPath.RawPathCorrected, searchExpression, recursive);
-            IList<IFilePath> filePaths = PathFactory.CreateFilePathList(rawFilePaths);
+            IList<IFilePath> filePaths = Global.Core.FileSystem.PathFactory.CreateFilePathList(rawFilePaths);
             
             // Keeps only files whose extension (dot included) is exactly four characters when the
             // pattern ends in a three-letter extension and has a wildcard, e.g. "*.txt" drops
@@ -288,7 +284,7 @@ namespace GARDETOR.Common.Core.FileSystem
                 {
                     if (_openFiles.Contains(filePath))
                     {
-                        ThreadManager.Sleep(new TimeSpan(0, 0, 0, 0, 10));
+                        Global.Core.TaskManagement.ThreadManager.Sleep(new TimeSpan(0, 0, 0, 0, 10));
                     }
                     else
                     {
@@ -368,9 +364,9 @@ namespace GARDETOR.Common.Core.FileSystem
             switch (fileAccess)
             {
                 case FileAccessGI.Read:
-                    return CompressionHelper.GetGZipDecompressStream(resultStream);
+                    return Global.Core.Compression.CompressionHelper.GetGZipDecompressStream(resultStream);
                 case FileAccessGI.Write:
-                    return CompressionHelper.GetGZipCompressStream(resultStream);
+                    return Global.Core.Compression.CompressionHelper.GetGZipCompressStream(resultStream);
                 case FileAccessGI.ReadWrite:
                 default:
                     throw new NotSupportedException("Für einen compressed Stream muss der FileAccess eindeutig sein, entweder Read oder Write");
@@ -388,9 +384,9 @@ namespace GARDETOR.Common.Core.FileSystem
             switch (fileAccess)
             {
                 case FileAccessGI.Read:
-                    return CompressionHelper.GetGZipDecompressStream(resultStream);
+                    return Global.Core.Compression.CompressionHelper.GetGZipDecompressStream(resultStream);
                 case FileAccessGI.Write:
-                    return CompressionHelper.GetGZipCompressStream(resultStream);
+                    return Global.Core.Compression.CompressionHelper.GetGZipCompressStream(resultStream);
                 case FileAccessGI.ReadWrite:
                 default:
                     throw new NotSupportedException("Für einen compressed Stream muss der FileAccess eindeutig sein, entweder Read oder Write");

@@ -1,5 +1,4 @@
 using GARDETOR.Common.Core.FileSystem;
-using GARDETOR.Global.Core;
 using System;
 
 namespace GARDETOR.Common.Core.Media

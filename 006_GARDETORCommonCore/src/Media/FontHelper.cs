@@ -1,6 +1,5 @@
 using System;
 
-using GARDETOR.Global.Core;
 using SDP = System.Drawing;
 
 namespace GARDETOR.Common.Core.Media

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Reflection;
 
 using GARDETOR.Common.Core.FileSystem;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Media
 {
@@ -82,7 +80,7 @@ namespace GARDETOR.Common.Core.Media
             IFilePath imgPath = ImageHelper.CorrectImagePathExtension(destinationFilePath, imageFormat);
 
             if (!imgPath.ParentDirectoryPath.IsExisting)
-                FileSystemManager.CreateDirectory(imgPath.ParentDirectoryPath);
+                Global.Core.FileSystem.FileSystemManager.CreateDirectory(imgPath.ParentDirectoryPath);
 
             // The file is reopened from disk after saving, so the object returned reflects what
             // was actually written.

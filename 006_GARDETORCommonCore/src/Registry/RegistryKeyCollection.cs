@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Registry;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Registry;
 
 namespace GARDETOR.Common.Core.Registry
 {
@@ -55,7 +53,7 @@ namespace GARDETOR.Common.Core.Registry
                 // An existing subkey is returned through the indexer; otherwise a key object for
                 // the combined path is created, which need not exist in the registry yet.
                 if (Contains(registryKeyName)) return this[registryKeyName];
-                return RegistryFactory.CreateKey(Parent.RootKey, Parent.View, RegistryHelper.CombineKey(Parent.Key, registryKeyName));
+                return Global.Core.Registry.RegistryFactory.CreateKey(Parent.RootKey, Parent.View, RegistryHelper.CombineKey(Parent.Key, registryKeyName));
             }
         }
 
@@ -93,7 +91,7 @@ namespace GARDETOR.Common.Core.Registry
                             }
                             catch (Exception ex)
                             {
-                                BasicFrameDefault.EH.LogException(ex);
+                                Global.Core.BasicFrameDefault.EH.LogException(ex);
                             }
                             return new List<string>();
                         }
@@ -160,7 +158,7 @@ namespace GARDETOR.Common.Core.Registry
                     // that does not exist.
                     string newRegKeyName = RegistryHelper.CombineKey(Parent.Key, registryKeyName);
                     if (!RegistryHelper.ExistsKey(Parent.RootKey, Parent.View, newRegKeyName)) throw new RegistryKeyNotFoundException(Parent.RootKey, newRegKeyName);
-                    return RegistryFactory.CreateKey(Parent.RootKey, Parent.View, newRegKeyName);
+                    return Global.Core.Registry.RegistryFactory.CreateKey(Parent.RootKey, Parent.View, newRegKeyName);
                 }
             }
         }
@@ -231,13 +229,13 @@ namespace GARDETOR.Common.Core.Registry
             {
                 // The path is parent key plus item name, for example Parent.Key "Software\App" and
                 // item "Cfg" give "Software\App\Cfg" if CombineKey joins with a backslash.
-                IRegistryKey regKey = RegistryFactory.CreateKey(Parent.RootKey, Parent.View, RegistryHelper.CombineKey(Parent.Key, item.Name));
+                IRegistryKey regKey = Global.Core.Registry.RegistryFactory.CreateKey(Parent.RootKey, Parent.View, RegistryHelper.CombineKey(Parent.Key, item.Name));
 
                 // Opened with creation enabled so the new key exists before values and subkeys are
                 // written into it; a failure is only logged and the copying still goes ahead.
                 using (InternalRegistryKey ik = new InternalRegistryKey(regKey, false, true, regKey.View))
                 {
-                    if (ik == null || ik.Get == null) BasicFrameDefault.EH.LogException(new RegistryKeyNotFoundException(regKey.RootKey, regKey.Key));
+                    if (ik == null || ik.Get == null) Global.Core.BasicFrameDefault.EH.LogException(new RegistryKeyNotFoundException(regKey.RootKey, regKey.Key));
                     // Values are copied first, then each nested set is added recursively through
                     // the subkey collection.
                     foreach (IProperty property in item) ((ICollection<IProperty>)regKey).Add(property);
@@ -278,7 +276,7 @@ namespace GARDETOR.Common.Core.Registry
                     {
                         if (ik == null || ik.Get == null)
                         {
-                            BasicFrameDefault.EH.LogException(new RegistryKeyNotFoundException(Parent.RootKey, Parent.Key));
+                            Global.Core.BasicFrameDefault.EH.LogException(new RegistryKeyNotFoundException(Parent.RootKey, Parent.Key));
                             return 0;
                         }
 

@@ -3,8 +3,6 @@ using System;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Registry;
 using GARDETOR.Common.Core.Security;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Security;
 
 namespace GARDETOR.Common.Core.Registry
 {
@@ -212,7 +210,7 @@ namespace GARDETOR.Common.Core.Registry
         {
             get
             {
-                if (!SecurityAccessManagerClassMember.HasAccessToPropertyGettersCurrentUser(this))
+                if (!Global.Core.Security.SecurityAccessManagerClassMember.HasAccessToPropertyGettersCurrentUser(this))
                     throw new System.UnauthorizedAccessException();
 
                 // If there is no key, or the key does not exist, the locally cached value is
@@ -228,7 +226,7 @@ namespace GARDETOR.Common.Core.Registry
             }
             set
             {
-                if (!SecurityAccessManagerClassMember.HasAccessToPropertySettersCurrentUser(this))
+                if (!Global.Core.Security.SecurityAccessManagerClassMember.HasAccessToPropertySettersCurrentUser(this))
                     throw new System.UnauthorizedAccessException();
 
                 object oldValue = _internalValue;

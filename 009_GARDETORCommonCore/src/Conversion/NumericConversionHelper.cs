@@ -1,5 +1,4 @@
 using GARDETOR.Common.Core.Reflection;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Core.Conversion
 {
@@ -21,7 +20,7 @@ namespace GARDETOR.Common.Core.Conversion
       )
     {
       return
-        ReflectionManager.GetNumericType(
+        Global.Core.Reflection.ReflectionManager.GetNumericType(
             type
             )
           !=
@@ -33,7 +32,7 @@ namespace GARDETOR.Common.Core.Conversion
       )
     {
       return
-        ReflectionManager.GetNumericType(
+        Global.Core.Reflection.ReflectionManager.GetNumericType(
           type
           );
     }
@@ -43,7 +42,7 @@ namespace GARDETOR.Common.Core.Conversion
       )
     {
       return
-        ReflectionManager.GetNumericTypeUnified(
+        Global.Core.Reflection.ReflectionManager.GetNumericTypeUnified(
             GetNumericType(
                 type
                 )

@@ -1,7 +1,6 @@
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.Licensing;
 using GARDETOR.Common.Core.Reflection;
-using GARDETOR.Global.Core.FileSystem;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -593,17 +592,17 @@ namespace GARDETOR.Common.Core.Conversion
                 // from their construction propagates out of this Try method instead of returning
                 // false.
                 case TypeCodeGI.PathFile:
-                    value = PathFactory.CreateFilePath(valueRepresentation);
+                    value = Global.Core.FileSystem.PathFactory.CreateFilePath(valueRepresentation);
                     succeded = true;
                     break;
 
                 case TypeCodeGI.PathDirectory:
-                    value = PathFactory.CreateDirectoryPath(valueRepresentation);
+                    value = Global.Core.FileSystem.PathFactory.CreateDirectoryPath(valueRepresentation);
                     succeded = true;
                     break;
 
                 case TypeCodeGI.PathRoot:
-                    value = PathFactory.CreatePath(valueRepresentation);
+                    value = Global.Core.FileSystem.PathFactory.CreatePath(valueRepresentation);
                     succeded = true;
                     break;
 

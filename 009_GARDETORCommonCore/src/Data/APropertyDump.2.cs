@@ -1,5 +1,4 @@
 using System;
-using static GARDETOR.Global.Core.Reflection;
 namespace GARDETOR.Common.Core.Data
 {
     public abstract class APropertyDump<T> : APropertyDump, IProperty<T>
@@ -23,7 +22,7 @@ namespace GARDETOR.Common.Core.Data
             {
                 // A null stored value gives default(T), so value types never fail to unbox on
                 // null.
-                if (this.Value == null) return ReflectionManager.GetDefaultValue<T>();
+                if (this.Value == null) return Global.Core.Reflection.ReflectionManager.GetDefaultValue<T>();
                 return (T)this.Value;
             }
             set { this.Value = value; }

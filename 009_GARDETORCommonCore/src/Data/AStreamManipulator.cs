@@ -1,4 +1,3 @@
-using GARDETOR.Global.Core;
 using System.IO;
 using System.Text;
 

@@ -1,4 +1,3 @@
-using GARDETOR.Global.Core;
 using System;
 using System.Collections.Generic;
 
@@ -29,7 +28,7 @@ namespace GARDETOR.Common.Core.Data
             {
                 // This set holds reusable mementos, not a meta information entry, so it must not
                 // be turned into MementoMetaInformation.
-                if (propertySet.Name.Equals(Memento.MementoHelper.PropertySetNameReusableMementosForSubElements))
+                if (propertySet.Name.Equals(Global.Core.Memento.MementoHelper.PropertySetNameReusableMementosForSubElements))
                 {
                     reusableMementosRep = propertySet;
                     continue;
@@ -57,7 +56,7 @@ namespace GARDETOR.Common.Core.Data
         {
             foreach (IPropertySet reusableMementosPropertySetRep in reusableMementosRepresentation.PropertySets)
             {
-                IMemento reusableMemento = Memento.CreateMemento(reusableMementosPropertySetRep, this);
+                IMemento reusableMemento = Global.Core.Memento.CreateMemento(reusableMementosPropertySetRep, this);
                 // Duplicate set names throw ArgumentException from Dictionary.Add.
                 this.ReusableMementosForSubElements.Add(reusableMementosPropertySetRep.Name, reusableMemento);
             }
@@ -146,7 +145,7 @@ namespace GARDETOR.Common.Core.Data
         {
             get
             {
-                IProperty propertyMetaInformationID = mementoPropertySetRepresentation[Memento.MementoHelper.PropertyNameMetaInformationID];
+                IProperty propertyMetaInformationID = mementoPropertySetRepresentation[Global.Core.Memento.MementoHelper.PropertyNameMetaInformationID];
                 return this.GetMetaInformationByID((string)propertyMetaInformationID.Value, mementoPropertySetRepresentation.Name);
             }
         }
@@ -176,14 +175,14 @@ namespace GARDETOR.Common.Core.Data
         /// </summary>
         public IPropertySet GetLookUpTableRepresentation()
         {
-            IPropertySet metaInformationSet = Memento.MementoHelper.CreatePropertySet(Memento.MementoHelper.PropertySetNameMetaInformationLookUpTable);
+            IPropertySet metaInformationSet = Global.Core.Memento.MementoHelper.CreatePropertySet(Global.Core.Memento.MementoHelper.PropertySetNameMetaInformationLookUpTable);
             foreach (KeyValuePair<string, Data.IMementoMetaInformation> item in this._metaInformationDictionary1)
             {
                 IPropertySet metaInfoSet = item.Value.Representation;
                 metaInformationSet.PropertySets.Add(metaInfoSet);
             }
 
-            var reusableMementosSet = Memento.MementoHelper.CreatePropertySet(Memento.MementoHelper.PropertySetNameReusableMementosForSubElements);
+            var reusableMementosSet = Global.Core.Memento.MementoHelper.CreatePropertySet(Global.Core.Memento.MementoHelper.PropertySetNameReusableMementosForSubElements);
             metaInformationSet.PropertySets.Add(reusableMementosSet);
             foreach (KeyValuePair<string, IMemento> item in this.ReusableMementosForSubElements)
             {

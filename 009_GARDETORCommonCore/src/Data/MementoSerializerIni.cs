@@ -2,10 +2,6 @@ using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Data.Ini;
 using GARDETOR.Common.Core.Reflection;
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core;
-using static GARDETOR.Global.Core.Data;
-using static GARDETOR.Global.Core.Memento;
-using static GARDETOR.Global.Core.Reflection;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -70,8 +66,8 @@ namespace GARDETOR.Common.Core.Data
                 throw new NotSupportedException(String.Format(Exceptions.PropertySetConverterIniDocumentExeededMaxDepth, memento.GetType()));
             }
             Type mementoType = memento.GetType();
-            IList<IPropertyInfo> propertiesToIgnore = MementoManager.GetMementoPropertiesToIgnore(mementoType);
-            foreach (IPropertyInfo propertyInfo in ReflectionManager.GetProperties(mementoType))
+            IList<IPropertyInfo> propertiesToIgnore = Global.Core.Memento.MementoManager.GetMementoPropertiesToIgnore(mementoType);
+            foreach (IPropertyInfo propertyInfo in Global.Core.Reflection.ReflectionManager.GetProperties(mementoType))
             {
                 if (propertiesToIgnore.Contains(propertyInfo))
                 {
@@ -141,8 +137,8 @@ namespace GARDETOR.Common.Core.Data
         private void ConvertToMemento(IIniSection section, IMemento memento)
         {
             Type mementoType = memento.GetType();
-            IList<IPropertyInfo> propertiesToIgnore = MementoManager.GetMementoPropertiesToIgnore(mementoType);
-            foreach (IPropertyInfo propertyInfo in ReflectionManager.GetProperties(mementoType))
+            IList<IPropertyInfo> propertiesToIgnore = Global.Core.Memento.MementoManager.GetMementoPropertiesToIgnore(mementoType);
+            foreach (IPropertyInfo propertyInfo in Global.Core.Reflection.ReflectionManager.GetProperties(mementoType))
             {
                 if (propertiesToIgnore.Contains(propertyInfo))
                 {
@@ -186,7 +182,7 @@ namespace GARDETOR.Common.Core.Data
                     {
                         // The target type of an IProperty comes from its first generic argument,
                         // because the current value may be null or of a different type.
-                        Type[] genericArgs = ReflectionManager.GetGenericArguments(propertyInfo.PropertyType);
+                        Type[] genericArgs = Global.Core.Reflection.ReflectionManager.GetGenericArguments(propertyInfo.PropertyType);
                         if (genericArgs == null || genericArgs.Length == 0) throw new NotSupportedException("Property ist nicht generisch, es muss aber ein generisches Property sein, sonst kann Typ nicht bestimmt werden.");
                         propValue.Description = section[propValue.Name].Description;
                         propValue.Value = ConvertValueToObject(genericArgs[0], section[propValue.Name].Value);
@@ -195,7 +191,7 @@ namespace GARDETOR.Common.Core.Data
                     {
                         // A missing key is logged, not thrown, so one absent entry does not stop
                         // the rest of the load.
-                        BasicFrameDefault.EH.LogException(new NotImplementedException("Section " + section.Name + " hat keinen Eintrag für Property mit Namen " + propValue.Name + ". Wert in Memento wird nicht aktualisiert."));
+                        Global.Core.BasicFrameDefault.EH.LogException(new NotImplementedException("Section " + section.Name + " hat keinen Eintrag für Property mit Namen " + propValue.Name + ". Wert in Memento wird nicht aktualisiert."));
                     }
                     continue;
                 }
@@ -209,7 +205,7 @@ namespace GARDETOR.Common.Core.Data
                     }
                     else
                     {
-                        BasicFrameDefault.EH.LogException(new NotImplementedException("Section " + section.Name + " hat keinen Eintrag für PropertySet mit Namen " + propertyInfo.Name + ". Wert in Memento wird nicht aktualisiert."));
+                        Global.Core.BasicFrameDefault.EH.LogException(new NotImplementedException("Section " + section.Name + " hat keinen Eintrag für PropertySet mit Namen " + propertyInfo.Name + ". Wert in Memento wird nicht aktualisiert."));
                     }
                     continue;
                 }
@@ -222,7 +218,7 @@ namespace GARDETOR.Common.Core.Data
                 }
                 else
                 {
-                    BasicFrameDefault.EH.LogException(new NotImplementedException("Section " + section.Name + " hat keinen Eintrag für Property mit Namen " + propertyInfo.Name + ". Wert in Memento wird nicht aktualisiert."));
+                    Global.Core.BasicFrameDefault.EH.LogException(new NotImplementedException("Section " + section.Name + " hat keinen Eintrag für Property mit Namen " + propertyInfo.Name + ". Wert in Memento wird nicht aktualisiert."));
                 }
             }
         }
@@ -244,7 +240,7 @@ namespace GARDETOR.Common.Core.Data
             }
             if (value == null)
             {
-                TypeCodeGI valueTypeCode = ReflectionManager.GetTypeCode(targetType);
+                TypeCodeGI valueTypeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(targetType);
                 ParseHelper.TryParseToSpecificType(stringRepresentation, valueTypeCode, this.CultureInformation, out value);
             }
             if (value == null)

@@ -1,5 +1,3 @@
-using GARDETOR.Global.Core;
-using static GARDETOR.Global.Core.Data;
 using System;
 using System.Globalization;
 
@@ -33,14 +31,14 @@ namespace GARDETOR.Common.Core.Data
         public IMemento Deserialize(ISerializationStreamReader streamReader)
         {
             IPropertySet propertySet = _documentSerializer.Deserialize(streamReader);
-            IPropertySet metaInformationLookUpTableRepresentation = propertySet.PropertySets[Memento.MementoHelper.PropertySetNameMetaInformationLookUpTable];
+            IPropertySet metaInformationLookUpTableRepresentation = propertySet.PropertySets[Global.Core.Memento.MementoHelper.PropertySetNameMetaInformationLookUpTable];
             if (metaInformationLookUpTableRepresentation == null)
             {
                 throw new NotSupportedException(Resources.Exceptions.DeserializeMementoLookUpTableException);
             }
 
-            IMementoMetaInformationLookUpTable metaInformationLookUpTable = Memento.CreateMementoMetaInformationLookUpTable(metaInformationLookUpTableRepresentation);
-            return Memento.CreateMemento(propertySet, metaInformationLookUpTable);
+            IMementoMetaInformationLookUpTable metaInformationLookUpTable = Global.Core.Memento.CreateMementoMetaInformationLookUpTable(metaInformationLookUpTableRepresentation);
+            return Global.Core.Memento.CreateMemento(propertySet, metaInformationLookUpTable);
         }
 
         public void Serialize(ISerializationStreamWriter streamWriter, IMemento objectToSerialize)

@@ -1,4 +1,3 @@
-using static GARDETOR.Global.Core.TaskManagement;
 using System;
 
 namespace GARDETOR.Common.Core.Data
@@ -15,14 +14,14 @@ namespace GARDETOR.Common.Core.Data
         public ObjectThreadLifeTimeWatcherByThread(T watchedObject)
         {
             this._watchedObject = watchedObject;
-            this._threadID = ThreadFactory.CurrentThread.ManagedThreadID;
+            this._threadID = Global.Core.TaskManagement.ThreadFactory.CurrentThread.ManagedThreadID;
         }
 
         public bool ObjectExpired
         {
             get
             {
-                return !ThreadFactory.CurrentThread.ManagedThreadID.Equals(this._threadID);
+                return !Global.Core.TaskManagement.ThreadFactory.CurrentThread.ManagedThreadID.Equals(this._threadID);
             }
         }
 

@@ -2,8 +2,6 @@ using GARDETOR.Common.Core.Security;
 using System;
 using GARDETOR.Common.Core.TaskManagement;
 using System.Linq;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Reflection;
 using System.Xml.Serialization;
 using GARDETOR.Common.Core.Licensing;
 
@@ -46,7 +44,7 @@ namespace GARDETOR.Common.Core.Data
             {
                 if (((IProperty)this).Value == null)
                 {
-                    return ReflectionManager.GetDefaultValue<T>();
+                    return Global.Core.Reflection.ReflectionManager.GetDefaultValue<T>();
                 }
 
                 return (T)((IProperty)this).Value;

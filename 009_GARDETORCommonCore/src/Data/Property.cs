@@ -1,8 +1,6 @@
 using System;
 using GARDETOR.Common.Core.TaskManagement;
-using static GARDETOR.Global.Core.Security;
 using GARDETOR.Common.Core.Security;
-using static GARDETOR.Global.Core.Memento;
 
 namespace GARDETOR.Common.Core.Data
 {
@@ -73,7 +71,7 @@ namespace GARDETOR.Common.Core.Data
             {
                 // Throws UnauthorizedAccessException when the current user may not read; internal
                 // code reads _value directly.
-                if (!SecurityAccessManagerClassMember.HasAccessToPropertyGettersCurrentUser(this))
+                if (!Global.Core.Security.SecurityAccessManagerClassMember.HasAccessToPropertyGettersCurrentUser(this))
                 {
                     throw new System.UnauthorizedAccessException();
                 }
@@ -81,7 +79,7 @@ namespace GARDETOR.Common.Core.Data
             }
             set
             {
-                if (!SecurityAccessManagerClassMember.HasAccessToPropertySettersCurrentUser(this))
+                if (!Global.Core.Security.SecurityAccessManagerClassMember.HasAccessToPropertySettersCurrentUser(this))
                 {
                     throw new System.UnauthorizedAccessException();
                 }
@@ -153,7 +151,7 @@ namespace GARDETOR.Common.Core.Data
         {
             // Access rights are copied before the value is assigned, so the setter checks the new
             // rights.
-            SecurityAccessManagerClassMember.SetAccess(this, property);
+            Global.Core.Security.SecurityAccessManagerClassMember.SetAccess(this, property);
             Value = property.Value;
         }
 
@@ -202,10 +200,10 @@ namespace GARDETOR.Common.Core.Data
 
             // Stored mementos are turned back into originator objects before assignment, so
             // children are re-registered.
-            var newValue = MementoManager.ConvertToOriginator(property.Value);
+            var newValue = Global.Core.Memento.MementoManager.ConvertToOriginator(property.Value);
             this.SetValue(newValue);
 
-            SecurityAccessManagerClassMember.SetAccess(this, property);
+            Global.Core.Security.SecurityAccessManagerClassMember.SetAccess(this, property);
         }
 
         #endregion // IMementoOriginator Member

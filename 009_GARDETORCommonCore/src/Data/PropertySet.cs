@@ -4,9 +4,6 @@ using System.Linq;
 using System.Text;
 using GARDETOR.Common.Core.TaskManagement;
 using GARDETOR.Common.Core.Security;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Memento;
-using GARDETOR.Global.Core.Security;
 
 namespace GARDETOR.Common.Core.Data
 {
@@ -123,7 +120,7 @@ namespace GARDETOR.Common.Core.Data
                     {
                         // Access settings of the replaced property are carried over to the new one
                         // before the old one is removed.
-                        SecurityAccessManagerClassMember.SetAccess(value, this[propertyName]);
+                        Global.Core.Security.SecurityAccessManagerClassMember.SetAccess(value, this[propertyName]);
                         Remove(propertyName);
                     }
                     Add(value);
@@ -418,7 +415,7 @@ namespace GARDETOR.Common.Core.Data
             foreach (IMemento childMemento in propertySetMemento)
             {
                 // Each child snapshot is turned back into a live property before it is added.
-                this.Add((IProperty)MementoManager.ConvertToOriginator(childMemento));
+                this.Add((IProperty)Global.Core.Memento.MementoManager.ConvertToOriginator(childMemento));
             }
 
             ((IMementoOriginator)PropertySets).SetMemento((IMemento)propertySetMemento.PropertySets);

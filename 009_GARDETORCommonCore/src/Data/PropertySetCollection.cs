@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Memento;
 
 namespace GARDETOR.Common.Core.Data
 {
@@ -250,7 +248,7 @@ namespace GARDETOR.Common.Core.Data
             foreach (IMemento childMemento in propertySetCollectionMemento)
             {
                 // Each child snapshot is turned back into a live set before it is added.
-                this.Add((IPropertySet)MementoManager.ConvertToOriginator(childMemento));
+                this.Add((IPropertySet)Global.Core.Memento.MementoManager.ConvertToOriginator(childMemento));
             }
         }
 

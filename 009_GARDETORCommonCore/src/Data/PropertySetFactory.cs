@@ -1,8 +1,6 @@
 using System;
-using GARDETOR.Global.Core.Reflection;
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Licensing;
-using GARDETOR.Global.Core;
 using GARDETOR.Common.Core.Licensing.Products;
 
 namespace GARDETOR.Common.Core.Data
@@ -35,16 +33,16 @@ namespace GARDETOR.Common.Core.Data
             if (_authorizationManager.Initialized == false) return null;
             // Generic arguments are read before the type is swapped, so they come from the type
             // that was passed in.
-            Type[] genericPropertyObjectArguments = ReflectionManager.GetGenericArguments(genericPropertyType);
+            Type[] genericPropertyObjectArguments = Global.Core.Reflection.ReflectionManager.GetGenericArguments(genericPropertyType);
 
             // we need to switch from IProperty<T> to Property<T>
             if (genericPropertyType.AssemblyQualifiedName.Contains("Data.IProperty"))
             {
                 // An interface type is mapped to its concrete class by renaming the
                 // assembly-qualified name, so it can be instantiated.
-                genericPropertyType = ReflectionManager.GetType(genericPropertyType.AssemblyQualifiedName.Replace("Data.IProperty", "Data.Property"));
+                genericPropertyType = Global.Core.Reflection.ReflectionManager.GetType(genericPropertyType.AssemblyQualifiedName.Replace("Data.IProperty", "Data.Property"));
             }
-            return (IProperty)ReflectionManager.CreateGenericObject(genericPropertyType, genericPropertyObjectArguments);
+            return (IProperty)Global.Core.Reflection.ReflectionManager.CreateGenericObject(genericPropertyType, genericPropertyObjectArguments);
         }
 
         public IProperty CreateProperty(String name, Object value, String description)

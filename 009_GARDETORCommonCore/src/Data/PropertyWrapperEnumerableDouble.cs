@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GARDETOR.Common.Core.Conversion;
-using GARDETOR.Global.Core;
 using GARDETOR.Common.Core.Data;
 
 namespace GARDETOR.Common.Core.Data

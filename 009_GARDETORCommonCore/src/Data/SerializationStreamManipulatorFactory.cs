@@ -5,7 +5,6 @@ using System.Text;
 
 using GARDETOR.Common.Core.Licensing;
 using GARDETOR.Common.Core.Security;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Core.Data
 {

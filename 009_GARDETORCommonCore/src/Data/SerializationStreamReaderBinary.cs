@@ -1,7 +1,6 @@
 using System.IO;
 using System.Text;
 
-using GARDETOR.Global.Core.Data;
 
 namespace GARDETOR.Common.Core.Data
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.Core.Data
 {
@@ -36,7 +35,7 @@ namespace GARDETOR.Common.Core.Data
 
             while (running)
             {
-                ThreadManager.Sleep(waitingTimeSpan);
+                Global.Core.TaskManagement.ThreadManager.Sleep(waitingTimeSpan);
 
                 // Ends the loop only when the stream reports it can neither read nor write.
                 running = this.Stream.CanRead || this.Stream.CanWrite;

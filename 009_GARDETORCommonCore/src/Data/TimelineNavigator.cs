@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Core.Data
 {
@@ -54,7 +53,7 @@ namespace GARDETOR.Common.Core.Data
                         return this._items[this.CurrentItemIndex];
 
                     // Default of T when nothing is current.
-                    return ReflectionManager.GetDefaultValue<T>();
+                    return Global.Core.Reflection.ReflectionManager.GetDefaultValue<T>();
                 }
             }
         }
@@ -209,7 +208,7 @@ namespace GARDETOR.Common.Core.Data
                 {
                     this._items.Clear();
                     // Fires only when there were items to clear.
-                    this.FireChanged(ReflectionManager.GetDefaultValue<T>(), TimelineNavigatorChangeReason.Cleared, -1);    // Kein Element gewählt, daher -1
+                    this.FireChanged(Global.Core.Reflection.ReflectionManager.GetDefaultValue<T>(), TimelineNavigatorChangeReason.Cleared, -1);    // Kein Element gewählt, daher -1
                 }
             }
         }
@@ -227,7 +226,7 @@ namespace GARDETOR.Common.Core.Data
                     this._items.Clear();
                     this._items.Add(element);
 
-                    this.FireChanged(ReflectionManager.GetDefaultValue<T>(), TimelineNavigatorChangeReason.Reset, 0);    // Einziges Element gewählt
+                    this.FireChanged(Global.Core.Reflection.ReflectionManager.GetDefaultValue<T>(), TimelineNavigatorChangeReason.Reset, 0);    // Einziges Element gewählt
                 }
             }
         }

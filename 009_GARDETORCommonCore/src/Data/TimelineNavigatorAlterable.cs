@@ -1,5 +1,4 @@
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Core.Data
 {

@@ -3,8 +3,6 @@ using GARDETOR.Common.Core.Cryptography;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Licensing;
 using static GARDETOR.Global.Core;
-using static GARDETOR.Global.Core.Cryptography;
-using static GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.FileSystem {
   /// <summary>
@@ -49,7 +47,7 @@ namespace GARDETOR.Common.Core.FileSystem {
     private static IHashAlgorithm SHA256 {
       get {
         if (_sha256 == null) {
-          _sha256 = HashAlgorithmFactory.Create(HashAlgorithm.Sha256);
+          _sha256 = Global.Core.Cryptography.HashAlgorithmFactory.Create(HashAlgorithm.Sha256);
         }
 
         return _sha256;
@@ -63,7 +61,7 @@ namespace GARDETOR.Common.Core.FileSystem {
         return null;
       }
 
-      var fileInfo = FileSystemItemInfoFactory.Create(filePath);
+      var fileInfo = Global.Core.FileSystem.FileSystemItemInfoFactory.Create(filePath);
 
       byte[] fileHash = null;
       // ReadWrite sharing lets the file be hashed while another writer holds it open.

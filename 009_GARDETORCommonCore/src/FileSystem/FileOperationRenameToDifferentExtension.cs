@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using static GARDETOR.Global.Core;
-using static GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.FileSystem {
   /// <summary>
@@ -45,7 +44,7 @@ namespace GARDETOR.Common.Core.FileSystem {
 
       // Files smaller than a positive threshold are left untouched; e.g. threshold 1000 skips a
       // 999-byte file.
-      if (_fileSizeThreshold > 0 && _fileSizeThreshold > FileSystemItemInfoFactory.Create(retval).Size) {
+      if (_fileSizeThreshold > 0 && _fileSizeThreshold > Global.Core.FileSystem.FileSystemItemInfoFactory.Create(retval).Size) {
         return retval;
       }
 
@@ -53,14 +52,14 @@ namespace GARDETOR.Common.Core.FileSystem {
 
       // Copy then delete stands in for a rename; a failed copy throws before the original is
       // touched.
-      FileSystemManager.CopyFile(retval, toPath, true);
+      Global.Core.FileSystem.FileSystemManager.CopyFile(retval, toPath, true);
 
       try {
-        FileSystemManager.DeleteFile(retval, false);
+        Global.Core.FileSystem.FileSystemManager.DeleteFile(retval, false);
       }
       catch {
         try {
-          FileSystemManager.OpenFile(retval, FileModeGI.Truncate, FileAccessGI.Write, FileShareGI.ReadWrite).Dispose();
+          Global.Core.FileSystem.FileSystemManager.OpenFile(retval, FileModeGI.Truncate, FileAccessGI.Write, FileShareGI.ReadWrite).Dispose();
         }
         catch {
           BasicFrameDefault.EH.LogException(new Exception("FileOperationRenameToDifferentExtension: OrginalDatei '" + retval + "' konnte nicht geloescht oder getruncated werden."));

@@ -1,5 +1,4 @@
 using static GARDETOR.Global.Core;
-using static GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.FileSystem {
   /// <summary>
@@ -45,7 +44,7 @@ namespace GARDETOR.Common.Core.FileSystem {
           try {
             // The backup replaces the extension with .bak next to the original and overwrites an
             // older backup; a failed backup is only logged.
-            FileSystemManager.CopyFile(retval, PathFactory.CreateFilePath(retval.ParentDirectoryPath, retval.NameWithoutExtension + ".bak"), true);
+            Global.Core.FileSystem.FileSystemManager.CopyFile(retval, Global.Core.FileSystem.PathFactory.CreateFilePath(retval.ParentDirectoryPath, retval.NameWithoutExtension + ".bak"), true);
           }
           catch {
             BasicFrameDefault.EH.LogException(new System.Exception("FileOperationUseNextOpenableFileName: OrginalDatei '" + retval + "' konnte nicht gebackupt werden."));
@@ -57,11 +56,11 @@ namespace GARDETOR.Common.Core.FileSystem {
             // If deleting fails, for example because the file is still open, truncating to zero
             // length empties it instead; if both fail the error is only logged and the full file
             // remains.
-            FileSystemManager.DeleteFile(retval, false);
+            Global.Core.FileSystem.FileSystemManager.DeleteFile(retval, false);
           }
           catch {
             try {
-              FileSystemManager.OpenFile(retval, FileModeGI.Truncate, FileAccessGI.Write, FileShareGI.ReadWrite).Dispose();
+              Global.Core.FileSystem.FileSystemManager.OpenFile(retval, FileModeGI.Truncate, FileAccessGI.Write, FileShareGI.ReadWrite).Dispose();
             }
             catch {
               BasicFrameDefault.EH.LogException(new System.Exception("FileOperationUseNextOpenableFileName: OrginalDatei '" + retval + "' konnte nicht geloescht oder getruncated werden."));

@@ -2,7 +2,6 @@ using System;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Licensing;
 using static GARDETOR.Global.Core;
-using static GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Core.FileSystem {
   /// <summary>
@@ -23,7 +22,7 @@ namespace GARDETOR.Common.Core.FileSystem {
 
       // Only IPath memento types are handled; for any other type Result is left for other
       // handlers.
-      if (ReflectionManager.ImplementsInterface(args.MementoType, typeof(IPath))) {
+      if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(args.MementoType, typeof(IPath))) {
         createdMemento = CreatePath(args);
       }
 
@@ -70,15 +69,15 @@ namespace GARDETOR.Common.Core.FileSystem {
       // The originator type recorded for the property set decides which dump class is restored.
       var t = args.MetaInformationLookUpTable[args.PropertySetRepresentation].Originator;
 
-      if (ReflectionManager.ImplementsInterface(t, typeof(IFilePath))) {
+      if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(t, typeof(IFilePath))) {
         return new FilePathDump(args.PropertySetRepresentation, args.MetaInformationLookUpTable);
       }
 
-      if (ReflectionManager.ImplementsInterface(t, typeof(IDirectoryPath))) {
+      if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(t, typeof(IDirectoryPath))) {
         return new DirectoryPathDump(args.PropertySetRepresentation, args.MetaInformationLookUpTable);
       }
 
-      if (ReflectionManager.ImplementsInterface(t, typeof(IPath))) {
+      if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(t, typeof(IPath))) {
         return new UndefinedPathDump(args.PropertySetRepresentation, args.MetaInformationLookUpTable);
       }
 

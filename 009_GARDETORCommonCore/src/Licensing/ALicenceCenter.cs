@@ -2,7 +2,6 @@ using System;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Licensing.IXVIVIO;
 using GARDETOR.Common.Core.FileSystem;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Core.Licensing {
 	/// <summary>
@@ -31,7 +30,7 @@ namespace GARDETOR.Common.Core.Licensing {
 			BasicFrame = bf;
 
 			// Construction fails unless the authorization manager has been initialized first.
-			initialized = AuthorizationManagerDefault.Initialized;
+			initialized = Global.Core.AuthorizationManagerDefault.Initialized;
 			if(!initialized) {
 				// Initialisierung fehlt -> Nutzung nicht möglich, bzw unsicher
 				throw new Exception(GARDETOR.Common.Core.Resources.Exceptions.LicenceCenter_Error1);
@@ -49,7 +48,7 @@ namespace GARDETOR.Common.Core.Licensing {
 		public IBasicFrame BasicFrame {
 			get {
 				if(_basicFrame == null) {
-					_basicFrame = BasicFrameFactory.Create();
+					_basicFrame = Global.Core.BasicFrameFactory.Create();
 				}
 				return _basicFrame;
 			}

@@ -1,9 +1,6 @@
 using System;
 
 using GARDETOR.Common.Core.Registry;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Registry;
-using GARDETOR.Global.Core.TaskManagement;
 using GARDETOR.Common.Core.TaskManagement;
 
 namespace GARDETOR.Common.Core.Licensing
@@ -20,7 +17,7 @@ namespace GARDETOR.Common.Core.Licensing
             {
                 // Created on first read, so a setter call also creates the frame before handing
                 // the value to UpdateClass.
-                if (this._basicFrame == null) { this._basicFrame = BasicFrameFactory.Create(); }
+                if (this._basicFrame == null) { this._basicFrame = Global.Core.BasicFrameFactory.Create(); }
                 return this._basicFrame;
             }
             set
@@ -112,15 +109,15 @@ namespace GARDETOR.Common.Core.Licensing
             if (daysLeft > this._showLicenceExpirationDateThreshold) { return; }
             // The last shown count is kept per user under the company and product key, so the
             // notice survives a restart.
-            IRegistryKey key = RegistryFactory.CreateKey(RootKey.CurrentUser, RegistryKeyView.Default, @"Software\" + this.BasicFrame.CompanyName + "\\" + this.BasicFrame.ProductName);
+            IRegistryKey key = Global.Core.Registry.RegistryFactory.CreateKey(RootKey.CurrentUser, RegistryKeyView.Default, @"Software\" + this.BasicFrame.CompanyName + "\\" + this.BasicFrame.ProductName);
             // Reading with the (int) cast assumes the value was written as a DWord by this method.
-            IRegistryValue showExpirationDateValue = RegistryFactory.CreateValue(key, "ShowExpirationDate", RegistryValueKindGI.DWord);
+            IRegistryValue showExpirationDateValue = Global.Core.Registry.RegistryFactory.CreateValue(key, "ShowExpirationDate", RegistryValueKindGI.DWord);
             // wenn nicht schon angezeigt wurde
             if (showExpirationDateValue.Exists && daysLeft == (int)showExpirationDateValue.Value) { return; }
             // Wert in Registry aktuelle Anzahl speichern, damit nach Neustart, wenn immer noch im Thresholdereich, nicht nochmal alle Tage angezeigt wird
             showExpirationDateValue.Value = daysLeft;
             // wenn nicht schon angezigt wurde, Timer starten
-            this._showLicenceExpirationDateTimer = TimerFactory.Create(FireShowLicenceExpirationDate, new TimeSpan(100), new TimeSpan(1, 0, 0, 0), daysLeft); // 1. Feuern sofort, Frequenz 1X pro Tag (1 Day)
+            this._showLicenceExpirationDateTimer = Global.Core.TaskManagement.TimerFactory.Create(FireShowLicenceExpirationDate, new TimeSpan(100), new TimeSpan(1, 0, 0, 0), daysLeft); // 1. Feuern sofort, Frequenz 1X pro Tag (1 Day)
         }
 
         /// <summary>
@@ -142,7 +139,7 @@ namespace GARDETOR.Common.Core.Licensing
                 floatingTimeTillRevocation = this._expirationDate - DateTime.Now;
             }
             // A period of -1 tick makes the timer fire only once.
-            this._expirationTimer = TimerFactory.Create(timer_Elapsed, floatingTimeTillRevocation, new TimeSpan(-1), null);
+            this._expirationTimer = Global.Core.TaskManagement.TimerFactory.Create(timer_Elapsed, floatingTimeTillRevocation, new TimeSpan(-1), null);
         }
 
         /// <summary>

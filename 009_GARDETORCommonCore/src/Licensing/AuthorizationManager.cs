@@ -1,6 +1,5 @@
 using System;
 
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Core.Licensing
 {
@@ -16,7 +15,7 @@ namespace GARDETOR.Common.Core.Licensing
             try
             {
                 if (this.initialized) { return true; }
-                return ReflectionManager.IsAuthorizedGIApplication;
+                return Global.Core.Reflection.ReflectionManager.IsAuthorizedGIApplication;
             }
             catch
             {

@@ -1,4 +1,3 @@
-using GARDETOR.Global.Core.Licensing.IXVIVIO;
 
 namespace GARDETOR.Common.Core.Licensing
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using GARDETOR.Global.Core.Licensing.IXVIVIO;
 
 namespace GARDETOR.Common.Core.Licensing
 {

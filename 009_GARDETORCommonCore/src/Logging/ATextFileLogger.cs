@@ -1,5 +1,4 @@
 using GARDETOR.Common.Core.FileSystem;
-using GARDETOR.Global.Core.FileSystem;
 using System;
 using System.IO;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using GARDETOR.Common.Core.FileSystem;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Logging {
     /// <summary>
@@ -43,7 +42,7 @@ namespace GARDETOR.Common.Core.Logging {
             if (filePath.Equals("")) {
                 _loggerFilePath = DebugMode.DebugDirectory.AppendFilePath(_debugLoggerFileNameStandard);
             } else {
-                _loggerFilePath = PathFactory.CreateFilePath(filePath);
+                _loggerFilePath = Global.Core.FileSystem.PathFactory.CreateFilePath(filePath);
             }
             
             // Uses the next file name that can be opened, so another process holding the file does

@@ -1,5 +1,4 @@
 using GARDETOR.Common.Core.FileSystem;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Logging {
 	public static class LoggerFactory {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using GARDETOR.Common.Core.FileSystem;
-using GARDETOR.Global.Core.FileSystem;
 using System.Text;
 using System.Collections.Generic;
 
@@ -75,7 +74,7 @@ namespace GARDETOR.Common.Core.Logging {
             // The parent directory is created only when its volume exists; otherwise OpenStream
             // fails on the missing folder.
             if (!this.file.ParentDirectoryPath.IsExisting && this.file.ParentDirectoryPath.IsVolumeExisting) {
-                FileSystemManager.CreateDirectory(this.file.ParentDirectoryPath);
+                Global.Core.FileSystem.FileSystemManager.CreateDirectory(this.file.ParentDirectoryPath);
             }
             this.OpenStream();
         }
@@ -195,7 +194,7 @@ namespace GARDETOR.Common.Core.Logging {
                 if (this._opened)
                     return;
                 this._opened = true;
-                this._fileStream = FileSystemManager.OpenFile(file, FileModeGI.OpenOrCreate, FileAccessGI.Write, FileShareGI.Read);
+                this._fileStream = Global.Core.FileSystem.FileSystemManager.OpenFile(file, FileModeGI.OpenOrCreate, FileAccessGI.Write, FileShareGI.Read);
                 this._streamWriter = new StreamWriter(this._fileStream, Encoding.UTF8); 
                 this._streamWriter.AutoFlush = true;
             }

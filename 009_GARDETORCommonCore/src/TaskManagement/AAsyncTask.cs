@@ -1,8 +1,6 @@
 using System;
 using GARDETOR.Common.Core.Resources;
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.Core.TaskManagement
 {
@@ -130,7 +128,7 @@ namespace GARDETOR.Common.Core.TaskManagement
             // Status is set to Running before the thread starts so that a cancel arriving in
             // between still finds a running task.
             _taskStatus = TaskStatus.Running;
-            executeThread = ThreadFactory.Create(ExecuteAsyncDoWork, _apartmentState, true);
+            executeThread = Global.Core.TaskManagement.ThreadFactory.Create(ExecuteAsyncDoWork, _apartmentState, true);
             executeThread.Start();
         }
 
@@ -197,11 +195,11 @@ namespace GARDETOR.Common.Core.TaskManagement
             }
             catch (Exception ex)
             {
-                if (ThreadManager.IsThreadAbortException(ex))
+                if (Global.Core.TaskManagement.ThreadManager.IsThreadAbortException(ex))
                 {
                     // Resets the abort so the finally block can still run to the end and report
                     // the cancellation.
-                    ThreadManager.ResetAbort();
+                    Global.Core.TaskManagement.ThreadManager.ResetAbort();
                     executeAsyncResult.TaskResultType = TaskResultType.Canceled;
                     executeAsyncResult.Results = ex;
                 }

@@ -1,7 +1,6 @@
 using System;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Core.TaskManagement
 {
@@ -21,7 +20,7 @@ namespace GARDETOR.Common.Core.TaskManagement
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
                 return _basicFrame;
             }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.Core.TaskManagement
 {
@@ -43,7 +41,7 @@ namespace GARDETOR.Common.Core.TaskManagement
                 {
                     if (_basicFrame == null)
                     {
-                        _basicFrame = BasicFrameFactory.Create();
+                        _basicFrame = Global.Core.BasicFrameFactory.Create();
                     }
                     return _basicFrame;
                 }
@@ -104,7 +102,7 @@ namespace GARDETOR.Common.Core.TaskManagement
                         {
                             // Skips the calling thread so a distribution thread cancelling
                             // everything does not abort itself.
-                            if (key == ThreadFactory.CurrentThread.ManagedThreadID)
+                            if (key == Global.Core.TaskManagement.ThreadFactory.CurrentThread.ManagedThreadID)
                             {
                                 continue;
                             }
@@ -136,7 +134,7 @@ namespace GARDETOR.Common.Core.TaskManagement
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
                 return _basicFrame;
             }
@@ -206,7 +204,7 @@ namespace GARDETOR.Common.Core.TaskManagement
             }
             // The thread is registered and its parameters stored before Start so it finds its own
             // entry.
-            var thread = ThreadFactory.Create(DoDistribution, ApartmentStateGI.STA, true);
+            var thread = Global.Core.TaskManagement.ThreadFactory.Create(DoDistribution, ApartmentStateGI.STA, true);
             if (_asyncThreadController == null)
             {
                 // Reached when cancellation cleared the controller after the flag check above.
@@ -232,7 +230,7 @@ namespace GARDETOR.Common.Core.TaskManagement
                 return;
             }
 
-            SetParameters(ThreadFactory.CurrentThread, eventParameters, toInvoke);
+            SetParameters(Global.Core.TaskManagement.ThreadFactory.CurrentThread, eventParameters, toInvoke);
             DoDistribution();
         }
 
@@ -251,8 +249,8 @@ namespace GARDETOR.Common.Core.TaskManagement
 
                 lock (_parameters)
                 {
-                    parameters = _parameters[ThreadFactory.CurrentThread.ManagedThreadID].EventParameters;
-                    toInvoke = _parameters[ThreadFactory.CurrentThread.ManagedThreadID].Delegate;
+                    parameters = _parameters[Global.Core.TaskManagement.ThreadFactory.CurrentThread.ManagedThreadID].EventParameters;
+                    toInvoke = _parameters[Global.Core.TaskManagement.ThreadFactory.CurrentThread.ManagedThreadID].Delegate;
                 }
                 RaiseEvent(toInvoke, parameters);
             }
@@ -269,7 +267,7 @@ namespace GARDETOR.Common.Core.TaskManagement
                 Delegate multiCastDelegate;
                 lock (_parameters)
                 {
-                    multiCastDelegate = _parameters[ThreadFactory.CurrentThread.ManagedThreadID].Delegate as Delegate;
+                    multiCastDelegate = _parameters[Global.Core.TaskManagement.ThreadFactory.CurrentThread.ManagedThreadID].Delegate as Delegate;
                 }
 
                 if (multiCastDelegate != null)
@@ -287,14 +285,14 @@ namespace GARDETOR.Common.Core.TaskManagement
                         EventParameterType eventParameters;
                         lock (_parameters)
                         {
-                            eventParameters = _parameters[ThreadFactory.CurrentThread.ManagedThreadID].EventParameters;
+                            eventParameters = _parameters[Global.Core.TaskManagement.ThreadFactory.CurrentThread.ManagedThreadID].EventParameters;
                         }
 
                         //Start each MulticastDelegate in a new thread
                         var threads = new List<IThread>();
                         foreach (var del in invocationList)
                         {
-                            var thread = ThreadFactory.Create(DoDelegate, ApartmentStateGI.STA, true);
+                            var thread = Global.Core.TaskManagement.ThreadFactory.Create(DoDelegate, ApartmentStateGI.STA, true);
                             if (_asyncThreadController == null)
                             {
                                 throw (new Exception("AsyncMessageDistribution==null. Communication wurde bereits gestoppt, es darf nicht wieder gesendet werden!"));
@@ -333,20 +331,20 @@ namespace GARDETOR.Common.Core.TaskManagement
                 lock (_parameters)
                 {
                     //Clean up the dictionary
-                    _parameters.Remove(ThreadFactory.CurrentThread.ManagedThreadID);
+                    _parameters.Remove(Global.Core.TaskManagement.ThreadFactory.CurrentThread.ManagedThreadID);
                 }
                 if (_asyncThreadController != null)
                 {
-                    _asyncThreadController.RemoveThread(ThreadFactory.CurrentThread);
+                    _asyncThreadController.RemoveThread(Global.Core.TaskManagement.ThreadFactory.CurrentThread);
                 }
             }
             catch (Exception ex)
             {
-                if (ThreadManager.IsThreadAbortException(ex))
+                if (Global.Core.TaskManagement.ThreadManager.IsThreadAbortException(ex))
                 {
                     // Resets an abort from cancellation so it ends the thread quietly instead of
                     // reaching the exception handler.
-                    ThreadManager.ResetAbort();
+                    Global.Core.TaskManagement.ThreadManager.ResetAbort();
                 }
                 else
                 {

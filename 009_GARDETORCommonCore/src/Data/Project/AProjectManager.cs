@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Global.Core;
 
 
 namespace GARDETOR.Common.Core.Data.Project
@@ -48,7 +47,7 @@ namespace GARDETOR.Common.Core.Data.Project
 				if (this._basicFrame == null)
 				{
 					// The frame is created lazily on first access if none has been assigned.
-					this._basicFrame = BasicFrameFactory.Create();
+					this._basicFrame = Global.Core.BasicFrameFactory.Create();
 				} // if (this._basicFrame == null)
 				return this._basicFrame;
 			}

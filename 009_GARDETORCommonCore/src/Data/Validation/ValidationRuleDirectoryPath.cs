@@ -1,7 +1,6 @@
 using System.Globalization;
 
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -35,7 +34,7 @@ namespace GARDETOR.Common.Core.Data.Validation
             }
             // Setting the inherited field makes the base rule check this directory path instead of
             // building a generic path from the value.
-            _pathToValidate = PathFactory.CreateDirectoryPath(value as string);
+            _pathToValidate = Global.Core.FileSystem.PathFactory.CreateDirectoryPath(value as string);
             return base.Validate(value, validationData, cultureInfo);
         }
 

@@ -2,7 +2,6 @@ using System.Globalization;
 
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -36,7 +35,7 @@ namespace GARDETOR.Common.Core.Data.Validation
             }
             // The base class checks existence on this directory path, so the check follows
             // directory semantics rather than generic path semantics.
-            _pathToValidate = PathFactory.CreateDirectoryPath(value as string);
+            _pathToValidate = Global.Core.FileSystem.PathFactory.CreateDirectoryPath(value as string);
             return base.Validate(value, validationData, cultureInfo);
         }
 

@@ -2,7 +2,6 @@ using System.Globalization;
 
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -35,7 +34,7 @@ namespace GARDETOR.Common.Core.Data.Validation
             }
             // The field is set before the base call so the base method tests this directory path
             // for existence.
-            _pathToValidate = PathFactory.CreateDirectoryPath(value as string);
+            _pathToValidate = Global.Core.FileSystem.PathFactory.CreateDirectoryPath(value as string);
             return base.Validate(value, validationData, cultureInfo);
         }
 

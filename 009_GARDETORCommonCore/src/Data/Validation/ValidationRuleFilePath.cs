@@ -1,7 +1,6 @@
 using System.Globalization;
 
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -35,7 +34,7 @@ namespace GARDETOR.Common.Core.Data.Validation
             }
             // Setting the inherited field makes the base rule validate a file path rather than a
             // generic path.
-            _pathToValidate = PathFactory.CreateFilePath(value as string);
+            _pathToValidate = Global.Core.FileSystem.PathFactory.CreateFilePath(value as string);
             return base.Validate(value, validationData, cultureInfo);
         }
 

@@ -2,7 +2,6 @@ using System.Globalization;
 
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -36,7 +35,7 @@ namespace GARDETOR.Common.Core.Data.Validation
             }
             // The base rule then tests existence of this file path instead of building a generic
             // path.
-            _pathToValidate = PathFactory.CreateFilePath(value as string);
+            _pathToValidate = Global.Core.FileSystem.PathFactory.CreateFilePath(value as string);
             return base.Validate(value, validationData, cultureInfo);
         }
 

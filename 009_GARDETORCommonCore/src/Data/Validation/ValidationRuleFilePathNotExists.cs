@@ -2,7 +2,6 @@ using System.Globalization;
 
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -34,7 +33,7 @@ namespace GARDETOR.Common.Core.Data.Validation
                 return GetValidResult();
             }
             // The field is set first so the base method tests this file path for existence.
-            _pathToValidate = PathFactory.CreateFilePath(value as string);
+            _pathToValidate = Global.Core.FileSystem.PathFactory.CreateFilePath(value as string);
             return base.Validate(value, validationData, cultureInfo);
         }
 

@@ -1,7 +1,6 @@
 using System.Globalization;
 
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -39,7 +38,7 @@ namespace GARDETOR.Common.Core.Data.Validation
         {
             // DBNull counts as missing as well as null and empty string; whitespace-only strings
             // count as missing only when TreatWhiteSpaceAsNull is true.
-            if (ReflectionManager.IsDBNull(value) || IsValueNullOrStringAndEmpty(value, TreatWhiteSpaceAsNull))
+            if (Global.Core.Reflection.ReflectionManager.IsDBNull(value) || IsValueNullOrStringAndEmpty(value, TreatWhiteSpaceAsNull))
             {
                 return GetInvalidResult(ValidationRules.Mandatory);
             }

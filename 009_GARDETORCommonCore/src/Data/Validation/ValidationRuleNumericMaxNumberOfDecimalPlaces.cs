@@ -3,7 +3,6 @@ using System.Globalization;
 
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {

@@ -2,7 +2,6 @@ using System.Globalization;
 
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -47,7 +46,7 @@ namespace GARDETOR.Common.Core.Data.Validation
                 {
                     return GetValidResult();
                 }
-                pathToBeValidated = PathFactory.CreatePath(value as string);
+                pathToBeValidated = Global.Core.FileSystem.PathFactory.CreatePath(value as string);
             }
             // Validity is decided entirely by the path object's IsValid property.
             if(!pathToBeValidated.IsValid)

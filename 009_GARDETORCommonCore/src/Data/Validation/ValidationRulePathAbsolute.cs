@@ -1,7 +1,6 @@
 using System.Globalization;
 
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -33,7 +32,7 @@ namespace GARDETOR.Common.Core.Data.Validation
                 return GetInvalidResult(ValidationRules.PathAbsolute);
             }
             // Absoluteness is decided by the generic path's IsAbsolute property.
-            if(!PathFactory.CreatePath(value as string).IsAbsolute)
+            if(!Global.Core.FileSystem.PathFactory.CreatePath(value as string).IsAbsolute)
             {
                 return GetInvalidResult(ValidationRules.PathAbsolute);
             }

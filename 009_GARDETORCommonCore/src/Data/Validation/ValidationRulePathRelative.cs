@@ -1,7 +1,6 @@
 using System.Globalization;
 
 using GARDETOR.Common.Core.Resources;
-using GARDETOR.Global.Core.FileSystem;
 
 namespace GARDETOR.Common.Core.Data.Validation
 {
@@ -33,7 +32,7 @@ namespace GARDETOR.Common.Core.Data.Validation
                 return GetValidResult();
             }
             // Relativeness is decided by the generic path's IsRelative property.
-            if(!PathFactory.CreatePath(value as string).IsRelative)
+            if(!Global.Core.FileSystem.PathFactory.CreatePath(value as string).IsRelative)
             {
                 return GetInvalidResult(ValidationRules.PathRelative);
             }

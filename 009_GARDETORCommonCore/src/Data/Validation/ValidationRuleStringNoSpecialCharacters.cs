@@ -4,7 +4,6 @@ using System.Globalization;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Resources;
 using GARDETOR.Common.Core;
-using GARDETOR.Global.Core.Print;
 
 
 namespace GARDETOR.Common.Core.Data.Validation
@@ -111,7 +110,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 						// generic message is used.
 						if (this.AllowedChars.Count > 0)
 						{
-							return GetInvalidResult(String.Format(ValidationRules.StringNoSpecialCharactersAllowedList, ListHelper.ListToString(this.AllowedChars, ", ", "", "", "'", "'", "<null>", false, false, Format.General)));
+							return GetInvalidResult(String.Format(ValidationRules.StringNoSpecialCharactersAllowedList, ListHelper.ListToString(this.AllowedChars, ", ", "", "", "'", "'", "<null>", false, false, Global.Core.Print.Format.General)));
 						} // if (this.AllowedChars.Count > 0)
 						return GetInvalidResult(ValidationRules.StringNoSpecialCharacters);
 					} // if ((this.TreatWhiteSpaceAsSpecialCharacter == true) || (Char.IsWhiteSpace(c) == false))

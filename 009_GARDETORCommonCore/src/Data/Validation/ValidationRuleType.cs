@@ -3,8 +3,6 @@ using System.Globalization;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Reflection;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Reflection;
 using GARDETOR.Common.Core.Resources;
 
 
@@ -38,7 +36,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		{
 			this.ValueType = valueType;
 			// The type code is worked out once here and used for string parsing in Validate.
-			this._typeCode = ReflectionManager.GetTypeCode(valueType);
+			this._typeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(valueType);
 		} // Constructor
 
 		#endregion Constructors

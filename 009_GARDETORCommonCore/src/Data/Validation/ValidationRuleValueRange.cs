@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Conversion;
-using GARDETOR.Global.Core;
 using GARDETOR.Common.Core.Resources;
 using Exception = System.Exception;
 
@@ -115,7 +114,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 			catch (Exception ex)
 			{
 				// Conversion or comparison errors are logged and lead to the invalid result below.
-				BasicFrameDefault.EH.LogException(ex);
+				Global.Core.BasicFrameDefault.EH.LogException(ex);
 			} // try-catch
 
 			if (valueInRange == true)

@@ -1,6 +1,5 @@
 using System;
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core;
 using Exception = System.Exception;
 
 

@@ -4,8 +4,6 @@ using System.Xml.Linq;
 
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Security;
-using GARDETOR.Global.Core.Reflection;
-using GARDETOR.Global.Core.Security;
 
 namespace GARDETOR.Common.Core.Data.Xml
 {
@@ -96,7 +94,7 @@ namespace GARDETOR.Common.Core.Data.Xml
             {
                 // Goes through the checked getter, so a missing access right throws here too.
                 if (((IProperty)this).Value == null)
-                    return ReflectionManager.GetDefaultValue<string>();
+                    return Global.Core.Reflection.ReflectionManager.GetDefaultValue<string>();
 
                 return (string)((IProperty)this).Value;
             }
@@ -111,14 +109,14 @@ namespace GARDETOR.Common.Core.Data.Xml
         {
             get
             {
-                if (!SecurityAccessManagerClassMember.HasAccessToPropertyGettersCurrentUser(this))
+                if (!Global.Core.Security.SecurityAccessManagerClassMember.HasAccessToPropertyGettersCurrentUser(this))
                     throw new UnauthorizedAccessException();
 
                 return this._xAttribute.Value;
             }
             set
             {
-                if (!SecurityAccessManagerClassMember.HasAccessToPropertySettersCurrentUser(this))
+                if (!Global.Core.Security.SecurityAccessManagerClassMember.HasAccessToPropertySettersCurrentUser(this))
                     throw new UnauthorizedAccessException();
 
                 // Only strings or null are accepted.

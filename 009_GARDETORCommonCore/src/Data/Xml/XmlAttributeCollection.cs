@@ -1,5 +1,4 @@
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

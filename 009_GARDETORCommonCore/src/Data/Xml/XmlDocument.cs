@@ -1,4 +1,3 @@
-using GARDETOR.Global.Core;
 using System.Collections.Generic;
 
 namespace GARDETOR.Common.Core.Data.Xml

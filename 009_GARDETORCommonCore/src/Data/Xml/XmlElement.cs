@@ -1,4 +1,3 @@
-using GARDETOR.Global.Core;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using GARDETOR.Global.Core.Licensing.IXVIVIO;
 
 namespace GARDETOR.Common.Core.Licensing.IXVIVIO
 {
