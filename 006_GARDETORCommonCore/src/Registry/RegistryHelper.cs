@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Security.Principal;
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Common.Core.Internal; using GARDETOR.Common.Core.Licensing;
+using GARDETOR.Common.Core.Licensing;
 using Microsoft.Win32;
 
 namespace GARDETOR.Common.Core.Registry

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Microsoft.Win32;
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Common.Core.Internal; using GARDETOR.Common.Core.Licensing;
+using GARDETOR.Common.Core.Licensing;
 using GARDETOR.Global;
 
 namespace GARDETOR.Common.Core.Registry
@@ -11,7 +11,7 @@ namespace GARDETOR.Common.Core.Registry
   ///<summary>
   ///  Stellt die Daten von einem Schlüssel (Key) der Windows-Registry dar und erlaubt den Zugriff auf die <see cref="RegistryValues">Schlüsselinhalte.</see>
   ///</summary>
-  internal class RegistryKey : AObservableClass, IRegistryKey
+  internal class RegistryKey : AObservableClass, IRegistryKey, IEnumerator<IRegistryValue>
   {
     #region Variables
 

@@ -9,7 +9,7 @@ namespace GARDETOR.Common.Core.Registry
     /// <summary>
     /// Repräsentiert eine Sammlung von Registrierungsschlüsseln.
     /// </summary>
-    internal class RegistryKeyCollection : IRegistryKeyCollection
+    internal class RegistryKeyCollection : IRegistryKeyCollection, IEnumerator<IRegistryKey>
     {
         /// <summary>
         /// Erstellt eine neue Instanz der <see cref="RegistryKeyCollection"/> Klasse.

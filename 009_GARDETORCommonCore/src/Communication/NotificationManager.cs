@@ -44,6 +44,14 @@ namespace GARDETOR.Common.Core.Communication
       AddNotification(new Notification(configuration, message, data));
     }
 
+    /// <summary>
+    /// Each notification the originator announces is added to this manager.
+    /// </summary>
+    public void AddNotificationOriginator(INotificationOriginator notificationOriginator)
+    {
+      notificationOriginator.NewNotification += (sender, newNotification) => AddNotification(newNotification);
+    }
+
     public INotificationConfiguration CreateNotificationConfiguration(NotificationCategory notificationCategory, string notificationID)
     {
       return new NotificationConfiguration(notificationCategory, notificationID);

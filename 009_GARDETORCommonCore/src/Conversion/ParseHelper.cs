@@ -4,7 +4,6 @@ using GARDETOR.Common.Core.Reflection;
 using System;
 using System.Globalization;
 using System.Linq;
-using GIRM = GARDETOR.Global.Core.Reflection.ReflectionManager;
 using static System.String;
 
 namespace GARDETOR.Common.Core.Conversion
@@ -584,7 +583,7 @@ namespace GARDETOR.Common.Core.Conversion
                 case TypeCodeGI.DBNull:
                     // The text is ignored for DBNull and Null; only the type code decides the
                     // result.
-                    value = GIRM.GetDBNullValue();
+                    value = Global.Core.Reflection.ReflectionManager.GetDBNullValue();
                     succeded = true;
                     break;
 
@@ -607,7 +606,7 @@ namespace GARDETOR.Common.Core.Conversion
                     break;
 
                 case TypeCodeGI.RuntimeType:
-                    value = GIRM.GetType(valueRepresentation);
+                    value = Global.Core.Reflection.ReflectionManager.GetType(valueRepresentation);
                     succeded = true;
                     break;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.Reflection;
-using GIRM = GARDETOR.Global.Core.Reflection.ReflectionManager;
 using static System.Array;
 
 namespace GARDETOR.Common.Core.Conversion
@@ -140,12 +139,12 @@ namespace GARDETOR.Common.Core.Conversion
                 var runtimeType = value.GetType();
                 // A value already castable to the target is returned unchanged, with no copy and
                 // no culture applied.
-                if (GIRM.IsCastable(runtimeType, type))
+                if (Global.Core.Reflection.ReflectionManager.IsCastable(runtimeType, type))
                     return value;
 
-                TypeCodeGI targetTypeCode = GIRM.GetTypeCode(type);
+                TypeCodeGI targetTypeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(type);
 
-                if (GIRM.IsTypeNumeric(targetTypeCode))
+                if (Global.Core.Reflection.ReflectionManager.IsTypeNumeric(targetTypeCode))
                 {
                     // Numeric targets go through ObjectToTypeNumeric so string input honors
                     // valueCulture's separators.
@@ -177,7 +176,7 @@ namespace GARDETOR.Common.Core.Conversion
                 }
 
                 // Numbers become booleans by Convert: zero is false, anything else true.
-                if (targetTypeCode == TypeCodeGI.Boolean && GIRM.IsTypeNumeric(runtimeType))
+                if (targetTypeCode == TypeCodeGI.Boolean && Global.Core.Reflection.ReflectionManager.IsTypeNumeric(runtimeType))
                 {
                     return Convert.ToBoolean(value);
                 }

@@ -1,7 +1,6 @@
 using System;
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Licensing;
-using GARDETOR.Common.Core.Licensing.Products;
 
 namespace GARDETOR.Common.Core.Data
 {

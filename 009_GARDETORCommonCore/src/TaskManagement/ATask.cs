@@ -407,6 +407,15 @@ namespace GARDETOR.Common.Core.TaskManagement
             }
         }
 
+        /// <summary>
+        /// Ends the step that waits for input and hands its data to the CurrentStepFinishing handlers.
+        /// </summary>
+        public virtual void FinishCurrentStep(object stepData)
+        {
+            _taskPendingForCurrentStepToFinish.Value = false;
+            FireCurrentStepFinishing(stepData);
+        }
+
         protected void FireCurrentStepFinishing(object stepData)
         {
             if (this.CurrentStepFinishing != null)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -130,6 +131,14 @@ namespace GARDETOR.Common.Core.Data.Validation
         public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
             return new ValidationRuleSetDump(this, metaInformationLookUpTable);
+        }
+
+        /// <summary>
+        /// Not implemented, like the validation rules.
+        /// </summary>
+        public void SetMemento(IMemento memento)
+        {
+            throw new NotImplementedException();
         }
     }
 }

@@ -56,5 +56,13 @@ namespace GARDETOR.Common.Core.Data.Validation
         {
             return new ValidationRuleNumericPositiveDump(this, metaInformationLookUpTable);
         }
+
+        /// <summary>
+        /// Not implemented, like the other rules of this kind.
+        /// </summary>
+        public override void SetMemento(IMemento memento)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 
 using GARDETOR.Common.Core.FileSystem;
@@ -61,6 +62,14 @@ namespace GARDETOR.Common.Core.Data.Validation
         public override IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
             return new ValidationRulePathExistsDump(this, metaInformationLookUpTable);
+        }
+
+        /// <summary>
+        /// Not implemented, like the other rules of this kind.
+        /// </summary>
+        public override void SetMemento(IMemento memento)
+        {
+            throw new NotImplementedException();
         }
 
         #endregion

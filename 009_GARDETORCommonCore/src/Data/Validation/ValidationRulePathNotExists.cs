@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 
 using GARDETOR.Common.Core.FileSystem;
@@ -60,6 +61,14 @@ namespace GARDETOR.Common.Core.Data.Validation
         public override IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
             return new ValidationRulePathNotExistsDump(this, metaInformationLookUpTable);
+        }
+
+        /// <summary>
+        /// Not implemented, like the other rules of this kind.
+        /// </summary>
+        public override void SetMemento(IMemento memento)
+        {
+            throw new NotImplementedException();
         }
 
         #endregion
