@@ -88,7 +88,7 @@ namespace GARDETOR.Common.Core
                     Assembly currentMainAssembly = GARDETOR.Global.Core.Reflection.ApplicationMainAssembly;
                     if (currentMainAssembly != null)
                     {
-                        this._companyName = GARDETOR.Global.Core.Reflection.ReflectionManager.GetAssemblyAttribute(currentMainAssembly, GARDETOR.Common.Core.Reflection.AssemblyAttribute.AssemblyCompany);
+                        this._companyName = GARDETOR.Global.Core.Reflection.ReflectionManager.GetAssemblyAttribute(currentMainAssembly, GARDETOR.Common.Core.Reflection.AssemblyAttribute.Company);
                     }
                     if (string.IsNullOrWhiteSpace(this._companyName))
                     {
@@ -109,7 +109,7 @@ namespace GARDETOR.Common.Core
                     Assembly currentMainAssembly = GARDETOR.Global.Core.Reflection.ApplicationMainAssembly;
                     if (currentMainAssembly != null)
                     {
-                        this._productName = GARDETOR.Global.Core.Reflection.ReflectionManager.GetAssemblyAttribute(currentMainAssembly, GARDETOR.Common.Core.Reflection.AssemblyAttribute.AssemblyProduct);
+                        this._productName = GARDETOR.Global.Core.Reflection.ReflectionManager.GetAssemblyAttribute(currentMainAssembly, GARDETOR.Common.Core.Reflection.AssemblyAttribute.Product);
                     }
                     if (string.IsNullOrWhiteSpace(this._productName))
                     {

@@ -290,27 +290,27 @@ namespace GARDETOR.Common.Core
         {
             switch (dateTimeRepresentation)
             {
-                case DateTimeRepresentation.DateLongTimeShort:
+                case DateTimeRepresentation.DateTimeFullShortTime:
                 {
                     return dt.ToString("f");
                 }
-                case DateTimeRepresentation.DateShortTimeLong:
+                case DateTimeRepresentation.DateTimeFullLongTime:
                 {
                     return dt.ToString("F");
                 }
-                case DateTimeRepresentation.ShortestPossible:
+                case DateTimeRepresentation.DateTimeGeneralShortTime:
                 {
                     return dt.ToString("g");
                 }
-                case DateTimeRepresentation.LongestPossible:
+                case DateTimeRepresentation.DateTimeGeneralLongTime:
                 {
                     return dt.ToString("G");
                 }
-                case DateTimeRepresentation.ShortDate:
+                case DateTimeRepresentation.DateShort:
                 {
                     return dt.ToString("d");
                 }
-                case DateTimeRepresentation.LongDate:
+                case DateTimeRepresentation.DateLong:
                 {
                     return dt.ToString("D");
                 }

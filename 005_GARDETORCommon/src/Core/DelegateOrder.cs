@@ -13,6 +13,8 @@ namespace GARDETOR.Common.Core
         FourthLast = 70,
         ThirdLast = 80,
         SecondLast = 90,
-        Last = 100
+        Last = 100,
+        Default = 50,
+        LatestExtension = 110
     }
 }

@@ -185,7 +185,7 @@ namespace GARDETOR.Common.Core.FileSystem
     {
       get
       {
-        return DatasetFormat.DirectoryPath | DatasetFormat.FileSystem;
+        return DatasetFormat.NestedWorkspace | DatasetFormat.FileSystem;
       }
     }
     /// <summary>
@@ -290,9 +290,9 @@ namespace GARDETOR.Common.Core.FileSystem
       }
 
       if (path.IsValid)
-        return ValidateDatasetNameResult.ValidDatasetName;
+        return ValidateDatasetNameResult.OK;
 
-      return ValidateDatasetNameResult.InvalidDatasetName;
+      return ValidateDatasetNameResult.InvalidChar;
     }
 
     #endregion

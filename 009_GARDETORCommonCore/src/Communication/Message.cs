@@ -52,7 +52,7 @@ namespace GARDETOR.Common.Core.Communication
         #region Printing
         public override string ToString()
         {
-            return Print(MessagePrintMode.Text);
+            return Print(MessagePrintMode.Short);
         }
 
         #endregion Printing

@@ -11,7 +11,7 @@ namespace GARDETOR.Common.Core.Data
 	{
 		private System.Type _originatorType;
 		private System.Type _mementoType;
-		private MementoSerializationLevel _mementoSerializationLevel = MementoSerializationLevel.Simple;
+		private MementoSerializationLevel _mementoSerializationLevel = MementoSerializationLevel.Standard;
 
 		protected AMemento()
 		{

@@ -58,7 +58,7 @@ namespace GARDETOR.Common.Core.Data
 
 		public IncludeInMemento()
 		{
-			Level = MementoSerializationLevel.Simple;
+			Level = MementoSerializationLevel.Standard;
 		}
 
 		public IncludeInMemento( MementoSerializationLevel level )

@@ -136,7 +136,7 @@ namespace GARDETOR.Common.Core.Data
 
                 // Entries recorded here let a restored memento be written out again with the same
                 // properties at Basic level.
-                targetMementoClass.PropertySerializationDictionary.Add(propertyInfo.Name, MementoSerializationLevel.Basic);
+                targetMementoClass.PropertySerializationDictionary.Add(propertyInfo.Name, MementoSerializationLevel.Desirialized);
             }
 
 
@@ -552,7 +552,7 @@ namespace GARDETOR.Common.Core.Data
             // Add memento properties to memento serialization dictionary for include
             foreach (var item in GetMementoPropertiesToInclude(mementoClass))
             {
-                mementoClass.PropertySerializationDictionary.Add(item.Name, MementoSerializationLevel.Flat);
+                mementoClass.PropertySerializationDictionary.Add(item.Name, MementoSerializationLevel.Necessary);
             }
             // Remove memento properties from memento serialization dictionary for exclude
             foreach (var item in GetMementoPropertiesToIgnore(metaType))

@@ -25,7 +25,7 @@ namespace GARDETOR.Common.Core.Data
             {
                 case StreamManipulatorFormat.Binary:
                     return global::GARDETOR.Global.Core.Data.SerializationStreamManipulatorFactory.CreateSerializationStreamReaderBinary(stream, encoding);
-                case StreamManipulatorFormat.Text:
+                case StreamManipulatorFormat.Xml:
                     return global::GARDETOR.Global.Core.Data.SerializationStreamManipulatorFactory.CreateSerializationStreamReaderText(stream, encoding, cultureInfo);
                 // Any format other than Binary or Text is rejected.
                 default:
@@ -68,7 +68,7 @@ namespace GARDETOR.Common.Core.Data
             {
                 case StreamManipulatorFormat.Binary:
                     return global::GARDETOR.Global.Core.Data.SerializationStreamManipulatorFactory.CreateSerializationStreamWriterBinary(stream, encoding);
-                case StreamManipulatorFormat.Text:
+                case StreamManipulatorFormat.Xml:
                     return global::GARDETOR.Global.Core.Data.SerializationStreamManipulatorFactory.CreateSerializationStreamWriterText(stream, encoding, cultureInfo);
                 default:
                     throw new NotImplementedException();

@@ -33,7 +33,7 @@ namespace GARDETOR.Common.Core.Data
                 
                 this._items.Add(item);
 
-                this.FireChanged(item, TimelineNavigatorChangeReason.Changed, this._items.Count - 1);
+                this.FireChanged(item, TimelineNavigatorChangeReason.Modified, this._items.Count - 1);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace GARDETOR.Common.Core.FileSystem {
     private static IHashAlgorithm SHA256 {
       get {
         if (_sha256 == null) {
-          _sha256 = Global.Core.Cryptography.HashAlgorithmFactory.Create(HashAlgorithm.Sha256);
+          _sha256 = Global.Core.Cryptography.HashAlgorithmFactory.Create(HashAlgorithm.SHA256);
         }
 
         return _sha256;

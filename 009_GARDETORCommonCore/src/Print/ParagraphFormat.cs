@@ -22,7 +22,7 @@ namespace GARDETOR.Common.Core.Print {
 		private IColor backgroundColor;
 		private IColor borderColor;
 		private int borderWidth;
-		private ParagraphFormatBorderStyleType borderStyle = ParagraphFormatBorderStyleType.BORDER_NONE; //Default
+		private ParagraphFormatBorderStyleType borderStyle = ParagraphFormatBorderStyleType.none; //Default
 		private int marginLeft;
 		private int marginRight;
 		private int marginTop;
@@ -152,7 +152,7 @@ namespace GARDETOR.Common.Core.Print {
 		{
 			get
 			{
-				if (BorderStyle.Equals(ParagraphFormatBorderStyleType.BORDER_NONE))
+				if (BorderStyle.Equals(ParagraphFormatBorderStyleType.none))
 				{
 					return 0;
 				}

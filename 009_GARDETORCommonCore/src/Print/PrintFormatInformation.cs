@@ -7,7 +7,7 @@ namespace GARDETOR.Common.Core.Print {
 
         /// <summary>Holds all needed information to format values.</summary>
         public PrintFormatInformation(System.Globalization.CultureInfo cultureInfo, int decimalPlaces, bool useNumberGroupSeparator, string positiveInfinityRepresentation, string negativeInfinityRepresentation, string nanRepresentation)
-            : this(cultureInfo, decimalPlaces, useNumberGroupSeparator, positiveInfinityRepresentation, negativeInfinityRepresentation, nanRepresentation, "", null, DateTimeRepresentation.DATETIME_STANDARD, BoolRepresentation.BOOL_TRUE_FALSE) {
+            : this(cultureInfo, decimalPlaces, useNumberGroupSeparator, positiveInfinityRepresentation, negativeInfinityRepresentation, nanRepresentation, "", null, DateTimeRepresentation.DateTimeGeneralLongTime, BoolRepresentation.TrueFalse) {
             // These assignments repeat what the chained constructor already set, with the same
             // values.
             CultureInfo = cultureInfo;

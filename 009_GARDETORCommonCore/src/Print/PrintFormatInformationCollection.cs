@@ -30,8 +30,8 @@ namespace GARDETOR.Common.Core.Print {
 			get {
 				if (_general == null) {
 					// General uses 4 decimals, shows "-" for both NaN and null, and uses the
-					// BOOL_MUTABOR representation.
-					_general = new PrintFormatInformation(Global.Core.CultureGUI, 4, false, "+Infinity", "-Infinity", "-", "-", null, DateTimeRepresentation.DATETIME_STANDARD, BoolRepresentation.BOOL_MUTABOR);
+					// Yes/No representation.
+					_general = new PrintFormatInformation(Global.Core.CultureGUI, 4, false, "+Infinity", "-Infinity", "-", "-", null, DateTimeRepresentation.DateTimeGeneralLongTime, BoolRepresentation.YesNo);
 				}
 				return _general;
 			}

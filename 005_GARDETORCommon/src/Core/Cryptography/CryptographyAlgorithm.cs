@@ -5,7 +5,9 @@ namespace GARDETOR.Common.Core.Cryptography
     /// </summary>
     public enum CryptographyAlgorithm
     {
-        None = 0,
-        TripleDES = 1
+        NotDefined = 0,
+        TripleDES = 1,
+        AES = 2,
+        Rfc2898 = 3
     }
 }

@@ -6,6 +6,6 @@ namespace GARDETOR.Common.Core.Cryptography
     public enum HashAlgorithm
     {
         SHA256 = 0,
-        HMACSHA1_PBKDF2 = 1
+        HMAC_SHA1_PBKDF2 = 1
     }
 }

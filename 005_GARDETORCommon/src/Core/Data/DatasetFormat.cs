@@ -20,7 +20,7 @@ namespace GARDETOR.Common.Core.Data
 
         Raster = 4,
 
-        FileSystemObject = 8,
+        FileSystem = 8,
 
         NestedWorkspace = 16,
     }

@@ -92,8 +92,9 @@ namespace GARDETOR.Common.Core.Data {
 		/// </summary>
 		AddedAndTruncated,
 		Removed,
-		Clear,
-		Reset
+		Cleared,
+		Reset,
+		Modified
 	}
 
 	public delegate void TimelineNavigatorChanged<T>(ITimelineNavigator<T> sender, T element, TimelineNavigatorChangeReason reason);

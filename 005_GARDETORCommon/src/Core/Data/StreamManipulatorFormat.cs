@@ -10,6 +10,6 @@ namespace GARDETOR.Common.Core.Data {
 		/// <summary>
 		/// The data coming from/going to the stream is converted to/from human readable format
 		/// </summary>
-		Text
+		Xml
 	}
 }

@@ -5,8 +5,8 @@ namespace GARDETOR.Common.Core.Media
    /// </summary>
    public enum ImageFormat
    {
-      Png,
-      Jpeg,
-      Bmp
+      PNG,
+      JPEG,
+      Bitmap
    }
 }

@@ -6,9 +6,9 @@ namespace GARDETOR.Common.Core.Print
     public enum ParagraphFormatBorderStyleType
     {
         none = -1,
-        dotted = 1,
-        dashed = 2,
-        solidSlim = 3,
-        solidBroad = 4
+        setOfDots = 1,
+        dashedDotted = 2,
+        dashed = 3,
+        takt = 4
     }
 }

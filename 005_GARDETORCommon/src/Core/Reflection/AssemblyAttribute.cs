@@ -11,8 +11,8 @@ namespace GARDETOR.Common.Core.Reflection
         Product,
         Copyright,
         Trademark,
-        AssemblyVersion,
+        Version,
         FileVersion,
-        GUID
+        Guid
     }
 }

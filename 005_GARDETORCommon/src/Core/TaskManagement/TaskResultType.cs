@@ -6,8 +6,8 @@ namespace GARDETOR.Common.Core.TaskManagement
     /// </summary>
     public enum TaskResultType
     {
-        canceled = 0,
-        successful = 1,
-        unsuccessful = 2
+        Canceled = 0,
+        Successful = 1,
+        Unsuccessful = 2
     }
 }
