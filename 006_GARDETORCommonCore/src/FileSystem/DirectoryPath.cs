@@ -175,7 +175,7 @@ namespace GARDETOR.Common.Core.FileSystem
     {
       get
       {
-        return WorkspaceCategory.FolderWorkspace;
+        return WorkspaceCategory.FileSystem;
       }
     }
     /// <summary>

@@ -288,7 +288,7 @@ namespace GARDETOR.Common.Core.Registry
           {
             foreach (IRegistryValue registryValue in registrySet)
             {
-              internalRegistryKey.Get.SetValue(registryValue.Name, registryValue.Value, registryValue.RegistryValueKind); 
+              internalRegistryKey.Get.SetValue(registryValue.Name, registryValue.Value, (RegistryValueKind)registryValue.RegistryValueKind); 
             }
           }
 
@@ -331,7 +331,7 @@ namespace GARDETOR.Common.Core.Registry
             }
             else
             {
-              internalRegistryKey.Get.SetValue(registryValue.Name, registryValue.Value, registryValue.RegistryValueKind);
+              internalRegistryKey.Get.SetValue(registryValue.Name, registryValue.Value, (RegistryValueKind)registryValue.RegistryValueKind);
             }
           }
         }

@@ -25,7 +25,7 @@ namespace GARDETOR.Common.Core.Registry
 
             // Subscribes to the shared access manager so that access changes for this value can be
             // passed on; the subscription is never removed here.
-            SecurityAccessManagerClassMember.AccessChanged += SecurityAccessManagerClassMember_AccessChanged;
+            Global.Core.Security.SecurityAccessManagerClassMember.AccessChanged += SecurityAccessManagerClassMember_AccessChanged;
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace GARDETOR.Common.Core.Registry
             // to the registry at once when Key is set.
             Value = value;
 
-            SecurityAccessManagerClassMember.AccessChanged += SecurityAccessManagerClassMember_AccessChanged;
+            Global.Core.Security.SecurityAccessManagerClassMember.AccessChanged += SecurityAccessManagerClassMember_AccessChanged;
         }
 
         private void SecurityAccessManagerClassMember_AccessChanged(ISecurityAccessManagerClassMember sender, ISecurityAccessControllable securityAccessControllable, ISecurityAccessSetClassMember accessSetClassMember)
@@ -127,7 +127,7 @@ namespace GARDETOR.Common.Core.Registry
                 using (InternalRegistryKey ik = new InternalRegistryKey(Key, false, false, Key.View))
                 {
                     if (ik == null || ik.Get == null) throw new RegistryKeyNotFoundException(Key.RootKey, Key.Key);
-                    _valueKind = ik.Get.GetValueKind(Name);
+                    _valueKind = (RegistryValueKindGI)ik.Get.GetValueKind(Name);
                     return _valueKind;
                 }
             }
@@ -247,7 +247,7 @@ namespace GARDETOR.Common.Core.Registry
                     }
                     else
                     {
-                        ik.Get.SetValue(Name, value, RegistryValueKind);
+                        ik.Get.SetValue(Name, value, (Microsoft.Win32.RegistryValueKind)RegistryValueKind);
                     }
                 }
 

@@ -22,7 +22,7 @@ namespace GARDETOR.Common.Core.Data
         public MementoSerializerIni(CultureInfo cultureInformation)
         {
             this.CultureInformation = cultureInformation;
-            _iniFactory = IniFactoryProvider[this.CultureInformation];
+            _iniFactory = Global.Core.Data.IniFactoryProvider[this.CultureInformation];
             _documentSerializer = _iniFactory.CreateSerializer();
         }
 

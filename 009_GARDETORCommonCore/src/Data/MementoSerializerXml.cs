@@ -12,7 +12,7 @@ namespace GARDETOR.Common.Core.Data
         public MementoSerializerXml(CultureInfo cultureInformation)
         {
             this.CultureInformation = cultureInformation;
-            _documentSerializer = XmlFactoryProvider[this.CultureInformation].CreateSerializer();
+            _documentSerializer = Global.Core.Data.XmlFactoryProvider[this.CultureInformation].CreateSerializer();
         }
 
         #endregion
@@ -54,7 +54,7 @@ namespace GARDETOR.Common.Core.Data
             // A culture-specific writer overrides this serializer's culture for creating the
             // document.
             if (cultureSpecific != null) culture = (streamWriter as ICultureSpecific).CultureInformation;
-            Xml.IXmlDocument mementoXmlRepresentation = XmlFactoryProvider[culture].Convert(mementoPropertySet, CultureInformation);
+            Xml.IXmlDocument mementoXmlRepresentation = Global.Core.Data.XmlFactoryProvider[culture].Convert(mementoPropertySet, CultureInformation);
 
             // Writing goes through one shared document serializer, so calls are serialized by this
             // lock.

@@ -21,7 +21,7 @@ namespace GARDETOR.Common.Core.Data
             this._name = name;
             SetValue(value);
             // Listens to every access change and filters by ID in the handler.
-            SecurityAccessManagerClassMember.AccessChanged += new SecurityAccessManagerClassMemberAccessChanged(SecurityAccessManagerClassMember_AccessChanged);
+            Global.Core.Security.SecurityAccessManagerClassMember.AccessChanged += new SecurityAccessManagerClassMemberAccessChanged(SecurityAccessManagerClassMember_AccessChanged);
         }
 
         private void SecurityAccessManagerClassMember_AccessChanged(ISecurityAccessManagerClassMember sender, Security.ISecurityAccessControllable securityAccessControllable, Security.ISecurityAccessSetClassMember accessSetClassMember)

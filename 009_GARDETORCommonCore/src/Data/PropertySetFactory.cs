@@ -9,7 +9,7 @@ namespace GARDETOR.Common.Core.Data
     /// </summary>
     internal class PropertySetFactory : IPropertySetFactory
     {
-        private IAuthorizationManager _authorizationManager = AuthorizationManagerDefault;
+        private IAuthorizationManager _authorizationManager = Global.Core.AuthorizationManagerDefault;
 
         #region IPropertySetFactory Members        
 

@@ -38,7 +38,7 @@ namespace GARDETOR.Common.Core.Data
                 Double doubleValue;
                 // Parsed with the GUI culture. Entries that fail to parse are left out without
                 // error: "1;x;2" gives [1, 2].
-                if (ParseHelper.DoubleTryParse(stringValue, CultureGUI, out doubleValue))
+                if (ParseHelper.DoubleTryParse(stringValue, Global.Core.CultureGUI, out doubleValue))
                 {
                     doubleValues.Add(doubleValue);
                 }

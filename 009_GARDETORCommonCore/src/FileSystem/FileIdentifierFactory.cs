@@ -65,7 +65,7 @@ namespace GARDETOR.Common.Core.FileSystem {
 
       byte[] fileHash = null;
       // ReadWrite sharing lets the file be hashed while another writer holds it open.
-      using (var fileStream = FileSystemManager.OpenFile(filePath, FileModeGI.Open, FileAccessGI.Read, FileShareGI.ReadWrite)) {
+      using (var fileStream = Global.Core.FileSystem.FileSystemManager.OpenFile(filePath, FileModeGI.Open, FileAccessGI.Read, FileShareGI.ReadWrite)) {
         // Hashing starts at byte 0 so the whole content is covered.
         fileStream.Position = 0;
         fileHash            = SHA256.ComputeHash(fileStream);

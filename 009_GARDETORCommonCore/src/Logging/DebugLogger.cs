@@ -95,7 +95,7 @@ namespace GARDETOR.Common.Core.Logging {
             try {
                 lock (this.secureLogLock) {
                     string internalExceptionText = "Fehler beim DebugLogging:" + Environment.NewLine + e.Message + Environment.NewLine + e.StackTrace + Environment.NewLine + Environment.NewLine + "Originale zu loggende Meldung:" + Environment.NewLine + orgLogText;
-                    using (ILogger logger = new TextFileLogger(PathFactory.CreateFilePath(_loggerFilePath.ParentDirectoryPath, _loggerFilePath.NameWithoutExtension + "_secure" + _loggerFilePath.NameExtension), FileOperationFactory.CreateUseNextOpenableFileName(FileAccessGI.Write, FileShareGI.Read, false))) {
+                    using (ILogger logger = new TextFileLogger(Global.Core.FileSystem.PathFactory.CreateFilePath(_loggerFilePath.ParentDirectoryPath, _loggerFilePath.NameWithoutExtension + "_secure" + _loggerFilePath.NameExtension), FileOperationFactory.CreateUseNextOpenableFileName(FileAccessGI.Write, FileShareGI.Read, false))) {
                         logger.LogTimeStamp(); logger.LogLine(internalExceptionText);
                     }
                 }

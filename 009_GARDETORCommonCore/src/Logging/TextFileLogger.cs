@@ -117,7 +117,7 @@ namespace GARDETOR.Common.Core.Logging {
             this.CloseStream();
             // Datei neu anlegen (löscht inhalt)
             lock (this.GetFileLock()) {
-                using (Stream fileStream = FileSystemManager.OpenFile(file, FileModeGI.Truncate, FileAccessGI.Write, FileShareGI.None)) {
+                using (Stream fileStream = Global.Core.FileSystem.FileSystemManager.OpenFile(file, FileModeGI.Truncate, FileAccessGI.Write, FileShareGI.None)) {
                     fileStream.Flush();
                 }
             }

@@ -11,11 +11,10 @@ namespace GARDETOR.Common.Core.Registry {
         public string Key { get { return _key; } }
 
         /// <summary>
-        /// The message is built from the not-found resource text, so both registry exceptions share
-        /// the same wording.
+        /// The message names the root key and the key path.
         /// </summary>
         public RegistryKeyAlreadyExistsException(RootKey rootKey, string key)
-            : base(string.Format(Resources.Exceptions.RegistryKeyNotFoundExceptionMessage, Global.Core.Registry.RegistryPrinter.RootKeyToString(rootKey) + @"\" + key)) {
+            : base(string.Format(Resources.Exceptions.RegistryKeyAlreadyExistsExceptionMessage, Global.Core.Registry.RegistryPrinter.RootKeyToString(rootKey) + @"\" + key)) {
             _rootKey = rootKey;
             _key = key;
         }

@@ -117,11 +117,11 @@ namespace GARDETOR.Common.Core.TaskManagement
         }
 
         /// <summary>
-        /// A task runs once only; a second call after the status leaves NotStarted throws.
+        /// A task runs once only; a second call after the status leaves New throws.
         /// </summary>
         private void ExecuteAsync()
         {
-            if (TaskStatus != TaskStatus.NotStarted)
+            if (TaskStatus != TaskStatus.New)
             {
                 throw (new NotSupportedException("Task already started."));
             }

@@ -172,14 +172,14 @@ namespace GARDETOR.Common.Core.TaskManagement
             {
                 switch (this.TaskStatus)
                 {
-                    case TaskStatus.Waiting:
-                    case TaskStatus.ReadyToStart:
+                    case TaskStatus.New:
+                    case TaskStatus.Initialized:
                         return TimeSpan.MinValue;
 
                     case TaskStatus.Running:
                         return DateTime.Now - this.ExecutionStartTime;
 
-                    case TaskStatus.Completed:
+                    case TaskStatus.Finished:
                         return this.ExecutionFinishedTime - this.ExecutionStartTime;
 
                     default:

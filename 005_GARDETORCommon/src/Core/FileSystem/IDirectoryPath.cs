@@ -5,6 +5,7 @@ namespace GARDETOR.Common.Core.FileSystem {
     /// A directory path is also a workspace, so it can hold datasets.
     /// </summary>
     public interface IDirectoryPath: IPath, IWorkspace, IDatasetNestedWorkspace {
+        new string Name { get; }
         IDirectoryPath Prepend(IDirectoryPath toPrepend);
         IDirectoryPath Prepend(string toPrepend);
         /// <summary>

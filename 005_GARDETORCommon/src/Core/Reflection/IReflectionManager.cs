@@ -57,7 +57,7 @@ namespace GARDETOR.Common.Core.Reflection
         /// Builds product information from an assembly plus licence text.
         /// </summary>
         IProductInformation   GetProductInformation(Assembly assembly, String licenceInformation);
-        IList<IPropertyInfo>  GetProperties(Type type, BindingFlagsGI bindingFlags);        
+        IList<IPropertyInfo>  GetProperties(Type type, BindingFlagsGI bindingFlags = default);        
         IPropertyInfo         GetProperty(Type type, String propertyName);
         String                GetPublicKeyToken(Assembly assembly);
         IEnumerable<Assembly> GetSatelliteAssemblies(Assembly assembly);

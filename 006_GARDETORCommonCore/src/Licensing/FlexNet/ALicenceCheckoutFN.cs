@@ -28,7 +28,7 @@ namespace GARDETOR.Common.Core.Licensing.FlexNet
         #region Constructors
 
         public ALicenceCheckoutFN(GARDETOR.Common.Core.IBasicFrame bf, string featureName, Core.Licensing.IProductInfo productInfo, Core.Licensing.IProductKey productKey, System.Version productVersion, Core.Licensing.LicenceType licenceType, DateTime expirationDate, Flex.FlexNetAPI flexNetAPI)
-            : base (bf, productInfo, productKey, productVersion, licenceType, expirationDate)
+            : base (bf, productInfo, productKey, productVersion, licenceType, expirationDate, null)
         {
             this._flexNetAPI = flexNetAPI;
             this._featureName = featureName;

@@ -6,12 +6,13 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
-using Global = GARDETOR.Global.Core;
 using Core = GARDETOR.Common.Core;
 using Flex = GARDETOR.Common.Core.Licensing.FlexNet;
 
 namespace GARDETOR.Common.Core.Licensing.FlexNet
 {
+    using Global = GARDETOR.Global.Core;
+
     /// <summary>
     /// Signals that the licence server revoked a feature.
     /// </summary>

@@ -2,10 +2,11 @@ using System;
 using System.Windows;
 using Core = GARDETOR.Common.Core;
 using Flex = GARDETOR.Common.Core.Licensing.FlexNet;
-using Global = GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Core.Licensing.FlexNet
 {
+    using Global = GARDETOR.Global.Core;
+
     public class LicenceServerFN : Core.Licensing.ILicenceServer, System.IDisposable, Core.IBasic
     {
         #region Constructors

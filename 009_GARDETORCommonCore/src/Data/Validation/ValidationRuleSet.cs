@@ -16,5 +16,13 @@ namespace GARDETOR.Common.Core.Data.Validation
                 : base(stopOnFirstInvalidity, validationRules)
         {
         }
+
+        /// <summary>
+        /// Initializes a new instance of a ValidationRuleSet from the rules given one by one.
+        /// </summary>
+        public ValidationRuleSet(bool stopOnFirstInvalidity, params IValidationRule[] validationRules)
+                : base(stopOnFirstInvalidity, validationRules)
+        {
+        }
     }
 }

@@ -55,7 +55,7 @@ namespace GARDETOR.Common.Core.Data.Xml
 
             // Subscribes to a static event that holds this instance, so it stays referenced for as
             // long as the subscription lasts.
-            SecurityAccessManagerClassMember.AccessChanged += new SecurityAccessManagerClassMemberAccessChanged(SecurityAccessManagerClassMember_AccessChanged);
+            Global.Core.Security.SecurityAccessManagerClassMember.AccessChanged += new SecurityAccessManagerClassMemberAccessChanged(SecurityAccessManagerClassMember_AccessChanged);
         }
 
         void SecurityAccessManagerClassMember_AccessChanged(ISecurityAccessManagerClassMember sender, ISecurityAccessControllable securityAccessControllable, ISecurityAccessSetClassMember accessSetClassMember)

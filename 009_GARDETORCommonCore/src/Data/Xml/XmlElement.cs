@@ -103,14 +103,14 @@ namespace GARDETOR.Common.Core.Data.Xml
 
                 // Several comments are joined with ListToString using a comma and angle brackets;
                 // the setter splits through StringToList.
-                return Comments.ListToString(",", "<", ">");
+                return ListHelper.ListToString(Comments, ",", "<", ">", null, false, true, Global.Core.Print.Format.General);
             }
             set
             {
                 // All existing comments are dropped before the new list is written, so the setter
                 // replaces rather than appends.
                 RemoveComments();
-                foreach (var item in  value.StringToList())
+                foreach (var item in  ListHelper.StringToList(value, ",", "<", ">", false))
                 {
                     AddComment(item);
                 }
