@@ -37,7 +37,7 @@ namespace GARDETOR.Common.Core
             {
                 if (_commonAuxiliaryDataStorageFilePath == null)
                 {
-                    _commonAuxiliaryDataStorageFilePath = GARDETOR.Global.Core.FileSystem.PathFactory.CreateDirectoryPath(SpecialDirectoryPath.APP_DATA).AppendFilePath("CommonAuxiliaryData.cfg");
+                    _commonAuxiliaryDataStorageFilePath = GARDETOR.Global.Core.FileSystem.PathFactory.CreateDirectoryPath(SpecialDirectoryPath.ApplicationApplicationDataDirectoryPath).AppendFilePath("CommonAuxiliaryData.cfg");
                 }
                 return _commonAuxiliaryDataStorageFilePath;
             }

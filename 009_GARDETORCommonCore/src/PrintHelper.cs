@@ -99,8 +99,8 @@ namespace GARDETOR.Common.Core
 
                         return PrintHelper.DateTimeToString(dtValue, formatInformation);
                     }
-                    case TypeCodeGI.FileInfo:
-                    case TypeCodeGI.DirectoryInfo:
+                    case TypeCodeGI.FilePath:
+                    case TypeCodeGI.DirectoryPath:
                     case TypeCodeGI.Path:
                     {
                         // All three type codes are cast to IPath, so those types must implement
@@ -148,14 +148,14 @@ namespace GARDETOR.Common.Core
         /// </summary>
         public static string NumericToString(object value, IPrintFormatInformation formatInformation)
         {
-            NumericTypeUnified unifiedTypeCode = NumericTypeUnified.Undefined;
+            NumericTypeUnified unifiedTypeCode = NumericTypeUnified.InvalidValue;
             object convertedValue = NumericConversionHelper.ConvertToUnifiedType(value, true, out unifiedTypeCode);
 
-            if (unifiedTypeCode == NumericTypeUnified.Double)
+            if (unifiedTypeCode == NumericTypeUnified.FloatingPoint)
             {
                 return PrintHelper.DoubleToString((double)convertedValue, formatInformation);
             }
-            else if (unifiedTypeCode == NumericTypeUnified.Int64)
+            else if (unifiedTypeCode == NumericTypeUnified.Signed)
             {
                 string numberFormat = "0";
 
@@ -168,7 +168,7 @@ namespace GARDETOR.Common.Core
 
                 return ((long)convertedValue).ToString(numberFormat, formatInformation.CultureInfo);
             }
-            else if (unifiedTypeCode == NumericTypeUnified.UInt64)
+            else if (unifiedTypeCode == NumericTypeUnified.Unsigned)
             {
                 string numberFormat = "0";
 

@@ -505,6 +505,9 @@ namespace GARDETOR.Common.Core.FileSystem
                 case SpecialDirectoryPath.ApplicationPersonalDocumentsDirectoryPath:
                     return CreateDirectoryPath(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
 
+                case SpecialDirectoryPath.UserLocalAppData:
+                    return CreateDirectoryPath(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
+
                 default:
                     throw new NotImplementedException();
             }

@@ -336,7 +336,7 @@ namespace GARDETOR.Common.Core.Reflection
         case TypeCodeGI.SByte:
           return NumericType.SByte;
         case TypeCodeGI.SingleFloat:
-          return NumericType.Float;
+          return NumericType.Single;
         case TypeCodeGI.Int16:
           return NumericType.Int16;
         case TypeCodeGI.Int32:
@@ -351,12 +351,12 @@ namespace GARDETOR.Common.Core.Reflection
           return NumericType.UInt32;
         case TypeCodeGI.UInt64:
           return NumericType.UInt64;
-        case TypeCodeGI.DoubleFloat:
-          return NumericType.DoubleFloat;
+        case TypeCodeGI.Double:
+          return NumericType.Double;
         case TypeCodeGI.Decimal:
           return NumericType.Decimal;
       }
-      return NumericType.Undefined;
+      return NumericType.InvalidValue;
     }
 
     public NumericTypeUnified GetNumericTypeUnified(NumericType numericType)
@@ -367,18 +367,18 @@ namespace GARDETOR.Common.Core.Reflection
         case NumericType.Int32:
         case NumericType.Int64:
         case NumericType.SByte:
-          return NumericTypeUnified.Int;
+          return NumericTypeUnified.Signed;
         case NumericType.UInt16:
         case NumericType.UInt32:
         case NumericType.UInt64:
         case NumericType.Byte:
-          return NumericTypeUnified.UInt;
-        case NumericType.Float:
+          return NumericTypeUnified.Unsigned;
+        case NumericType.Single:
         case NumericType.Decimal:
-        case NumericType.DoubleFloat:
-          return NumericTypeUnified.Float;
+        case NumericType.Double:
+          return NumericTypeUnified.FloatingPoint;
       }
-      return NumericTypeUnified.Undefined;
+      return NumericTypeUnified.InvalidValue;
     }
 
     public string GetPublicKeyToken(Assembly assembly)
@@ -406,7 +406,7 @@ namespace GARDETOR.Common.Core.Reflection
           return typeof(DBNull);
         case TypeCodeGI.Boolean:
           return typeof(Boolean);
-        case TypeCodeGI.Character:
+        case TypeCodeGI.Char:
           return typeof(Char);
         case TypeCodeGI.SByte:
           return typeof(SByte);
@@ -426,7 +426,7 @@ namespace GARDETOR.Common.Core.Reflection
           return typeof(UInt64);
         case TypeCodeGI.SingleFloat:
           return typeof(Single);
-        case TypeCodeGI.DoubleFloat:
+        case TypeCodeGI.Double:
           return typeof(Double);
         case TypeCodeGI.Decimal:
           return typeof(Decimal);
@@ -444,15 +444,15 @@ namespace GARDETOR.Common.Core.Reflection
           return typeof(IPath);
         case TypeCodeGI.Type:
           return typeof(Type);
-        case TypeCodeGI.Culture:
+        case TypeCodeGI.CultureInfo:
           return typeof(CultureInfo);
         case TypeCodeGI.Guid:
           return typeof(Guid);
         case TypeCodeGI.Object:
           return typeof(Object);
-        case TypeCodeGI.Undefined:
+        case TypeCodeGI.Null:
         default:
-          // Undefined and any unmapped code have no System type and throw.
+          // Null and any unmapped code have no System type and throw.
           throw new NotImplementedException();
       }
     }
@@ -465,7 +465,7 @@ namespace GARDETOR.Common.Core.Reflection
       }
       else if (type.Equals(typeof(Char)))
       {
-        return TypeCodeGI.Character;
+        return TypeCodeGI.Char;
       }
       else if (type.Equals(typeof(SByte)))
       {
@@ -509,7 +509,7 @@ namespace GARDETOR.Common.Core.Reflection
       }
       else if (type.Equals(typeof(Double)))
       {
-        return TypeCodeGI.DoubleFloat;
+        return TypeCodeGI.Double;
       }
       else if (type.Equals(typeof(DateTime)))
       {
@@ -547,7 +547,7 @@ namespace GARDETOR.Common.Core.Reflection
       }
       else if (type.Equals(typeof(CultureInfo)))
       {
-        return TypeCodeGI.Culture;
+        return TypeCodeGI.CultureInfo;
       }
       else if (type.Equals(typeof(Guid)))
       {
@@ -717,7 +717,7 @@ namespace GARDETOR.Common.Core.Reflection
         case TypeCodeGI.Int64:
         case TypeCodeGI.UInt64:
         case TypeCodeGI.SingleFloat:
-        case TypeCodeGI.DoubleFloat:
+        case TypeCodeGI.Double:
         case TypeCodeGI.Decimal:
           return true;
         default:
@@ -739,7 +739,7 @@ namespace GARDETOR.Common.Core.Reflection
     {
       switch (typeCode)
       {
-        case TypeCodeGI.Character:
+        case TypeCodeGI.Char:
         case TypeCodeGI.String:
           return true;
         default:

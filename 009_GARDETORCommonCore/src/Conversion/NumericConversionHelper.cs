@@ -56,15 +56,15 @@ namespace GARDETOR.Common.Core.Conversion
       switch (numericType)
       {
         case NumericType.SByte:
-        case NumericType.Short:
-        case NumericType.Int:
-        case NumericType.Long:
+        case NumericType.Int16:
+        case NumericType.Int32:
+        case NumericType.Int64:
           return
             NumericTypeUnified.Signed;
         case NumericType.Byte:
-        case NumericType.UShort:
-        case NumericType.UInt:
-        case NumericType.ULong:
+        case NumericType.UInt16:
+        case NumericType.UInt32:
+        case NumericType.UInt64:
           return
             NumericTypeUnified.Unsigned;
         case NumericType.Single:
@@ -243,11 +243,11 @@ namespace GARDETOR.Common.Core.Conversion
       {
         case NumericType.SByte:
           return (sbyte)obj;
-        case NumericType.Short:
+        case NumericType.Int16:
           return (short)obj;
-        case NumericType.Int:
+        case NumericType.Int32:
           return (int)obj;
-        case NumericType.Long:
+        case NumericType.Int64:
           return (long)obj;
         default:
           throw new System.NotSupportedException();
@@ -262,11 +262,11 @@ namespace GARDETOR.Common.Core.Conversion
       {
         case NumericType.Byte:
           return (byte)obj;
-        case NumericType.UShort:
+        case NumericType.UInt16:
           return (ushort)obj;
-        case NumericType.UInt:
+        case NumericType.UInt32:
           return (uint)obj;
-        case NumericType.ULong:
+        case NumericType.UInt64:
           return (ulong)obj;
         default:
           throw new System.NotSupportedException();

@@ -555,7 +555,7 @@ namespace GARDETOR.Common.Core.Conversion
                     value = temp6;
                     break;
 
-                case TypeCodeGI.Single:
+                case TypeCodeGI.SingleFloat:
                     succeded = SingleTryParse(valueRepresentation, srcCulture, out temp7);
                     value = temp7;
                     break;
@@ -590,22 +590,22 @@ namespace GARDETOR.Common.Core.Conversion
                 // Path, type, culture and Guid cases report success unconditionally; an exception
                 // from their construction propagates out of this Try method instead of returning
                 // false.
-                case TypeCodeGI.PathFile:
+                case TypeCodeGI.FilePath:
                     value = Global.Core.FileSystem.PathFactory.CreateFilePath(valueRepresentation);
                     succeded = true;
                     break;
 
-                case TypeCodeGI.PathDirectory:
+                case TypeCodeGI.DirectoryPath:
                     value = Global.Core.FileSystem.PathFactory.CreateDirectoryPath(valueRepresentation);
                     succeded = true;
                     break;
 
-                case TypeCodeGI.PathRoot:
+                case TypeCodeGI.Path:
                     value = Global.Core.FileSystem.PathFactory.CreatePath(valueRepresentation);
                     succeded = true;
                     break;
 
-                case TypeCodeGI.RuntimeType:
+                case TypeCodeGI.Type:
                     value = Global.Core.Reflection.ReflectionManager.GetType(valueRepresentation);
                     succeded = true;
                     break;

@@ -249,7 +249,7 @@ namespace GARDETOR.Common.Core.Conversion
                     return Convert.ToInt64(numericValue, numericValueCulture);
                 case TypeCodeGI.SByte:
                     return Convert.ToSByte(numericValue, numericValueCulture);
-                case TypeCodeGI.Single:
+                case TypeCodeGI.SingleFloat:
                     return Convert.ToSingle(numericValue, numericValueCulture);
                 case TypeCodeGI.UInt16:
                     return Convert.ToUInt16(numericValue, numericValueCulture);

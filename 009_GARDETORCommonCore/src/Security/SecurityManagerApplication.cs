@@ -39,7 +39,7 @@ namespace GARDETOR.Common.Core.Security
 
         private ISecurityContainer DeserializeSecurityContainer()
         {
-            IDirectoryPath reflectionSearchPath = GARDETOR.Global.Core.FileSystem.PathFactory.CreateDirectoryPath(SpecialDirectoryPath.ProgramData);
+            IDirectoryPath reflectionSearchPath = GARDETOR.Global.Core.FileSystem.PathFactory.CreateDirectoryPath(SpecialDirectoryPath.ApplicationCommonApplicationDataDirectoryPath);
             // Searches ProgramData recursively for .gsc files. If several are found, only the
             // first one returned is used.
             IList<IFilePath> gscFiles = GARDETOR.Global.Core.FileSystem.FileSystemManager.GetFiles(reflectionSearchPath, "*.gsc", true);

@@ -3,14 +3,15 @@ namespace GARDETOR.Common.Core.FileSystem {
 	/// Known folders that CreateDirectoryPath can resolve.
 	/// </summary>
 	public enum SpecialDirectoryPath {
-		ApplicationCommonDocumentsAdmin,
-		ApplicationCommonDocumentsUser,
-		ApplicationUserDocuments,		
-		CommonApplicationData,
-		CommonDocuments,
-		Temporary,
-		UserApplicationData,
-		UserDesktop,
-		UserDocuments
+		ApplicationCommonDocumentsAdminDirectoryPath,
+		ApplicationCommonDocumentsUserDirectoryPath,
+		ApplicationUserDocumentsDirectoryPath,		
+		ApplicationCommonApplicationDataDirectoryPath,
+		ApplicationCommonDocumentsDirectoryPath,
+		ApplicationTempDirectoryPath,
+		ApplicationApplicationDataDirectoryPath,
+		ApplicationDesktopDirectoryPath,
+		ApplicationPersonalDocumentsDirectoryPath,
+		UserLocalAppData
 	}
 }

@@ -44,13 +44,13 @@ namespace GARDETOR.Common.Core.Reflection
         IEnumerable<Assembly> GetLoadedAssemblies();
         IMethodInfo           GetMethodInfo(Type type, String methodName, Type[] parameterTypes);
         /// <summary>
-        /// Returns NoNumericType for types that are not numeric.
+        /// Returns InvalidValue for types that are not numeric.
         /// </summary>
         NumericType           GetNumericType(Type type);
         NumericType           GetNumericType(TypeCodeGI typeCode);
         /// <summary>
         /// Groups a type into signed integer, unsigned integer or floating point, for example
-        /// dtInt16 gives dtInt64.
+        /// Int16 gives Signed.
         /// </summary>
         NumericTypeUnified    GetNumericTypeUnified(NumericType numericType);
         /// <summary>

@@ -5,20 +5,20 @@ namespace GARDETOR.Common.Core.Reflection
     /// </summary>
     public enum NumericType
     {
-        NoNumericType = 0,
-        dtSByte       = 1,
-        dtInt16       = 2,
-        dtInt32       = 3,
-        dtInt64       = 4,
-        dtByte        = 5,
-        dtUInt16      = 6,
-        dtUInt32      = 7,
-        dtUInt64      = 8,
+        InvalidValue  = 0,
+        SByte         = 1,
+        Int16         = 2,
+        Int32         = 3,
+        Int64         = 4,
+        Byte          = 5,
+        UInt16        = 6,
+        UInt32        = 7,
+        UInt64        = 8,
         /// <summary>
         /// Single, Decimal and Double come after the integers; see NumericTypeUnified.
         /// </summary>
-        dtSingle      = 9,
-        dtDecimal     = 10,
-        dtDouble      = 11
+        Single        = 9,
+        Decimal       = 10,
+        Double        = 11
     }
 }

@@ -5,21 +5,21 @@ namespace GARDETOR.Common.Core.Reflection
     /// </summary>
     public enum NumericTypeUnified
     {
-        NoNumericType    = 0,
+        InvalidValue     = 0,
 
         /// <summary>
-        /// Covers dtSByte, dtInt16, dtInt32, dtInt64
+        /// Covers SByte, Int16, Int32, Int64
         /// </summary>
-        dtInt64          = 1,
+        Signed           = 1,
 
         /// <summary>
-        /// Covers dtByte, dtUInt16, dtUInt32, dtUInt64
+        /// Covers Byte, UInt16, UInt32, UInt64
         /// </summary>
-        dtUInt64         = 2,
+        Unsigned         = 2,
 
         /// <summary>
-        /// Covers dtDecimal, dtDouble, dtSingle
+        /// Covers Decimal, Double, Single
         /// </summary>
-        dtDouble         = 3
+        FloatingPoint    = 3
     }
 }

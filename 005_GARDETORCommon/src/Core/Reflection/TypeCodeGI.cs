@@ -18,7 +18,7 @@ namespace GARDETOR.Common.Core.Reflection
         UInt32   = 10,
         Int64    = 11,
         UInt64   = 12,
-        Single   = 13,
+        SingleFloat = 13,
         Double   = 14,
         Decimal  = 15,
         DateTime = 16,
