@@ -12,6 +12,7 @@ namespace GARDETOR.Common.Core
 
         private ISecurityAccessManagerClassMember _accessManagerClassMember;
         private ISecurityManagerApplication _securityManagerApplication;
+        private ISecurityFactory _securityFactory;
 
         #endregion
 
@@ -30,10 +31,18 @@ namespace GARDETOR.Common.Core
             set { _accessManagerClassMember = value; }
         }
 
-        /// <summary>
-        /// Has no default and stays null until something assigns it.
-        /// </summary>
-        public ISecurityFactory SecurityFactory { get; set; }
+        public ISecurityFactory SecurityFactory
+        {
+            get
+            {
+                if (_securityFactory == null)
+                {
+                    _securityFactory = new SecurityFactory();
+                }
+                return _securityFactory;
+            }
+            set { _securityFactory = value; }
+        }
 
         public ISecurityManagerApplication SecurityManagerApplication
         {
