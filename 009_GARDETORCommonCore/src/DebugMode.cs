@@ -63,7 +63,7 @@ namespace GARDETOR.Common.Core
                             _debugMode = false;
                             // Reads the 64-bit local-machine view. Debug mode needs the registry
                             // value to name a folder that contains the enable file.
-                            IRegistryKey key = GARDETOR.Global.Core.Registry.RegistryFactory.CreateKey(GARDETOR.Common.Core.Registry.RootKey.LocalMachine, RegistryKeyView.Bit64, _registryKeyEntryDebug);
+                            IRegistryKey key = GARDETOR.Global.Core.Registry.RegistryFactory.CreateKey(GARDETOR.Common.Core.Registry.RootKey.LocalMachine, RegistryKeyView.Registry64, _registryKeyEntryDebug);
                             IRegistryValue value = GARDETOR.Global.Core.Registry.RegistryFactory.CreateValue(key, _registryValueEntryDebug, RegistryValueKindGI.String);
                             if (value.Exists)
                             {

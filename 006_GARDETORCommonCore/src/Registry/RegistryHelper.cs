@@ -351,19 +351,19 @@ namespace GARDETOR.Common.Core.Registry
     }
 
     /// <summary>
-    /// Personal is HKCU, Shared HKLM, Personalized HKU and Shell HKCR; any other value throws.
+    /// CurrentUser is HKCU, LocalMachine HKLM, Users HKU and ClassesRoot HKCR; any other value throws.
     /// </summary>
     public static RegistryHive RootKeyToRegistryHive(RootKey rootKey)
     {
       switch (rootKey)
       {
-        case RootKey.Personal:
+        case RootKey.CurrentUser:
           return RegistryHive.CurrentUser;
-        case RootKey.Shared:
+        case RootKey.LocalMachine:
           return RegistryHive.LocalMachine;
-        case RootKey.Personalized:
+        case RootKey.Users:
           return RegistryHive.Users;
-        case RootKey.Shell:
+        case RootKey.ClassesRoot:
           return RegistryHive.ClassesRoot;
       }
       throw new NotImplementedException();

@@ -44,15 +44,15 @@ namespace GARDETOR.Common.Core.Licensing
                     case LicenceCheckOutExceptionReason.NoLicenceAvailable: message = Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable; break;
                     // Uses two blank lines between the no-licence text and the expired text,
                     // instead of a format string.
-                    case LicenceCheckOutExceptionReason.FloatingLicenceExpired: message = Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable + Environment.NewLine + Environment.NewLine + Resources.Exceptions.LicenceRevokedExceptionExpired; break;
+                    case LicenceCheckOutExceptionReason.LicenceExpired: message = Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable + Environment.NewLine + Environment.NewLine + Resources.Exceptions.LicenceRevokedExceptionExpired; break;
                     // These format strings get the general no-licence text as {0} and a newline as
                     // {1}.
                     case LicenceCheckOutExceptionReason.AllConcurrentLicencesInUse: message = string.Format(Resources.Exceptions.LicenceCheckOutExceptionAllConcurrentLicencesInUse, Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable, Environment.NewLine); break;
                     case LicenceCheckOutExceptionReason.NoConnectionToLicenceServer: message = string.Format(Resources.Exceptions.LicenceCheckOutExceptionNoConnectionToLicenceServer, Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable, Environment.NewLine); break;
                     case LicenceCheckOutExceptionReason.LicenceServerVendorDaemonIsDown: message = string.Format(Resources.Exceptions.LicenceCheckOutExceptionLicenceServerVendorDaemonIsDown, Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable, Environment.NewLine); break;
                     case LicenceCheckOutExceptionReason.NoConcurrentLicenceAvailableOnServer: message = string.Format(Resources.Exceptions.LicenceCheckOutExceptionNoConcurrentLicenceAvailableOnServer, Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable, Environment.NewLine); break;
-                    case LicenceCheckOutExceptionReason.OnlyOneRemoteCheckOutAllowed: message = string.Format(Resources.Exceptions.LicenceCheckOutExceptionOnlyOneRemoteCheckOutAllowed, Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable, Environment.NewLine); break;
-                    case LicenceCheckOutExceptionReason.Undefined:
+                    case LicenceCheckOutExceptionReason.NoLicenceAvailableAsOnlyOneRemoteCheckOutAllowed: message = string.Format(Resources.Exceptions.LicenceCheckOutExceptionOnlyOneRemoteCheckOutAllowed, Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable, Environment.NewLine); break;
+                    case LicenceCheckOutExceptionReason.undefined:
                     // The undefined-error format also gets the raw message as {2}, so the passed
                     // text stays visible only here.
                     default: message = string.Format(Resources.Exceptions.LicenceCheckOutExceptionUndefinedError, Resources.Exceptions.LicenceCheckOutExceptionNoLicenceAvailable, Environment.NewLine, base.Message); break;

@@ -100,7 +100,7 @@ namespace GARDETOR.Common.Core.Licensing
             // keine Anzeige für zeitlich begrenzte Trial-Lizenz
             ILicenceCheckoutTrial licenceCheckoutTrial = this as ILicenceCheckoutTrial;
             // The short trial from the product's trial time is skipped, but a trial built from
-            // registry data (SingleUseFull) still shows the notice.
+            // registry data (FixedDate) still shows the notice.
             if (licenceCheckoutTrial != null && licenceCheckoutTrial.TrialType == LicenceCheckoutTrialType.TimeLimited) { return; }
             // Days is truncated, so the +1 counts the current partial day: 6 days and 3 hours left
             // gives 7.

@@ -57,9 +57,9 @@ namespace GARDETOR.Common.Core.Licensing
             }
         }
         /// <summary>
-        /// Always SingleUseFull, whatever the key or expiry date.
+        /// Always SingleUse, whatever the key or expiry date.
         /// </summary>
-        public LicenceType LicenceType { get { return LicenceType.SingleUseFull; } }
+        public LicenceType LicenceType { get { return LicenceType.SingleUse; } }
         public DateTime ExpirationDate { get { return this.expirationDate; } }
         public string ThirdPartyLicenceInformation { get { return this._thirdPartyLicenceInformation; } }
 

@@ -46,11 +46,11 @@ namespace GARDETOR.Common.Core.Licensing
                             message = Resources.Exceptions.LicenceRevokedExceptionExpired;
                         }
                         break;
-                    case LicenceRevocationReason.FloatingTerminated:
+                    case LicenceRevocationReason.LostConnectionToLicenceServer:
                         message = string.Format(Resources.Exceptions.LicenceRevokedExceptionConnectionLost, Environment.NewLine);
                         break;
                     // Reading Message throws for Ok and unknown reasons, so this exception must
-                    // only be built with Expired or FloatingTerminated.
+                    // only be built with Expired or LostConnectionToLicenceServer.
                     case LicenceRevocationReason.Ok:
                     default:
                         throw new NotSupportedException(string.Format("Programmatischer Fehler: RevokedException fehlerhaft. Die Reason '{0}' sollte keine Exception provozieren, oder?.", this.Reason));

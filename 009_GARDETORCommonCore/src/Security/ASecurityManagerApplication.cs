@@ -40,10 +40,10 @@ namespace GARDETOR.Common.Core.Security
                 {
                     switch (base.SecurityContext)
                     {
-                        case SecurityContext.Applicaton:
+                        case SecurityContext.Application:
                             return _systemUser;
 
-                        case SecurityContext.OperatingSystem:
+                        case SecurityContext.OS:
                             return GARDETOR.Global.Core.Security.SecurityFactory.CurrentUserOS;
 
                         case SecurityContext.GISServer:

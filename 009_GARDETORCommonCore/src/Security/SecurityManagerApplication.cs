@@ -9,7 +9,7 @@ namespace GARDETOR.Common.Core.Security
     {
         private ISecurityContainer _securityContainer;
 
-        public SecurityManagerApplication() : base(SecurityContext.FileAndOSUserAdmin)
+        public SecurityManagerApplication() : base(SecurityContext.Application)
         {
             GARDETOR.Global.Core.Reflection.ApplicationMainAssemblyChanged += Reflection_ApplicationMainAssemblyChanged;
         }

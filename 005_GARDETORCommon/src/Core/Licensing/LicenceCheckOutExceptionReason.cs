@@ -12,6 +12,9 @@ namespace GARDETOR.Common.Core.Licensing
       NoConnectionToLicenceServer,
       LicenceServerVendorDaemonIsDown,
       NoLicenceAvailableAsOnlyOneRemoteCheckOutAllowed,
-      LicenceExpired
+      LicenceExpired,
+      LicenceCheckOutBecauseOfExpiredHrtbt,
+      CorruptedLicenceInfoCheck,
+      CouldNotReadLicenceInformationCorrectly
    }
 }

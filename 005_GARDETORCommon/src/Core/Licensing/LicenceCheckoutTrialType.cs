@@ -6,6 +6,6 @@ namespace GARDETOR.Common.Core.Licensing
     public enum LicenceCheckoutTrialType
     {
         FixedDate,
-        TimeSpan
+        TimeLimited
     }
 }

@@ -5,8 +5,8 @@ namespace GARDETOR.Common.Core.Licensing
     /// </summary>
     public enum LicenceRevocationReason
     {
-        CheckInLicence,
-        LicenceExpired,
+        Ok,
+        Expired,
         LostConnectionToLicenceServer,
     }
 }

@@ -13,5 +13,11 @@ namespace GARDETOR.Common.Core.Licensing
         GI_Mobil_Runtime = 6,
         GI_Field = 7,
         GeoTools = 8,
+        SignalProcessing = 9,
+        MasterModelling = 10,
+        MasterModelling_Frame_V6 = 11,
+        ConstructionImaging = 12,
+        SignalProcessing_Frame_V7 = 13,
+        XpertBase = 14,
     }
 }

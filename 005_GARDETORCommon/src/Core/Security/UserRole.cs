@@ -1,13 +1,14 @@
 namespace GARDETOR.Common.Core.Security
 {
 	/// <summary>
-	/// System is 4, so the value 3 is unused.
+	/// A higher value means more rights; FieldOperational is 3, System 4.
 	/// </summary>
 	public enum UserRole
 	{
-		Guest,
+		None,
 		User,
 		Administrator,
+		FieldOperational = 3,
 		System = 4
 	}
 }

@@ -20,7 +20,7 @@ namespace GARDETOR.Common.Core.Licensing.FlexNet
 
         public Core.Licensing.LicenceCheckoutTrialType TrialType
         {
-            get { return Core.Licensing.LicenceCheckoutTrialType.Test; }
+            get { return Core.Licensing.LicenceCheckoutTrialType.FixedDate; }
         }
 
         #endregion
@@ -47,11 +47,11 @@ namespace GARDETOR.Common.Core.Licensing.FlexNet
                 switch(this.LicenceType)
                 {
                     case Core.Licensing.LicenceType.ConcurrentUse:
-                        this.ReleaseLicence(Core.Licensing.LicenceRevocationReason.Seat);
+                        this.ReleaseLicence(Core.Licensing.LicenceRevocationReason.LostConnectionToLicenceServer);
                         break;
                     case Core.Licensing.LicenceType.SingleUse:
-                    case Core.Licensing.LicenceType.Test:
-                        this.ReleaseLicence(Core.Licensing.LicenceRevocationReason.TimeOut);
+                    case Core.Licensing.LicenceType.Trial:
+                        this.ReleaseLicence(Core.Licensing.LicenceRevocationReason.Expired);
                         break;
                 }
             }

@@ -9,7 +9,7 @@ namespace GARDETOR.Common.Core.Licensing.FlexNet
         #region Constructors
 
         public LicenceCheckoutTrialFN(GARDETOR.Common.Core.IBasicFrame bf, string featureName, Core.Licensing.IProductInfo productInfo, Core.Licensing.IProductKey productKey, System.Version productVersion, DateTime expirationDate, Flex.FlexNetAPI flexNetAPI)
-            : base(bf, featureName, productInfo, productKey, productVersion, Core.Licensing.LicenceType.Test, expirationDate, flexNetAPI)
+            : base(bf, featureName, productInfo, productKey, productVersion, Core.Licensing.LicenceType.Trial, expirationDate, flexNetAPI)
         {
         }
 

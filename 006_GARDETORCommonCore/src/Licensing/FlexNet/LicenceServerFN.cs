@@ -78,7 +78,7 @@ namespace GARDETOR.Common.Core.Licensing.FlexNet
             {
                 case -15:// LM_E_CANTCONNECT
                     {
-                        return Core.Licensing.LicenceCheckOutExceptionReason.LicenceServerNicht_Erreichbar;
+                        return Core.Licensing.LicenceCheckOutExceptionReason.NoConnectionToLicenceServer;
                     }
                 case -97:// LM_E_NOS_CORRUPT
                     {
@@ -94,17 +94,17 @@ namespace GARDETOR.Common.Core.Licensing.FlexNet
                     }
                 case -18:// LM_E_FEATURE_EXPIRED
                     {
-                        return Core.Licensing.LicenceCheckOutExceptionReason.FeatureExpired;
+                        return Core.Licensing.LicenceCheckOutExceptionReason.LicenceExpired;
                     }
                 case -1:// LM_E_NO_SERVER_FOUND
                     {
                         if(EnvironmentVariables.LicenceServerPathSet)
                         {// A licence server is configured, but it could not be reached.
-                            return Core.Licensing.LicenceCheckOutExceptionReason.LicenceServerNicht_Erreichbar;
+                            return Core.Licensing.LicenceCheckOutExceptionReason.NoConnectionToLicenceServer;
                         }
                         else
                         {// We dont know any license file/license server and thus the license trial file named in the environment variables is missing.
-                            return Core.Licensing.LicenceCheckOutExceptionReason.TrialLicenceNotFound;
+                            return Core.Licensing.LicenceCheckOutExceptionReason.NoLicenceAvailable;
                         }
                     }
                 case -4:// LM_E_BADFILE
@@ -113,11 +113,11 @@ namespace GARDETOR.Common.Core.Licensing.FlexNet
                     }
                 case -5:// LM_E_NOFEATURE
                     {
-                        return Core.Licensing.LicenceCheckOutExceptionReason.TrialLicenceNotFound;
+                        return Core.Licensing.LicenceCheckOutExceptionReason.NoLicenceAvailable;
                     }
                 default:
                     {
-                        return Core.Licensing.LicenceCheckOutExceptionReason.Unknown;
+                        return Core.Licensing.LicenceCheckOutExceptionReason.undefined;
                     }
             }
         }

@@ -13,7 +13,7 @@ namespace GARDETOR.Common.Core.Licensing.IXVIVIO
         /// MinValue as expiry means no timers are started: no notice and no automatic revocation.
         /// </summary>
         public LicenceCheckoutConcurrentUseGI(IBasicFrame bf, IProductInfo productInfo, IProductKey productKey, Version productVersion)
-            : base(bf, productInfo, productKey, productVersion, LicenceType.FloatingConcurrentUse, DateTime.MinValue, null)
+            : base(bf, productInfo, productKey, productVersion, LicenceType.ConcurrentUse, DateTime.MinValue, null)
         {
             this.Initialize();
         }

@@ -13,7 +13,7 @@ namespace GARDETOR.Common.Core.Licensing.IXVIVIO
         /// MinValue as expiry means this checkout never expires by timer.
         /// </summary>
         public LicenceCheckoutSingleUseGI(IBasicFrame bf, IProductInfo productInfo, IProductKey productKey, Version productVersion)
-            : base(bf, productInfo, productKey, productVersion, LicenceType.SingleUseFull, DateTime.MinValue, null)
+            : base(bf, productInfo, productKey, productVersion, LicenceType.SingleUse, DateTime.MinValue, null)
         {
             this.Initialize();
         }

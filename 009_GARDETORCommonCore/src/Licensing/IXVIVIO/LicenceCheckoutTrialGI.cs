@@ -24,7 +24,7 @@ namespace GARDETOR.Common.Core.Licensing.IXVIVIO
             : base(basicFrame, productInfo, productKey, productVersion, LicenceType.Trial, expirationDate, null)
         {
             // Loaded from registry data, so this trial gets the daily expiry notice.
-            this.TrialType = LicenceCheckoutTrialType.SingleUseFull;
+            this.TrialType = LicenceCheckoutTrialType.FixedDate;
             this.Initialize();
         }
 
