@@ -8,8 +8,6 @@ using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Networking.Http;
 using GARDETOR.Global;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.FileSystem;
 using GARDETOR.Global.Networking.Http;
 using GARDETOR.Global.UI.InformationDisplay;
 using System;
@@ -75,11 +73,11 @@ namespace KomVish_ArcGISPro_AddIn
 
                 // ### Clean up cached shape file directories ###
                 if (TempDirectoryBase.IsExisting)
-                    foreach (IDirectoryPath directoryPath in FileSystemManager.GetDirectories(TempDirectoryBase))
+                    foreach (IDirectoryPath directoryPath in GARDETOR.Global.Core.FileSystem.FileSystemManager.GetDirectories(TempDirectoryBase, "*", false))
                     {
                         try
                         {
-                            FileSystemManager.DeleteDirectory(directoryPath);
+                            GARDETOR.Global.Core.FileSystem.FileSystemManager.DeleteDirectory(directoryPath, false);
                         }
                         catch
                         { }
@@ -134,24 +132,24 @@ namespace KomVish_ArcGISPro_AddIn
 
             GARDETOR.Common.Core.Data.IProperty prop = request.UrlParameters["filename"];
 
-            IFilePath ifp = PathFactory.CreateFilePath(prop.Value as string);
+            IFilePath ifp = GARDETOR.Global.Core.FileSystem.PathFactory.CreateFilePath(prop.Value as string);
             if (!ifp.IsExisting)
                 return;
 
             UnloadAndDeleteShapeFile();
 
             // Copy shape files
-            IList<IFilePath> files = FileSystemManager.GetFiles(ifp.ParentDirectoryPath, $"{ifp.NameWithoutExtension}.*");
+            IList<IFilePath> files = GARDETOR.Global.Core.FileSystem.FileSystemManager.GetFiles(ifp.ParentDirectoryPath, $"{ifp.NameWithoutExtension}.*", false);
 
             IDirectoryPath tempDir = GetTempDirectory();
-            FileSystemManager.CreateDirectory(tempDir);
+            GARDETOR.Global.Core.FileSystem.FileSystemManager.CreateDirectory(tempDir);
 
             foreach (IFilePath file in files)
             {
                 IFilePath newFp = tempDir.AppendFilePath(file.Name);
                 System.IO.File.Copy(file.RawPathCorrected, newFp.RawPathCorrected);
 
-                if (newFp.NameExtension.StringContains("shp", StringComparison.CurrentCultureIgnoreCase))
+                if (StringHelper.StringContains(newFp.NameExtension, "shp", StringComparison.CurrentCultureIgnoreCase))
                     _shapefileFilePath = newFp;
             }
 
@@ -171,7 +169,7 @@ namespace KomVish_ArcGISPro_AddIn
             get
             {
                 if (_tempDirectoryBase == null)
-                    _tempDirectoryBase = PathFactory.CreateDirectoryPath(System.IO.Path.GetTempPath()).AppendDirectoryPath("KomVish_AddIn");
+                    _tempDirectoryBase = GARDETOR.Global.Core.FileSystem.PathFactory.CreateDirectoryPath(System.IO.Path.GetTempPath()).AppendDirectoryPath("KomVish_AddIn");
                 return _tempDirectoryBase;
             }
         }
@@ -203,7 +201,7 @@ namespace KomVish_ArcGISPro_AddIn
 
             try
             {
-                FileSystemManager.DeleteDirectory(_shapefileFilePath.ParentDirectoryPath);
+                GARDETOR.Global.Core.FileSystem.FileSystemManager.DeleteDirectory(_shapefileFilePath.ParentDirectoryPath, false);
             }
             catch { }
             _shapefileFilePath = null;

@@ -2,7 +2,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Print;
 using GARDETOR.Common.Networking;
 using GARDETOR.Common.Networking.Http;
-using GARDETOR.Global.Core;
 using GARDETOR.Global.Networking.Http;
 using GARDETOR.Global.UI.InformationDisplay;
 using System.Globalization;
@@ -59,13 +58,13 @@ namespace GARDETOR.Global
 
             // ### Get Exceptionhandler ###
             IExceptionHandler ehArcGIS = null;
-            ehArcGIS = new MsgBoxExceptionHandlerFactory(ExceptionOutputType.None, MsgBoxFactory.Create()).Create();
+            ehArcGIS = new MsgBoxExceptionHandlerFactory(ExceptionOutputType.Short, MsgBoxFactory.Create()).Create();
 
             // ### Initialize basic frame ###
-            Global.Core.BasicFrameDefault = BasicFrameFactory.Create(ehArcGIS);
+            Global.Core.BasicFrameDefault = Global.Core.BasicFrameFactory.Create(ehArcGIS);
 
             // ### Initialize double parse format info for HTTP double parsing ###
-            HTTPDoubleParseFormatInfo = new PrintFormatInformation(HttpCulture, DoubleDecimalPlacesCount);
+            HTTPDoubleParseFormatInfo = new PrintFormatInformation(HttpCulture, DoubleDecimalPlacesCount, false);
 
             // ### Initialize HTTP client for outgoing communication ###
             HttpClient = new HttpClientTCP(Global.Core.BasicFrameDefault, "localhost", PortIncoming);

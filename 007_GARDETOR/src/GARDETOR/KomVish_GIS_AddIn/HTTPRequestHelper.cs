@@ -1,6 +1,5 @@
 using ArcGIS.Core.Geometry;
 using GARDETOR.Common.Networking.Http;
-using GARDETOR.Global.Core;
 using GARDETOR.Global.Networking.Http;
 using System;
 
@@ -25,13 +24,13 @@ namespace GARDETOR.KomVish_GIS_AddIn
 
             // Create PropertySet with entries LookAt.X, LookAt.Y and BBOX
             Common.Core.Data.IPropertySet urlParameters = Global.Core.Data.PropertySetFactory.CreatePropertySet("UrlParameters");
-            urlParameters.Add(Global.Core.Data.PropertySetFactory.CreateProperty("LookAt.X", Common.Core.PrintHelper.DoubleToString(centerX, Global.KomVish_GIS_AddIn.HTTPDoubleParseFormatInfo)));
-            urlParameters.Add(Global.Core.Data.PropertySetFactory.CreateProperty("LookAt.Y", Common.Core.PrintHelper.DoubleToString(centerY, Global.KomVish_GIS_AddIn.HTTPDoubleParseFormatInfo)));
+            urlParameters.Add(Global.Core.Data.PropertySetFactory.CreateProperty("LookAt.X", Common.Core.PrintHelper.DoubleToString(centerX, Global.KomVish_GIS_AddIn.HTTPDoubleParseFormatInfo), ""));
+            urlParameters.Add(Global.Core.Data.PropertySetFactory.CreateProperty("LookAt.Y", Common.Core.PrintHelper.DoubleToString(centerY, Global.KomVish_GIS_AddIn.HTTPDoubleParseFormatInfo), ""));
             string bboxString = $"{Common.Core.PrintHelper.DoubleToString(x1, Global.KomVish_GIS_AddIn.HTTPDoubleParseFormatInfo)},{Common.Core.PrintHelper.DoubleToString(y1, Global.KomVish_GIS_AddIn.HTTPDoubleParseFormatInfo)},{Common.Core.PrintHelper.DoubleToString(x2, Global.KomVish_GIS_AddIn.HTTPDoubleParseFormatInfo)},{Common.Core.PrintHelper.DoubleToString(y2, Global.KomVish_GIS_AddIn.HTTPDoubleParseFormatInfo)}";
-            urlParameters.Add(Global.Core.Data.PropertySetFactory.CreateProperty("BBOX", bboxString));
+            urlParameters.Add(Global.Core.Data.PropertySetFactory.CreateProperty("BBOX", bboxString, ""));
 
             // Create HTTP request and set HTTP request method to GET and URL (/Navigation) with URL parameters
-            return HttpFactory.CreateRequest(HttpRequestMethod.Get, "/Navigation", urlParameters, new Version(1, 0), null, null);
+            return HttpFactory.CreateRequest(HttpRequestMethod.GET, "/Navigation", urlParameters, new Version(1, 0), null, null);
         }
     }
 }
