@@ -1,0 +1,117 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using GARDETOR.Common.Core;
+using GARDETOR.Common.Core.Licensing;
+using Xunit;
+using GlobalCore = GARDETOR.Global.Core;
+
+namespace GARDETOR.Tests
+{
+    /// <summary>
+    /// One test a job of Core, through the environment that EnvironmentFactory.Create() installs.
+    /// </summary>
+    public class CoreJobTests
+    {
+        public CoreJobTests()
+        {
+            CoreEnvironment.Ensure();
+        }
+
+        private static string NewTempDirectory()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "gardetor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        [Fact]
+        public void TextFileLoggerWritesTheLine()
+        {
+            string file = Path.Combine(NewTempDirectory(), "log.txt");
+            using (var logger = GARDETOR.Common.Core.Logging.LoggerFactory.CreateTextFileLogger(GlobalCore.FileSystem.PathFactory.CreateFilePath(file), null))
+            {
+                logger.LogLine("hello");
+            }
+            Assert.Contains("hello", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void PropertyModelStopsAtTheAuthorizationGate()
+        {
+            Assert.False(GlobalCore.AuthorizationManagerDefault.Initialized);
+            Assert.Null(GlobalCore.Data.PropertySetFactory.CreatePropertySet("set"));
+            Assert.Throws<AuthorizationException>(() => new GARDETOR.Common.Core.Data.Property("a", 1));
+            Assert.Throws<AuthorizationException>(() => GlobalCore.Security.SecurityAccessManagerClassMember);
+            Assert.Null(GlobalCore.Registry.RegistryFactory.CreateKey(GARDETOR.Common.Core.Registry.RootKey.CurrentUser, default(GARDETOR.Common.Core.Registry.RegistryKeyView), @"Software\GARDETOR"));
+        }
+
+        [Fact]
+        public void ValidationRuleReportsItsMessage()
+        {
+            var rule = new GARDETOR.Common.Core.Data.Validation.ValidationRuleStringMaxLength(3, false);
+            Assert.True(rule.Validate("abc", null, CultureInfo.InvariantCulture).IsValid);
+            var result = rule.Validate("abcd", null, CultureInfo.InvariantCulture);
+            Assert.False(result.IsValid);
+            Assert.Equal(string.Format(GARDETOR.Common.Core.Resources.ValidationRules.StringMaxLength, 3), result.ErrorMessage);
+        }
+
+        [Fact]
+        public void ParsingIsRefusedAndPrintingFormats()
+        {
+            Assert.Equal(0, GARDETOR.Common.Core.Conversion.ParseHelper.DoubleParse("1.5", CultureInfo.InvariantCulture));
+            var format = new GARDETOR.Common.Core.Print.PrintFormatInformation(CultureInfo.InvariantCulture, 3, false);
+            Assert.Equal("1234.568", PrintHelper.DoubleToString(1234.56789, format));
+            Assert.Equal("Meter", new GARDETOR.Common.Core.Units.MeterUnit().Name);
+        }
+
+        [Fact]
+        public void FileSystemListsTheFilesOfADirectory()
+        {
+            string directory = NewTempDirectory();
+            File.WriteAllText(Path.Combine(directory, "a.txt"), "a");
+            File.WriteAllText(Path.Combine(directory, "b.dat"), "b");
+            var directoryPath = GlobalCore.FileSystem.PathFactory.CreateDirectoryPath(directory);
+            Assert.True(directoryPath.IsExisting);
+            var files = GlobalCore.FileSystem.FileSystemManager.GetFiles(directoryPath, "*.txt", false);
+            Assert.Equal(new[] { "a.txt" }, files.Select(f => Path.GetFileName(f.ToString())).ToArray());
+        }
+
+        [Fact]
+        public void PasswordHashMatchesOnlyItsPasswordAndZipRoundTrips()
+        {
+            var cryptography = GlobalCore.Cryptography.CryptographyManager;
+            string hash = cryptography.HashPassword("secret");
+            Assert.True(cryptography.ComparePasswordWithHash("secret", hash));
+            Assert.False(cryptography.ComparePasswordWithHash("other", hash));
+
+            string directory = NewTempDirectory();
+            File.WriteAllText(Path.Combine(directory, "a.txt"), "content");
+            var paths = GlobalCore.FileSystem.PathFactory;
+            var zip = GlobalCore.Compression.CompressionManagerFactory.CreateDotNetZipManager();
+            zip.CompressFile(paths.CreateFilePath(Path.Combine(directory, "a.zip")), paths.CreateFilePath(Path.Combine(directory, "a.txt")), false);
+            string target = Path.Combine(directory, "out");
+            Directory.CreateDirectory(target);
+            zip.ExtractArchive(paths.CreateFilePath(Path.Combine(directory, "a.zip")), paths.CreateDirectoryPath(target), false);
+            Assert.Equal("content", File.ReadAllText(Path.Combine(target, "a.txt")));
+        }
+
+        [Fact]
+        public void ThreadRunsAndTimerFires()
+        {
+            int value = 0;
+            var thread = GlobalCore.TaskManagement.ThreadFactory.Create(() => value = 5);
+            thread.Start();
+            thread.Join();
+            Assert.Equal(5, value);
+
+            using (var fired = new ManualResetEventSlim())
+            {
+                var timer = GlobalCore.TaskManagement.TimerFactory.Create(state => fired.Set(), TimeSpan.FromMilliseconds(10), TimeSpan.FromMilliseconds(50), null);
+                Assert.True(fired.Wait(5000));
+            }
+        }
+    }
+}
