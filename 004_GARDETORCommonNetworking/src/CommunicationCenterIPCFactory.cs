@@ -1,7 +1,6 @@
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Networking.Remoting;
 using GARDETOR.Common.Networking.WindowMessages;
-using GARDETOR.Global.Core;
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -33,7 +32,7 @@ namespace GARDETOR.Common.Networking
                 {
                     // Created lazily on first access, so the getter never returns null unless the
                     // factory does.
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
 
                 return _basicFrame;

@@ -1,4 +1,3 @@
-using GARDETOR.Global.Core;
 using System;
 using System.Collections;
 using System.IO;
@@ -10,7 +9,6 @@ using System.Security.Cryptography.X509Certificates;
 namespace GARDETOR.Common.Networking
 {
     using GARDETOR.Common.Core;
-    using GARDETOR.Global.Core;
 
     /// <summary>
     /// Ermöglicht den Zugriff auf einen Ftp-Server.
@@ -45,7 +43,7 @@ namespace GARDETOR.Common.Networking
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
 
                 return _basicFrame;
@@ -156,7 +154,7 @@ namespace GARDETOR.Common.Networking
         {
             // Every public action returns its failure value without a request while the licence
             // check is not done.
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
                 return false;
             }
@@ -228,7 +226,7 @@ namespace GARDETOR.Common.Networking
         /// <returns>Gibt den Pfad der Datei zurück, die heruntergeladen wurde, oder ein Leerstring, falls bei dem Vorgang ein Fehler aufgetreten ist.</returns>
         public string DownloadFile(string ftpFileUrl, string destinationDirectory)
         {
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
                 return "";
             }
@@ -314,7 +312,7 @@ namespace GARDETOR.Common.Networking
             ftpDirectoriesUrl = null;
             ftpFilesUrl = null;
 
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
                 return false;
             }
@@ -370,7 +368,7 @@ namespace GARDETOR.Common.Networking
             ftpDirectories = null;
             ftpFiles = null;
 
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
                 return false;
             }
@@ -435,7 +433,7 @@ namespace GARDETOR.Common.Networking
         /// <returns>Gibt den Verzeichnisinhalt zurück.</returns>
         public FtpDirectoryEntry[] GetDirectoryListing(string ftpDirectoryUrl)
         {
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
                 return null;
             }
@@ -469,7 +467,7 @@ namespace GARDETOR.Common.Networking
         /// <returns>Gibt an, ob der Vorgang erfolgreich war.</returns>
         public bool UploadFile(string localFilePath, string ftpDestinationUrl)
         {
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
                 return false;
             }

@@ -1,4 +1,3 @@
-using GARDETOR.Global.Core;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +9,6 @@ using System.Threading;
 namespace GARDETOR.Common.Networking
 {
     using GARDETOR.Common.Core;
-    using GARDETOR.Global.Core;
 
     /// <summary>
     /// Ermöglicht das Versenden von Mails.
@@ -35,7 +33,7 @@ namespace GARDETOR.Common.Networking
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
 
                 return _basicFrame;
@@ -81,7 +79,7 @@ namespace GARDETOR.Common.Networking
         /// <returns>Gibt den konfigurierte SmtpClient zurück.</returns>
         public SmtpClient GetSmtpClient(string host, int port, NetworkCredential credential)
         {
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
                 return null;
             }
@@ -142,7 +140,7 @@ namespace GARDETOR.Common.Networking
         /// <returns>Gibt an, ob der Vorgang erfolgreich war.</returns>
         public bool SendMessage(SmtpClient smtpClient, MailAddress addresser, List<MailRecipient> recipients, List<Attachment> attachements, string messageSubject, string messageBody, bool isHtml, int retryCount)
         {
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
                 return false;
             }

@@ -1,6 +1,4 @@
 using GARDETOR.Common.Core;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Networking.Http;
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -15,7 +13,7 @@ namespace GARDETOR.Common.Networking.Http
             get
             {
                 if (_basicFrame == null)
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 return _basicFrame;
             }
             // The setter never replaces the field; it calls UpdateClass on the lazily created
@@ -66,7 +64,7 @@ namespace GARDETOR.Common.Networking.Http
                 // sitting in the writer's buffer.
                 writer.Flush();
 
-                response = HttpFactory.CreateResponse(stream);
+                response = Global.Networking.Http.HttpFactory.CreateResponse(stream);
             }
             tcpClient.Close();
 

@@ -1,8 +1,5 @@
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
-using GARDETOR.Global.Networking.Http;
 using System;
 using System.IO;
 using System.Net;
@@ -18,7 +15,7 @@ namespace GARDETOR.Common.Networking.Http
             get
             {
                 if (_basicFrame == null)
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 return _basicFrame;
             }
             set { BasicFrame.UpdateClass(value); }
@@ -62,7 +59,7 @@ namespace GARDETOR.Common.Networking.Http
         /// </summary>
         public void Start()
         {
-            ThreadFactory.Create(Listen, ApartmentStateGI.STA, false).Start();
+            Global.Core.TaskManagement.ThreadFactory.Create(Listen, ApartmentStateGI.STA, false).Start();
         }
 
         /// <summary>
@@ -86,7 +83,7 @@ namespace GARDETOR.Common.Networking.Http
                     TcpClient tcpClient = tcpListener.AcceptTcpClient();
                     // Each connection gets its own thread, so RequestReceived handlers can run at
                     // the same time.
-                    ThreadFactory.Create(ProcessHttpRequest, tcpClient).Start();
+                    Global.Core.TaskManagement.ThreadFactory.Create(ProcessHttpRequest, tcpClient).Start();
                 }
                 tcpListener.Stop();
             }
@@ -106,11 +103,11 @@ namespace GARDETOR.Common.Networking.Http
                     stream.ReadTimeout = this.TimeOut;
 
                     HttpServerRequestReceivedEventArgs args =
-                        new HttpServerRequestReceivedEventArgs(HttpFactory.CreateRequest(stream));
+                        new HttpServerRequestReceivedEventArgs(Global.Networking.Http.HttpFactory.CreateRequest(stream));
                     this.RequestReceived?.Invoke(this, args);
                     // When no handler sets a response, the client receives 501 Not Implemented.
                     if (args.Response == null)
-                        args.Response = HttpFactory.CreateResponse(HttpStatusCode.NotImplemented);
+                        args.Response = Global.Networking.Http.HttpFactory.CreateResponse(HttpStatusCode.NotImplemented);
 
                     StreamWriter writer = new StreamWriter(stream);
                     writer.Write(args.Response.ToString());

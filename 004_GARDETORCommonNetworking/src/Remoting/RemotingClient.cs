@@ -4,7 +4,6 @@ namespace GARDETOR.Common.Networking.Remoting
     using GARDETOR.Common.Core.Licensing;
     using GARDETOR.Common.Networking;
     using GARDETOR.Common.Networking.Resources;
-    using GARDETOR.Global.Core;
     using System;
     using System.Collections;
     using System.Runtime.Remoting;
@@ -121,7 +120,7 @@ namespace GARDETOR.Common.Networking.Remoting
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
                 return this._basicFrame;
             }

@@ -14,14 +14,19 @@ namespace GARDETOR.Common.Networking
         Undefined = -1,
 
         /// <summary>
+        /// No response is expected; the message is only delivered.
+        /// </summary>
+        NoResponse = 0,
+
+        /// <summary>
         /// No synchronization provided, result is delivered directly after invoking the corresponding actions in the send queue.
         /// </summary>
-        Asynchron = 1,
+        SendAsync = 1,
 
         /// <summary>
         /// Handles actions in the send queue synchronized, caller waits for the result handler to be executed before coninuing operation in the client thread.
         /// </summary>
-        Synchron = 2
+        SendSync = 2
     }
 
     /// <summary>

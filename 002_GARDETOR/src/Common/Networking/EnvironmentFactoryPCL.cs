@@ -1,7 +1,6 @@
 using System;
 
 using GARDETOR.Global;
-using GARDETOR.Global.Core;
 
 using System.Dynamic;
 using System.Runtime.CompilerServices;
@@ -36,7 +35,7 @@ namespace GARDETOR.Common.Networking
             }
             catch (Exception e)
             {
-                BasicFrameDefault.EH.HandleException(e);
+                Global.Core.BasicFrameDefault.EH.HandleException(e);
             }
         }
     }

@@ -13,7 +13,7 @@ namespace GARDETOR.Common.Networking.Remoting
         /// <summary>
         /// Undefined protocol.
         /// </summary>
-        Undefined = -1,
+        Unbekannt = -1,
 
         /// <summary>
         /// Transmission Control Protocol.
@@ -23,7 +23,7 @@ namespace GARDETOR.Common.Networking.Remoting
         /// <summary>
         /// Inter Process Protocol.
         /// </summary>
-        Ipc = 1,
+        IPC = 1,
 
         /// <summary>
         /// Hypertext Transfer Protocol.

@@ -31,7 +31,7 @@ namespace GARDETOR.KomVish_GIS_AddIn
             urlParameters.Add(Global.Core.Data.PropertySetFactory.CreateProperty("BBOX", bboxString));
 
             // Create HTTP request and set HTTP request method to GET and URL (/Navigation) with URL parameters
-            return HttpFactory.CreateRequest(HttpRequestMethod.Get, "/Navigation", urlParameters, new Version(1, 0), null, null);
+            return HttpFactory.CreateRequest(HttpRequestMethod.GET, "/Navigation", urlParameters, new Version(1, 0), null, null);
         }
     }
 }

@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core.Data;
 
 namespace GARDETOR.Common.Networking.Http
 {
@@ -48,11 +47,11 @@ namespace GARDETOR.Common.Networking.Http
         {
             if (urlParameters == null)
             {
-                urlParameters = PropertySetFactory.CreatePropertySet("UrlParameters");
+                urlParameters = Global.Core.Data.PropertySetFactory.CreatePropertySet("UrlParameters");
             }
             if (headerFields == null)
             {
-                headerFields = PropertySetFactory.CreatePropertySet("HeaderFields");
+                headerFields = Global.Core.Data.PropertySetFactory.CreatePropertySet("HeaderFields");
             }
             if (body == null)
             {
@@ -68,8 +67,8 @@ namespace GARDETOR.Common.Networking.Http
         /// <returns></returns>
         public IHttpResponse CreateResponse(HttpStatusCode statusCode)
         {
-            IPropertySet headerFields = PropertySetFactory.CreatePropertySet("HeaderFields");
-            headerFields.Add(PropertySetFactory.CreateProperty<string>("Content-Type", "text/html", ""));
+            IPropertySet headerFields = Global.Core.Data.PropertySetFactory.CreatePropertySet("HeaderFields");
+            headerFields.Add(Global.Core.Data.PropertySetFactory.CreateProperty<string>("Content-Type", "text/html", ""));
 
             string statusMessage = Enum.GetName(typeof(HttpStatusCode), statusCode);
             string body = string.Format("<html><body><h1>Status {0}: {1}</h1><p>({2})</p></body></html>", (int)statusCode, statusMessage, DateTime.Now);
@@ -102,7 +101,7 @@ namespace GARDETOR.Common.Networking.Http
         {
             if (headerFields == null)
             {
-                headerFields = PropertySetFactory.CreatePropertySet("HeaderFields");
+                headerFields = Global.Core.Data.PropertySetFactory.CreatePropertySet("HeaderFields");
             }
             if (body == null)
             {
@@ -139,7 +138,7 @@ namespace GARDETOR.Common.Networking.Http
             requestMethod = ParseHttpRequestMethod(rawRequestMethod);
 
             string rawUrl = splitLine[1].Trim();
-            urlParameters = PropertySetFactory.CreatePropertySet("UrlParameters");
+            urlParameters = Global.Core.Data.PropertySetFactory.CreatePropertySet("UrlParameters");
 
             string[] splitUrl = StringHelper.Split(rawUrl, "?", false);
             url = splitUrl[0].Trim();
@@ -162,7 +161,7 @@ namespace GARDETOR.Common.Networking.Http
                         value = parameter[1].Trim();
                     }
 
-                    var property = PropertySetFactory.CreateProperty<string>(name, value, "");
+                    var property = Global.Core.Data.PropertySetFactory.CreateProperty<string>(name, value, "");
                     urlParameters.Add((IProperty)property);
                 }
             }
@@ -221,7 +220,7 @@ namespace GARDETOR.Common.Networking.Http
 
         private IPropertySet ParseHeaderFields(StreamReader streamReader)
         {
-            IPropertySet headerFields = PropertySetFactory.CreatePropertySet("HeaderFields");
+            IPropertySet headerFields = Global.Core.Data.PropertySetFactory.CreatePropertySet("HeaderFields");
 
             string headerField = null;
             while (!string.IsNullOrEmpty(headerField = streamReader.ReadLine()))
@@ -231,7 +230,7 @@ namespace GARDETOR.Common.Networking.Http
                 string name = splitHeaderField[0].Trim();
                 string value = splitHeaderField[1].Trim();
 
-                IProperty<string> property = PropertySetFactory.CreateProperty<string>(name, value, "");
+                IProperty<string> property = Global.Core.Data.PropertySetFactory.CreateProperty<string>(name, value, "");
                 headerFields.Add((IProperty)property);
             }
 
