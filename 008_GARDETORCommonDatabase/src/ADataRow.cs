@@ -6,9 +6,6 @@ using GARDETOR.Common.Core.Print;
 using GARDETOR.Common.Core.Reflection;
 using GARDETOR.Common.Database.Data.Domain;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Print;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database
 {
@@ -68,14 +65,14 @@ namespace GARDETOR.Common.Database
                     foreach (var keyColumn in ColumnSchemas.TableSchema.PrimaryKey)
                     {
                         displayName = displayName + PrintHelper.ObjectToString(this[keyColumn.ColumnIdentifier],
-                                          Format.General) + " ";
+                                          Global.Core.Print.Format.General) + " ";
                     }
                 }
                 return displayName.Trim();
             }
         }
 
-        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.Any)]
+        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
         public IDataTable Table => _dataTable;
 
         [IncludeInMemento]
@@ -91,7 +88,7 @@ namespace GARDETOR.Common.Database
                     foreach (var rowAliasColumn in Table.RowAliasColumns)
                     {
                         rowAlias = rowAlias + PrintHelper.ObjectToString(this[rowAliasColumn.ColumnIdentifier],
-                                       Format.General) + " ";
+                                       Global.Core.Print.Format.General) + " ";
                     }
                     rowAlias = rowAlias.Trim();
                 }

@@ -50,7 +50,7 @@ namespace GARDETOR.Common.Database
         { }
 
         #region properties
-        [MementoDataToInclude(MementoDataToInclude.IncludeReason.Any)]
+        [MementoDataToInclude(MementoDataToInclude.IncludeReason.IndexerRepresentation)]
         public IDictionary<IColumnIdentifier, object> RowDataDictionary { get; set; }
 
         public object this[IColumnIdentifier column]

@@ -7,7 +7,6 @@ using GARDETOR.Common.Database.Data.Domain;
 using GARDETOR.Common.Database.Data.Validation;
 using GARDETOR.Common.Database.MetaQuery;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database
 {
@@ -69,7 +68,7 @@ namespace GARDETOR.Common.Database
                     // Always true here, since defaultValue was just set to null.
                     if (defaultValue == null)
                     {
-                        defaultValue = ReflectionManager.GetDefaultValue(column.DataType);
+                        defaultValue = Global.Core.Reflection.ReflectionManager.GetDefaultValue(column.DataType);
                     }
                 }
                 // Add throws if the schema lists the same column identifier twice.
@@ -134,6 +133,14 @@ namespace GARDETOR.Common.Database
                 return _templateValues[columnIdentifier].Item2;
             }
             return null;
+        }
+
+        /// <summary>
+        /// The constraints are those of the column in the table schema.
+        /// </summary>
+        public System.Collections.IList GetColumnConstraints(IColumnIdentifier columnIdentifier)
+        {
+            return TableSchema.Columns[columnIdentifier].ColumnConstraints;
         }
         #endregion
 

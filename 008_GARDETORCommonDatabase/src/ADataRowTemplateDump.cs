@@ -35,6 +35,9 @@ namespace GARDETOR.Common.Database
         public IColumnDomain GetDomain(IColumnIdentifier columnIdentifier)
             => throw new NotSupportedException();
 
+        public System.Collections.IList GetColumnConstraints(IColumnIdentifier columnIdentifier)
+            => throw new NotSupportedException();
+
         public object GetDefaultValue(IColumnIdentifier columnIdentifier)
             => throw new NotSupportedException();
 

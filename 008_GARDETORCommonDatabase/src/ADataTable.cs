@@ -5,7 +5,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.MetaQuery;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Database
 {
@@ -83,7 +82,7 @@ namespace GARDETOR.Common.Database
         [IncludeInMemento]
         public virtual DatasetFormat DatasetFormat => DatasetFormat.DataTable;
 
-        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.Any)]
+        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
         public virtual IWorkspace Workspace => throw new NotImplementedException();
         #endregion
 

@@ -6,7 +6,6 @@ using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Reflection;
 using GARDETOR.Common.Database.MetaQuery;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database
 {
@@ -32,7 +31,7 @@ namespace GARDETOR.Common.Database
         {
             if (propertyName == "ReadOnly")
             {
-                return ReflectionManager.GetProperty(GetType(), "CanUpdateRows");
+                return Global.Core.Reflection.ReflectionManager.GetProperty(GetType(), "CanUpdateRows");
             }
             throw new NotImplementedException();
         }

@@ -3,7 +3,6 @@
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.MetaQuery;
-using GARDETOR.Common.Database.MetaQuery.Visitor;
 using GARDETOR.Common.Database.Schema;
 using System;
 using System.Collections;

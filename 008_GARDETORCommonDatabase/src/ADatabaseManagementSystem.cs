@@ -5,8 +5,6 @@ using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.Adapter;
 using GARDETOR.Common.Database.ConnectionInformation;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Database.Adapter;
 
 namespace GARDETOR.Common.Database
 {
@@ -38,7 +36,7 @@ namespace GARDETOR.Common.Database
         // use by subclasses to create instances of IDatabase
         protected IDatabase GetDatabase(IConnectionInformation connectionInformation)
         {
-            IDatabaseAdapter a = DatabaseAdapterFactory.Create(BasicFrame, connectionInformation);
+            IDatabaseAdapter a = Global.Database.Adapter.DatabaseAdapterFactory.Create(BasicFrame, connectionInformation);
             return new DatabaseGeneric(BasicFrame, a);
         }
         #endregion

@@ -16,7 +16,7 @@ namespace GARDETOR.Common.Database
 	/// A workspace over a single database adapter. Queries and updates go to the adapter, and raw
 	/// results are wrapped by DataTableFactory using this instance's frame.
 	/// </summary>
-	class DatabaseGeneric : IDatabase
+	class DatabaseGeneric : IDatabase, IWorkspaceDatabase
 	{
 	   private IBasicFrame _basicFrame = null;
 		private IDatabaseAdapter _databaseAdapter = null;
@@ -226,7 +226,7 @@ namespace GARDETOR.Common.Database
 		public DatasetFormat SupportedDatasetFormats
 		{
          // Table is the only supported format.
-         get { return DatasetFormat.Table; }
+         get { return DatasetFormat.DataTable; }
 		}
 
 		/// <summary>
@@ -235,7 +235,7 @@ namespace GARDETOR.Common.Database
       [IncludeInMemento]
 		public WorkspaceCategory WorkspaceCategory
 		{
-         get { return WorkspaceCategory.Database; }
+         get { return WorkspaceCategory.DBMS; }
 		}
 
 		#endregion
@@ -365,7 +365,7 @@ namespace GARDETOR.Common.Database
       {
          // Built by MementoFactoryData from this instance. Properties marked IncludeInMemento that
          // read names load the schema from the adapter.
-         return MementoFactoryData.CreateWorkspace(this, metaInformationLookUpTable);
+         return GARDETOR.Common.Database.Data.MementoFactoryData.CreateWorkspace(this, metaInformationLookUpTable);
       }
 
       /// <summary>

@@ -1,5 +1,6 @@
 using GARDETOR.Common.Core.Data;
 using System.Collections;
+using GARDETOR.Common.Database.Schema;
 
 namespace GARDETOR.Common.Database
 {

@@ -71,7 +71,7 @@ namespace GARDETOR.Common.Database
          // before anything is opened.
          switch (connectionInformation.WorkspaceTypeDatabase)
          {
-            case WorkspaceTypeDatabase.SQLServer:
+            case WorkspaceTypeDatabase.MsSqlServer:
                {
                   return AddDatabase(connectionInformation);
                }

@@ -66,7 +66,7 @@ namespace GARDETOR.Common.Database
         /// <summary>
         /// Gets the data table which is used in context to this selection set.
         /// </summary>
-        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.CyclicReference)]
+        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
         public IDataTable Table
         {
             get { return _dataTable; }

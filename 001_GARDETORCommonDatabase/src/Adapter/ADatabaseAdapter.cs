@@ -10,11 +10,8 @@ namespace GARDETOR.Common.Database.Adapter
     using GARDETOR.Common.Database.ConnectionInformation;
     using GARDETOR.Common.Database.Data;
     using GARDETOR.Common.Database.MetaQuery;
-    using GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
+    using static GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
     using GARDETOR.Common.Core;
-    using GARDETOR.Global.Core;
-    using GARDETOR.Global.Database;
-    using GARDETOR.Global.Database.MetaQuery;
     using GARDETOR.Common.Core.Licensing;
 
     /// <summary>
@@ -41,7 +38,7 @@ namespace GARDETOR.Common.Database.Adapter
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
                 return _basicFrame;
             }
@@ -62,6 +59,14 @@ namespace GARDETOR.Common.Database.Adapter
         protected IQueryFactory queryFactory;
         protected DbProviderFactory providerFactory;
 
+        /// <summary>
+        /// The connection held open between accesses (during a transaction, or while
+        /// CloseConnectionAfterEachDatabaseAccess is false); null otherwise.
+        /// </summary>
+        private DbConnection _connection;
+        private DbTransaction _transaction;
+        private bool _closeConnectionAfterEachDatabaseAccess = true;
+
         #region Konstruktory
 
         /// <summary>
@@ -70,7 +75,7 @@ namespace GARDETOR.Common.Database.Adapter
         /// </summary>
         public ADatabaseAdapter(IBasicFrame bf, IConnectionInformation ci, IQueryFactory queryFactory)
         {
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
                 throw new AuthorizationException();
 
             BasicFrame.UpdateClass(bf);
@@ -105,15 +110,40 @@ namespace GARDETOR.Common.Database.Adapter
 
         /// <summary>
         /// The licensing check is repeated on every connection, not only at construction.
+        /// Returns the held connection while there is one; otherwise a new, opened connection,
+        /// which is held when CloseConnectionAfterEachDatabaseAccess is false.
         /// </summary>
         private DbConnection GetConnection()
         {
-            if(!AuthorizationManagerDefault.Initialized)
+            if(!Global.Core.AuthorizationManagerDefault.Initialized)
                 throw new AuthorizationException();
+
+            if (_connection != null)
+                return _connection;
 
             DbConnection connection = providerFactory.CreateConnection();
             connection.ConnectionString = this.connectionInformation.ConnectionString;
+            OpenConnection(connection);
+            if (!_closeConnectionAfterEachDatabaseAccess)
+                _connection = connection;
             return connection;
+        }
+
+        /// <summary>
+        /// Ends one database access: the connection is closed unless it is held open (by a
+        /// transaction or because CloseConnectionAfterEachDatabaseAccess is false).
+        /// </summary>
+        private void ReleaseConnection(DbConnection connection)
+        {
+            if (connection == _connection)
+            {
+                if (_transaction != null || !_closeConnectionAfterEachDatabaseAccess)
+                    return;
+                _connection = null;
+            }
+
+            connection.Dispose();
+            CleanUpAfterConnectionClosed();
         }
 
         /// <summary>
@@ -130,6 +160,75 @@ namespace GARDETOR.Common.Database.Adapter
         }
 
         #region IDatabaseAdapter
+
+        #region Connection and transaction
+
+        /// <summary>
+        /// True by default: every access opens and closes its own connection. While false, the
+        /// first access opens a connection that stays open until CloseConnection.
+        /// </summary>
+        public bool CloseConnectionAfterEachDatabaseAccess
+        {
+            get { return _closeConnectionAfterEachDatabaseAccess; }
+            set { _closeConnectionAfterEachDatabaseAccess = value; }
+        }
+
+        /// <summary>
+        /// Opens (or takes the held) connection and starts a transaction on it; every access up to
+        /// CommitTransaction or RollbackTransaction runs on that connection inside the transaction.
+        /// </summary>
+        public void BeginTransaction()
+        {
+            _connection = GetConnection();
+            _transaction = _connection.BeginTransaction();
+        }
+
+        public void CommitTransaction()
+        {
+            _transaction.Commit();
+            EndTransaction();
+        }
+
+        public void RollbackTransaction()
+        {
+            _transaction.Rollback();
+            EndTransaction();
+        }
+
+        /// <summary>
+        /// Closes the held connection; an open transaction is rolled back.
+        /// </summary>
+        public void CloseConnection()
+        {
+            if (_transaction != null)
+            {
+                _transaction.Dispose();
+                _transaction = null;
+            }
+
+            if (_connection != null)
+            {
+                DbConnection connection = _connection;
+                _connection = null;
+                connection.Dispose();
+                CleanUpAfterConnectionClosed();
+            }
+        }
+
+        /// <summary>
+        /// After commit or rollback the connection stays open only while
+        /// CloseConnectionAfterEachDatabaseAccess is false.
+        /// </summary>
+        private void EndTransaction()
+        {
+            _transaction.Dispose();
+            _transaction = null;
+
+            if (_closeConnectionAfterEachDatabaseAccess)
+                CloseConnection();
+        }
+
+        #endregion
 
         #region Execute
         public object Execute(IMetaQuery query)
@@ -178,11 +277,11 @@ namespace GARDETOR.Common.Database.Adapter
             {
                 DbCommand dbCMD = providerFactory.CreateCommand();
 
-                using (DbConnection connection = GetConnection())
+                DbConnection connection = GetConnection();
+                try
                 {
-                    OpenConnection(connection);
-
                     dbCMD.Connection = connection;
+                    dbCMD.Transaction = _transaction;
                     dbCMD.CommandText = query;
 
                     // The schema-only reader must be closed before the adapter reuses the same
@@ -207,9 +306,11 @@ namespace GARDETOR.Common.Database.Adapter
 
                     dataAdapter.Fill(dataTable);
                 }
-
-                // Runs after the connection has been disposed but before the adapter is.
-                CleanUpAfterConnectionClosed();
+                finally
+                {
+                    // Closes the connection (unless it is held) before the adapter is disposed.
+                    ReleaseConnection(connection);
+                }
             }
 
             // Adds to the extended properties, so this must run only once per table.
@@ -225,17 +326,19 @@ namespace GARDETOR.Common.Database.Adapter
             DbCommand dbCMD = providerFactory.CreateCommand();
 
             int row = 0;
-            using (DbConnection connection = GetConnection())
+            DbConnection connection = GetConnection();
+            try
             {
-                OpenConnection(connection);
-
                 dbCMD.Connection = connection;
+                dbCMD.Transaction = _transaction;
                 dbCMD.CommandText = statement;
 
                 row = dbCMD.ExecuteNonQuery();
             }
-
-            CleanUpAfterConnectionClosed();
+            finally
+            {
+                ReleaseConnection(connection);
+            }
 
             return row;
         }
@@ -268,11 +371,11 @@ namespace GARDETOR.Common.Database.Adapter
                 DbCommand selectCommand = providerFactory.CreateCommand();
                 int updatedRows = 0;
 
-                using (DbConnection connection = GetConnection())
+                DbConnection connection = GetConnection();
+                try
                 {
-                    OpenConnection(connection);
-
                     selectCommand.Connection = connection;
+                    selectCommand.Transaction = _transaction;
                     selectCommand.CommandText = query;
 
                     dataAdapter.SelectCommand = selectCommand;
@@ -288,13 +391,14 @@ namespace GARDETOR.Common.Database.Adapter
                         dataAdapter.InsertCommand = insertCommand;
                         dataAdapter.UpdateCommand = updateCommand;
                         dataAdapter.DeleteCommand = deleteCommand;
+                        insertCommand.Transaction = updateCommand.Transaction = deleteCommand.Transaction = _transaction;
                     }
                     else
                     {
                         DbCommandBuilder commandBuilder = providerFactory.CreateCommandBuilder();
-                        // Square-bracket quoting is applied only for SQL Server 2005 workspaces;
+                        // Square-bracket quoting is applied only for SQL Server workspaces;
                         // other providers keep the builder's defaults.
-                        if (connectionInformation.WorkspaceTypeDatabase == WorkspaceTypeDatabase.SQLServer2005)
+                        if (connectionInformation.WorkspaceTypeDatabase == WorkspaceTypeDatabase.MsSqlServer)
                         {
                             commandBuilder.QuotePrefix = "[";
                             commandBuilder.QuoteSuffix = "]";
@@ -306,8 +410,10 @@ namespace GARDETOR.Common.Database.Adapter
 
                     updatedRows = dataAdapter.Update(dt);
                 }
-
-                CleanUpAfterConnectionClosed();
+                finally
+                {
+                    ReleaseConnection(connection);
+                }
 
                 return updatedRows;
             }
@@ -323,10 +429,14 @@ namespace GARDETOR.Common.Database.Adapter
         public string GetDatabaseName()
         {
             // The connection is opened so the provider reports its database name.
-            using (DbConnection connection = GetConnection())
+            DbConnection connection = GetConnection();
+            try
             {
-                OpenConnection(connection);
                 return connection.Database;
+            }
+            finally
+            {
+                ReleaseConnection(connection);
             }
         }
 
@@ -346,17 +456,18 @@ namespace GARDETOR.Common.Database.Adapter
         {
             DataTable schemaTable = null;
 
-            using (DbConnection connection = GetConnection())
+            DbConnection connection = GetConnection();
+            try
             {
-                OpenConnection(connection);
-
                 if (restrictions == null)
                     schemaTable = connection.GetSchema(collectionName);
                 else
                     schemaTable = connection.GetSchema(collectionName, restrictions);
             }
-
-            CleanUpAfterConnectionClosed();
+            finally
+            {
+                ReleaseConnection(connection);
+            }
 
             return schemaTable;
         }
@@ -369,11 +480,11 @@ namespace GARDETOR.Common.Database.Adapter
         {
             IParticleTableName particleTableName = GetParticleTableName(tableNameIncludingNameSpace);
 
-            IParticleColumn particleColumn = ParticleFactory.CreateColumn("*", particleTableName);
-            IProjection projection = ProjectionFactory.Create(ProjectionModifier.TOP, 1, particleColumn);
-            IDomain domain = DomainFactory.Create(particleTableName);
+            IParticleColumn particleColumn = Global.Database.MetaQuery.ParticleFactory.CreateColumn("*", particleTableName);
+            IProjection projection = Global.Database.MetaQuery.ProjectionFactory.Create(ProjectionModifier.TOP, 1, new IElementProjection[] { particleColumn });
+            IDomain domain = Global.Database.MetaQuery.DomainFactory.Create(particleTableName);
 
-            IMetaQuery metaQuery = StatementFactory.CreateStatement(StatementKeyWord.SELECT, projection, domain, null, null, null);
+            IMetaQuery metaQuery = Global.Database.MetaQuery.StatementFactory.CreateStatement(StatementKeyWord.SELECT, projection, domain, null, null, null);
 
             return this.Execute(metaQuery) as DataTable;
         }
@@ -419,7 +530,7 @@ namespace GARDETOR.Common.Database.Adapter
         /// </summary>
         public IParticleTableName GetParticleTableName(string tableName)
         {
-            IParticleTableName particleTableName = ParticleFactory.CreateTable(tableName);
+            IParticleTableName particleTableName = Global.Database.MetaQuery.ParticleFactory.CreateTable(tableName);
             return particleTableName;
         }
 

@@ -611,7 +611,7 @@ namespace GARDETOR.Common.Database.Adapter
                     }
             }
             IColumnSchema csa = GetColumnSchemaFromColumnSchemaTableRow(columnConstraintsDataRow);
-            return Global.Database.Schema.ColumnSchemaFactory.Create(columnName, columnName, type, csa.Description, isRequiredOrAllowsEmptyValues, DBNull.Value, csa.NumericPrecision, csa.ScalePrecision, isReadOnly, csa.CharMaxLength, csa.IsSystemColumn, csa.ColumnConstraints);
+            return Global.Database.Schema.ColumnSchemaFactory.Create(columnName, columnName, type, csa.Description, isRequiredOrAllowsEmptyValues, DBNull.Value, csa.NumericPrecision, csa.ScalePrecision, isReadOnly, csa.CharMaxLength, csa.IsSystemColumn, csa.ColumnConstraints.Cast<GARDETOR.Common.Core.Data.Validation.IValidationRule>().ToList());
         }
 
         /// <summary>

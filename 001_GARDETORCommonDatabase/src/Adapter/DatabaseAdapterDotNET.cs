@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using GARDETOR.Common.Database;
 using GARDETOR.Common.Database.Data;
 using GARDETOR.Common.Database.ConnectionInformation;
-using GARDETOR.Common.Log;
 using GARDETOR.Common.Database.Query;
 using GARDETOR.Common.Database.Schema;
 using GARDETOR.Common.Database.MetaQuery;
 using GARDETOR.Common.Core;
 
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Database.Adapter
 {
@@ -30,7 +28,7 @@ namespace GARDETOR.Common.Database.Adapter
                 // Created lazily on first access, so the getter never returns null.
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
 
                 return _basicFrame;
@@ -52,7 +50,7 @@ namespace GARDETOR.Common.Database.Adapter
         public DatabaseAdapterDotNET(IBasicFrame bf, IConnectionInformation ci, IQueryFactory queryFactory)
         {
             //Initialize
-            if (!AuthorizationManagerDefault.Initialized)
+            if (!Global.Core.AuthorizationManagerDefault.Initialized)
             {
 
                 throw new Common.Core.Licensing.AuthorizationException();
@@ -79,8 +77,8 @@ namespace GARDETOR.Common.Database.Adapter
 
         #region Connection
         /// <summary>
-        /// Transactions are not available on this adapter; callers must not rely on them for the
-        /// DotNET workspace type.
+        /// Transactions and connection control are not available on this adapter; callers must not
+        /// rely on them for the DotNET workspace type.
         /// </summary>
         public void BeginTransaction()
         {
@@ -95,6 +93,17 @@ namespace GARDETOR.Common.Database.Adapter
         public void RollbackTransaction()
         {
             throw new NotImplementedException();
+        }
+
+        public void CloseConnection()
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool CloseConnectionAfterEachDatabaseAccess
+        {
+            get { throw new NotImplementedException(); }
+            set { throw new NotImplementedException(); }
         }
         #endregion
 

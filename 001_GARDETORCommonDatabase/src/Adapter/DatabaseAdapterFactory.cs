@@ -2,7 +2,6 @@ using System;
 using GARDETOR.Common.Database.ConnectionInformation;
 using GARDETOR.Common.Database.Query;
 using GARDETOR.Common.Core;
-using GARDETOR.Common.Log;
 
 namespace GARDETOR.Common.Database.Adapter
 {

@@ -6,7 +6,6 @@ using System.Data.SQLite;
 using GARDETOR.Common.Database;
 using GARDETOR.Common.Database.Data;
 using GARDETOR.Common.Database.ConnectionInformation;
-using GARDETOR.Common.Log;
 using GARDETOR.Common.Database.Schema;
 using GARDETOR.Common.Database.Query;
 using GARDETOR.Common.Database.MetaQuery;

@@ -13,7 +13,6 @@ using GARDETOR.Common.Database.MetaQuery;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Reflection;
 
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database.Adapter
 {
@@ -221,12 +220,12 @@ namespace GARDETOR.Common.Database.Adapter
         {
             TypeCodeGI typeCode = GARDETOR.Global.Core.Reflection.ReflectionManager.GetTypeCode(type);
 
-            if (ReflectionManager.IsTypeInteger(type))
+            if (Global.Core.Reflection.ReflectionManager.IsTypeInteger(type))
             {
                 return DbType.Int64;
             }
 
-            if (ReflectionManager.IsTypeDecimal(type))
+            if (Global.Core.Reflection.ReflectionManager.IsTypeDecimal(type))
             {
                 return DbType.Double;
             }

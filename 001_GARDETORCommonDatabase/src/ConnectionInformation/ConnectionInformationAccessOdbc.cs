@@ -36,14 +36,14 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 		[IncludeInMemento]
 		public ConnectionType ConnectionType
 			{
-			get { return ConnectionType.File; }
+			get { return ConnectionType.ODBC; }
 			}
 
 
 		[IncludeInMemento]
 		public WorkspaceTypeDatabase WorkspaceTypeDatabase
 			{ 
-			get { return WorkspaceTypeDatabase.AccessOdbc; }
+			get { return WorkspaceTypeDatabase.Access; }
 			}
 
 
@@ -83,9 +83,9 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 
 
 		#region Members of IMementoOriginator
-		public IMemento CreateMemento()
+		public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
 			{
-			return MementoFactoryConnectionInformation.CreateConnectionInformation(this);
+			return MementoFactoryConnectionInformation.CreateConnectionInformation(this, metaInformationLookUpTable);
 			}
 
 

@@ -55,7 +55,7 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 		[IncludeInMemento]
 		public ConnectionType ConnectionType
 			{
-			get { return ConnectionType.File; }
+			get { return ConnectionType.ODBC; }
 			}
 
 
@@ -75,9 +75,9 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 
 
 		#region Members of IMementoOriginator
-		public IMemento CreateMemento()
+		public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
 			{
-			return MementoFactoryConnectionInformation.CreateConnectionInformation(this);
+			return MementoFactoryConnectionInformation.CreateConnectionInformation(this, metaInformationLookUpTable);
 			}
 
 
@@ -116,11 +116,11 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 				// "sqlncli10.dll" or "msodbcsql17.dll". An unknown driver keeps the default type.
 				if (driver.StartsWith("sqlncli") || driver.StartsWith("sqlsrv") || driver.StartsWith("msodbcsql"))
 					{
-					_workspaceTypeDatabase = WorkspaceTypeDatabase.MsSQLServer;
+					_workspaceTypeDatabase = WorkspaceTypeDatabase.MsSqlServer;
 					}
 				else if (driver.StartsWith("odbcjt") || driver.StartsWith("aceodbc")) // One is for 32-bit Access and other is for 64-bit
 					{
-					_workspaceTypeDatabase = WorkspaceTypeDatabase.AccessOdbc;
+					_workspaceTypeDatabase = WorkspaceTypeDatabase.Access;
 					}
 				else if (driver.StartsWith("sqlite")) // There are multiple versions of SQLite drivers such as: sqlite3odbc_w64.dll and sqlite3odbc.dll for 64-bit and 32-bit systems respectively.
 					{

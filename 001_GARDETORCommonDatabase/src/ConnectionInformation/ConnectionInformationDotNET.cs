@@ -32,14 +32,14 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 		[IncludeInMemento]
 		public ConnectionType ConnectionType
 			{
-			get { return ConnectionType.Network; }
+			get { return ConnectionType.Native; }
 			}
 
 
 		[IncludeInMemento]
 		public WorkspaceTypeDatabase WorkspaceTypeDatabase
 			{
-			get { return WorkspaceTypeDatabase.CustomDotNETDataBase; }
+			get { return WorkspaceTypeDatabase.DotNET; }
 			}
 
 
@@ -71,9 +71,9 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 
 
 		#region Members of IMementoOriginator
-		public IMemento CreateMemento()
+		public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
 			{
-			return MementoFactoryConnectionInformation.CreateConnectionInformation(this);
+			return MementoFactoryConnectionInformation.CreateConnectionInformation(this, metaInformationLookUpTable);
 			}
 
 

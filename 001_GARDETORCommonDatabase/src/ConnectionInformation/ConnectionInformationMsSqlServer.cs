@@ -46,14 +46,14 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 		[IncludeInMemento]
 		public ConnectionType ConnectionType
 			{
-			get { return ConnectionType.Network; }
+			get { return ConnectionType.Native; }
 			}
 
 
 		[IncludeInMemento]
 		public WorkspaceTypeDatabase WorkspaceTypeDatabase
 			{
-			get { return WorkspaceTypeDatabase.MsSQLServer; }
+			get { return WorkspaceTypeDatabase.MsSqlServer; }
 			}
 
 
@@ -100,9 +100,9 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 
 
 		#region Members of IMementoOriginator
-		public IMemento CreateMemento()
+		public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
 			{
-			return MementoFactoryConnectionInformation.CreateConnectionInformation(this);
+			return MementoFactoryConnectionInformation.CreateConnectionInformation(this, metaInformationLookUpTable);
 			}
 
 

@@ -43,7 +43,7 @@ namespace GARDETOR.Common.Database.ConnectionInformation
         [IncludeInMemento]
         public ConnectionType ConnectionType
         {
-            get { return ConnectionType.offline; }
+            get { return ConnectionType.Native; }
         }
 
         [IncludeInMemento]
@@ -86,9 +86,9 @@ namespace GARDETOR.Common.Database.ConnectionInformation
 
         #endregion
 
-        public IMemento CreateMemento()
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
-            return MementoFactoryConnectionInformation.CreateConnectionInformation(this);
+            return MementoFactoryConnectionInformation.CreateConnectionInformation(this, metaInformationLookUpTable);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.ConnectionInformation;
 using GARDETOR.Common.Database.MetaQuery;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Database.DotNET {
     public abstract class ADataBaseDotNET : DataSet, IBasic, IDatabase, IDatabaseSchema {
@@ -17,7 +16,7 @@ namespace GARDETOR.Common.Database.DotNET {
 			get 
 			{
 				if (_basicFrame == null) {
-					_basicFrame = BasicFrameFactory.Create();
+					_basicFrame = Global.Core.BasicFrameFactory.Create();
 				}
 				return _basicFrame; 
 			}
@@ -188,8 +187,8 @@ namespace GARDETOR.Common.Database.DotNET {
 			throw new NotImplementedException();
 		}
 
-        public IMemento CreateMemento() {
-            return Schema.MementoFactorySchema.CreateDatabaseSchema(this);
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable) {
+            return Schema.MementoFactorySchema.CreateDatabaseSchema(this, metaInformationLookUpTable);
         }
 
         public void SetMemento(IMemento memento) {

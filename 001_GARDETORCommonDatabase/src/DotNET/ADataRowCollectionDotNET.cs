@@ -60,8 +60,8 @@ namespace GARDETOR.Common.Database.DotNET {
             }
         }
 
-        public IMemento CreateMemento() {
-            return MementoFactoryDatabase.CreateDataRowCollection(this);
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable) {
+            return MementoFactoryDatabase.CreateDataRowCollection(this, metaInformationLookUpTable);
         }
 
         public void SetMemento(IMemento memento) {

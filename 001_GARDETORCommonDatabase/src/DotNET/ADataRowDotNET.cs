@@ -4,8 +4,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.Database.DotNET {
     /// <summary>
@@ -52,7 +50,7 @@ namespace GARDETOR.Common.Database.DotNET {
                 } else {
                     foreach(IColumnSchema pkColumn in this.ColumnSchemas.TableSchema.PrimaryKey)
                     {
-                        tempDisplayName = tempDisplayName + TypeConversionHelper.ObjectToString(this[pkColumn.ColumnIdentifier], ThreadFactory.CurrentThread.CultureUI) + " ";
+                        tempDisplayName = tempDisplayName + TypeConversionHelper.ObjectToString(this[pkColumn.ColumnIdentifier], Global.Core.TaskManagement.ThreadFactory.CurrentThread.CultureUI) + " ";
                     }
                 }
 
@@ -72,7 +70,7 @@ namespace GARDETOR.Common.Database.DotNET {
                 // values.
                 if(_rowAliasColumns != null) {
                     foreach (IColumnSchema displayCol in _rowAliasColumns) {
-                        tempDisplayName = tempDisplayName + TypeConversionHelper.ObjectToString(this[displayCol.ColumnIdentifier], ThreadFactory.CurrentThread.CultureUI) + " ";
+                        tempDisplayName = tempDisplayName + TypeConversionHelper.ObjectToString(this[displayCol.ColumnIdentifier], Global.Core.TaskManagement.ThreadFactory.CurrentThread.CultureUI) + " ";
                     }
                     tempDisplayName = tempDisplayName.Trim();
                 }
@@ -85,7 +83,7 @@ namespace GARDETOR.Common.Database.DotNET {
         /// <summary>
         /// assigned table/view
         /// </summary>
-        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidNestedMemento)]
+        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
         public virtual IDataTable Table 
         {
             get { return base.Table as IDataTable; }
@@ -95,6 +93,15 @@ namespace GARDETOR.Common.Database.DotNET {
         public IDataRowTemplate Template
         {
             get { throw new NotImplementedException(); }
+        }
+
+        /// <summary>
+        /// These rows have no template and so no column domain; the general printer formats the
+        /// raw value.
+        /// </summary>
+        public string GetDisplayValue(IColumnIdentifier columnIdentifier, GARDETOR.Common.Core.Print.IPrintFormatInformation printFormatInformation)
+        {
+            return PrintHelper.ObjectToString(this[columnIdentifier], printFormatInformation);
         }
 
         public virtual void AcceptChanges() {
@@ -156,8 +163,8 @@ namespace GARDETOR.Common.Database.DotNET {
             }
         }
 
-        public IMemento CreateMemento() {
-            return MementoFactoryDatabase.CreateDataRow(this);
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable) {
+            return MementoFactoryDatabase.CreateDataRow(this, metaInformationLookUpTable);
         }
 
         public void SetMemento(IMemento memento) {

@@ -309,6 +309,21 @@ namespace GARDETOR.Common.Database.DotNET {
             get { return false; }
         }
 
+        /// <summary>
+        /// A table that is not read-only allows adding, deleting and updating rows.
+        /// </summary>
+        public virtual bool CanAddRows {
+            get { return !ReadOnly; }
+        }
+
+        public virtual bool CanDeleteRows {
+            get { return !ReadOnly; }
+        }
+
+        public virtual bool CanUpdateRows {
+            get { return !ReadOnly; }
+        }
+
         public IDataRow CreateRow(IDataRowTemplate template) {
 
             ADataRowDotNET tempRow = this.NewRow() as ADataRowDotNET;
@@ -319,7 +334,7 @@ namespace GARDETOR.Common.Database.DotNET {
             foreach(IColumnSchema column in this.Columns) {
                 object value = null;
 
-                template.GetValue(column.ColumnIdentifier, ref value);
+                template.GetValue(column.ColumnIdentifier, out value);
 
                 // The template fills value; a null value is stored as the column's NullValue.
                 tempRow[column.ColumnIdentifier] = value;
@@ -459,8 +474,8 @@ namespace GARDETOR.Common.Database.DotNET {
 
         #region IMementoOriginator Members
 
-        public IMemento CreateMemento() {
-            return MementoFactoryDatabase.CreateDataTable(this);
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable) {
+            return MementoFactoryDatabase.CreateDataTable(this, metaInformationLookUpTable);
         }
 
         public void SetMemento(IMemento memento) {

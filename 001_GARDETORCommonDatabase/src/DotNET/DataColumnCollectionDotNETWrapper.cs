@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Database.DotNET {
     /// <summary>
@@ -98,7 +97,7 @@ namespace GARDETOR.Common.Database.DotNET {
 		/// <summary>
 		/// gets a reference to the TableSchema
 		/// </summary>
-		[ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidNestedMemento)]
+		[ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
 		public ITableSchema TableSchema {
 			get { return this._tableSchema; }
 		}
@@ -148,8 +147,8 @@ namespace GARDETOR.Common.Database.DotNET {
 
         #region IMementoOriginator Members
 
-        public IMemento CreateMemento() {
-            return MementoFactorySchema.CreateColumnSchemaCollection(this);
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable) {
+            return MementoFactorySchema.CreateColumnSchemaCollection(this, metaInformationLookUpTable);
         }
 
         public void SetMemento(IMemento memento) {

@@ -116,9 +116,9 @@ namespace GARDETOR.Common.Database.DotNET
 
 
 		#region Members of IMementoOriginator
-		public IMemento CreateMemento()
+		public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
 			{
-			return MementoFactoryDatabase.CreateDataRowCollection(this);
+			return MementoFactoryDatabase.CreateDataRowCollection(this, metaInformationLookUpTable);
 			}
 
 

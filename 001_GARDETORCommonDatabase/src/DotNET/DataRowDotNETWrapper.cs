@@ -3,9 +3,6 @@ using System.Data;
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core.Reflection;
-using GARDETOR.Global.Core.TaskManagement;
-using GARDETOR.Global.Database.Schema;
 
 namespace GARDETOR.Common.Database.DotNET
 	{
@@ -49,7 +46,7 @@ namespace GARDETOR.Common.Database.DotNET
 			}
 
 
-		[ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.CallerDectated)]
+		[ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
 		public IDataTable Table
 			{
 			get { return _dataTable; }
@@ -73,7 +70,7 @@ namespace GARDETOR.Common.Database.DotNET
 				else
 					{
 					foreach (var primaryKeyColumn in ColumnSchemas.TableSchema.PrimaryKey)
-						text += TypeConversionHelper.ObjectToString(this[primaryKeyColumn.ColumnIdentifier], ThreadFactory.CurrentThread.CultureUI) + " ";
+						text += TypeConversionHelper.ObjectToString(this[primaryKeyColumn.ColumnIdentifier], Global.Core.TaskManagement.ThreadFactory.CurrentThread.CultureUI) + " ";
 					}
 
 				return text.Trim();
@@ -93,7 +90,7 @@ namespace GARDETOR.Common.Database.DotNET
 				if (Table.RowAliasColumns != null)
 					{
 					foreach (var rowAliasColumn in Table.RowAliasColumns)
-						text += TypeConversionHelper.ObjectToString(this[rowAliasColumn.ColumnIdentifier], ThreadFactory.CurrentThread.CultureUI) + " ";
+						text += TypeConversionHelper.ObjectToString(this[rowAliasColumn.ColumnIdentifier], Global.Core.TaskManagement.ThreadFactory.CurrentThread.CultureUI) + " ";
 
 					text = text.Trim();
 					}
@@ -106,6 +103,17 @@ namespace GARDETOR.Common.Database.DotNET
 		public IDataRowTemplate Template
 			{
 			get { throw new NotImplementedException(); }
+			}
+
+
+
+		/// <summary>
+		/// The wrapped row has no template and so no column domain; the general printer formats
+		/// the raw value.
+		/// </summary>
+		public string GetDisplayValue(IColumnIdentifier columnIdentifier, GARDETOR.Common.Core.Print.IPrintFormatInformation printFormatInformation)
+			{
+			return GARDETOR.Common.Core.PrintHelper.ObjectToString(this[columnIdentifier], printFormatInformation);
 			}
 		#endregion
 
@@ -159,9 +167,9 @@ namespace GARDETOR.Common.Database.DotNET
 
 
 		#region Members of IMementoOriginator
-		public IMemento CreateMemento()
+		public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
 			{
-			return MementoFactoryDatabase.CreateDataRow(this);
+			return MementoFactoryDatabase.CreateDataRow(this, metaInformationLookUpTable);
 			}
 
 

@@ -1,6 +1,8 @@
 using System.Collections;
+using System.Collections.Generic;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
+using GARDETOR.Common.Database.Data.Validation;
 using GARDETOR.Common.Database.Schema;
 
 namespace GARDETOR.Common.Database.DotNET
@@ -12,6 +14,7 @@ namespace GARDETOR.Common.Database.DotNET
 	internal class DataTableDotNET : ADataTableDotNET, ITableSchemaEdit
 		{
 		private bool _bulkModeActive;
+		private IList<IValidationRuleTable> _validationRules = new List<IValidationRuleTable>();
 
 
 		#region Constructors
@@ -68,6 +71,25 @@ namespace GARDETOR.Common.Database.DotNET
 		public void BulkModeStop()
 			{
 			_bulkModeActive = false;
+			}
+
+
+
+		/// <summary>
+		/// Associates a table validation rule with this table.
+		/// </summary>
+		public void AddValidationRule(IValidationRuleTable validationRuleTable)
+			{
+			_validationRules.Add(validationRuleTable);
+			}
+
+
+		/// <summary>
+		/// A copy is returned, so changes made by callers do not reach the stored rules.
+		/// </summary>
+		public IList ValidationRules
+			{
+			get { return new List<IValidationRuleTable>(_validationRules); }
 			}
 		#endregion
 	}

@@ -6,10 +6,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.MetaQuery;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Reflection;
-using GARDETOR.Global.Database.MetaQuery;
-using GARDETOR.Global.Database.Schema;
 
 namespace GARDETOR.Common.Database.DotNET
 	{
@@ -39,7 +35,7 @@ namespace GARDETOR.Common.Database.DotNET
 			get
 				{
 				if (_basicFrame == null)
-					_basicFrame = BasicFrameFactory.Create();
+					_basicFrame = Global.Core.BasicFrameFactory.Create();
 
 				return _basicFrame;
 				}
@@ -62,7 +58,7 @@ namespace GARDETOR.Common.Database.DotNET
 
 			// The table name and namespace are parsed once from the wrapped table's name. Renaming
 			// that table later is not reflected here.
-			_particleTableName = ParticleFactory.CreateTable(_wrappedDataTable.TableName);
+			_particleTableName = Global.Database.MetaQuery.ParticleFactory.CreateTable(_wrappedDataTable.TableName);
 			}
 		#endregion
 
@@ -126,11 +122,11 @@ namespace GARDETOR.Common.Database.DotNET
 					{
 					object value = null;
 
-					template.GetValue(columnSchema.ColumnIdentifier, ref value);
+					template.GetValue(columnSchema.ColumnIdentifier, out value);
 
-					if (columnSchema.IsNullable == false && (ReflectionManager.IsDBNull(value) || value == null))
+					if (columnSchema.IsNullable == false && (Global.Core.Reflection.ReflectionManager.IsDBNull(value) || value == null))
 						{
-						value = ReflectionManager.GetDefaultValueUnlikeNull(columnSchema.DataType);
+						value = Global.Core.Reflection.ReflectionManager.GetDefaultValueUnlikeNull(columnSchema.DataType);
 						}
 
 					dataRowWrapper[columnSchema.ColumnIdentifier] = value;
@@ -162,7 +158,31 @@ namespace GARDETOR.Common.Database.DotNET
 			}
 
 
-		[ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.Response)]
+		/// <summary>
+		/// A table that is not read-only allows adding, deleting and updating rows.
+		/// </summary>
+		[IncludeInMemento]
+		public bool CanAddRows
+			{
+			get { return !ReadOnly; }
+			}
+
+
+		[IncludeInMemento]
+		public bool CanDeleteRows
+			{
+			get { return !ReadOnly; }
+			}
+
+
+		[IncludeInMemento]
+		public bool CanUpdateRows
+			{
+			get { return !ReadOnly; }
+			}
+
+
+		[ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.CalculatedInformation)]
 		public IDataRowCollection Rows
 			{
 			// Returns a fresh wrapper on every call. It shares the underlying live row collection.
@@ -170,7 +190,7 @@ namespace GARDETOR.Common.Database.DotNET
 			}
 
 
-		[ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.Redundant)]
+		[ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.RedundantInformation)]
 		public IDataRowCollection RowsReadOnly
 			{
 			get { return Rows; }
@@ -255,7 +275,7 @@ namespace GARDETOR.Common.Database.DotNET
 					{
 					var pkColumn = _wrappedDataTable.PrimaryKey[i];
 
-					var columnIdentifier = ColumnIdentifierFactory.Create(pkColumn.ColumnName);
+					var columnIdentifier = Global.Database.Schema.ColumnIdentifierFactory.Create(pkColumn.ColumnName);
 
 					primaryKey[i] = Columns[columnIdentifier];
 					}
@@ -449,7 +469,7 @@ namespace GARDETOR.Common.Database.DotNET
 
 		public DatasetFormat DatasetFormat
 			{
-			get { return DatasetFormat.Table; }
+			get { return DatasetFormat.DataTable; }
 			}
 
 
@@ -493,9 +513,9 @@ namespace GARDETOR.Common.Database.DotNET
 
 
 		#region Members of IMementoOriginator
-		public IMemento CreateMemento()
+		public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
 			{
-			return MementoFactoryDatabase.CreateDataTable(this);
+			return MementoFactoryDatabase.CreateDataTable(this, metaInformationLookUpTable);
 			}
 
 

@@ -178,7 +178,7 @@ namespace GARDETOR.Common.Database.Schema
             }
         }
 
-        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.CircularReference)]
+        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
         public ITableSchema TableSchema
         {
             get
@@ -258,9 +258,9 @@ namespace GARDETOR.Common.Database.Schema
         #endregion IEnumerable Members
 
         #region IMementorator Members
-        public IMemento CreateMemento()
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
-            return MementoFactorySchema.CreateColumnSchemaCollection(this);
+            return MementoFactorySchema.CreateColumnSchemaCollection(this, metaInformationLookUpTable);
         }
 
         public void SetMemento(IMemento memento)

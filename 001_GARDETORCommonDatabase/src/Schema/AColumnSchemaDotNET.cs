@@ -295,7 +295,7 @@ namespace GARDETOR.Common.Database.Schema
             }
         }
 
-        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.CircularReference)]
+        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
         public ITableSchema TableSchema
         {
             get
@@ -433,9 +433,9 @@ namespace GARDETOR.Common.Database.Schema
         #endregion IColumnSchemaReadOnly Members
 
         #region IMementorator Members
-        public IMemento CreateMemento()
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
-            return MementoFactorySchema.CreateColumnSchema(this);
+            return MementoFactorySchema.CreateColumnSchema(this, metaInformationLookUpTable);
         }
 
         public void SetMemento(IMemento memento)

@@ -108,9 +108,9 @@ namespace GARDETOR.Common.Database.Schema
             }
         }
 
-        public IMemento CreateMemento()
+        public IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
-            return MementoFactorySchema.CreateDatabaseSchema(this);
+            return MementoFactorySchema.CreateDatabaseSchema(this, metaInformationLookUpTable);
         }
 
         public void SetMemento(IMemento memento)

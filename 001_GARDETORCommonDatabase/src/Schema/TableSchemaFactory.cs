@@ -80,7 +80,7 @@ namespace GARDETOR.Common.Database.Schema
                         return new TableSchema(namespaceName, tableName, columnSchemas, primaryKey, this.BasicFrame);
                     }
 
-                case WorkspaceTypeDatabase.MemoryOnly:
+                case WorkspaceTypeDatabase.DotNET:
                     {
                         // MemoryOnly returns a DataTable-backed table, which also serves as the
                         // schema; namespace and table name are not passed.

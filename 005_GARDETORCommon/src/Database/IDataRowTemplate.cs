@@ -28,6 +28,10 @@ namespace GARDETOR.Common.Database
         bool GetValue(IColumnIdentifier columnIdentifier, out object value);
 
         IColumnDomain GetDomain(IColumnIdentifier columnIdentifier);
+        /// <summary>
+        /// The column constraints (IColumnConstraint) that a value of the column must meet.
+        /// </summary>
+        System.Collections.IList GetColumnConstraints(IColumnIdentifier columnIdentifier);
         IValidationRuleSet GetValidationRuleSetColumn(IColumnIdentifier columnIdentifier);
         IValidationRuleSet GetValidationRuleSetRow();
         IValidationRuleSet GetValidationRuleSetTable();

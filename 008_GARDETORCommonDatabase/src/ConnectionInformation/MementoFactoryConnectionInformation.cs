@@ -1,8 +1,6 @@
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Licensing;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database.ConnectionInformation {
     public class MementoFactoryConnectionInformation {
@@ -13,7 +11,7 @@ namespace GARDETOR.Common.Database.ConnectionInformation {
         public MementoFactoryConnectionInformation() {
             // Registered at order 80 among the memento request handlers; each instance adds
             // another registration.
-            GIGlobal.Memento.AddCreateMementoRequestHandler(Memento_OnCreateMementoRequest, DelegateOrder._80);
+            GARDETOR.Global.Core.Memento.AddCreateMementoRequestHandler(Memento_OnCreateMementoRequest, DelegateOrder.ThirdLast);
         }
 
         #endregion // Public Functions
@@ -23,7 +21,7 @@ namespace GARDETOR.Common.Database.ConnectionInformation {
 
         void Memento_OnCreateMementoRequest(ICreateMementoRequestEventArgs args) {
             object result = null;
-            if ((ReflectionManager.ImplementsInterface(args.MementoType, typeof(IConnectionInformation)))) {
+            if ((Global.Core.Reflection.ReflectionManager.ImplementsInterface(args.MementoType, typeof(IConnectionInformation)))) {
                 result = CreateConnectionInformation(args);
             }
             // Only a non-null result is written, so a handler that already set args.Result is not
@@ -39,7 +37,7 @@ namespace GARDETOR.Common.Database.ConnectionInformation {
         /// Captured once when the type is first used, so a later change to the global default
         /// manager is not seen by this factory.
         /// </summary>
-        private static IAuthorizationManager _authorizationManager = GIGlobal.AuthorizationManagerDefault;
+        private static IAuthorizationManager _authorizationManager = GARDETOR.Global.Core.AuthorizationManagerDefault;
 
         #endregion // Fields
 

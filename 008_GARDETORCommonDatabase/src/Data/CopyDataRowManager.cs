@@ -3,7 +3,6 @@ using System.Collections;
 using GARDETOR.Common.Database.Data.Domain;
 using GARDETOR.Common.Database.Data.Validation;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database.Data
 {
@@ -101,7 +100,7 @@ namespace GARDETOR.Common.Database.Data
                 if (value == null)
                     continue;
 
-                if (ReflectionManager.IsDBNull(value))
+                if (Global.Core.Reflection.ReflectionManager.IsDBNull(value))
                     continue;
 
                 string stringValue = value as string;

@@ -4,7 +4,6 @@ using GARDETOR.Common.Database;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Licensing;
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database.Data
 {
@@ -42,9 +41,9 @@ namespace GARDETOR.Common.Database.Data
             object value = null;
             // Data tables are checked before workspaces. The result is set only when one of the
             // creators returns a value, so a null leaves any other handler's result in place.
-            if (ReflectionManager.ImplementsInterface(args.MementoType, typeof(IDataTable)))
+            if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(args.MementoType, typeof(IDataTable)))
                 value = CreateDataset(args);
-            else if (ReflectionManager.ImplementsInterface(args.MementoType, typeof(IWorkspaceDatabase)))
+            else if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(args.MementoType, typeof(IWorkspaceDatabase)))
                 value = CreateWorkspace(args);
 
             if (value != null)
@@ -90,7 +89,7 @@ namespace GARDETOR.Common.Database.Data
             // type yields null.
             Type type = args.MetaInformationLookUpTable[args.PropertySetRepresentation].Originator;
 
-            if (ReflectionManager.ImplementsInterface(type, typeof(IDataTable)))
+            if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(type, typeof(IDataTable)))
                 return MementoFactoryDatabase.CreateDataTable(args);
             
             return null;

@@ -2,7 +2,6 @@ using System;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Reflection;
-using GARDETOR.Global.Core;
 using GARDETOR.Global;
 
 

@@ -6,8 +6,6 @@ using GARDETOR.Common.Database.Schema;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Reflection;
-using GARDETOR.Global.Core.Reflection;
-using GARDETOR.Global.Database.Schema;
 
 
 namespace GARDETOR.Common.Database.MetaQuery
@@ -207,7 +205,7 @@ namespace GARDETOR.Common.Database.MetaQuery
           }
 
           IColumnIdentifier colIdent;
-          colIdent = ColumnIdentifierFactory.Create(columnName); 
+          colIdent = Global.Database.Schema.ColumnIdentifierFactory.Create(columnName); 
 
           // An unknown column name makes the whole "x=y" part a text search over all columns.
           if (columnIdentifierList.Contains(colIdent))
@@ -226,7 +224,7 @@ namespace GARDETOR.Common.Database.MetaQuery
       }
      
       // Eigentliches erstellen des Suchkriteriums
-      IParticleValue particleValWildcard = _particleFactory.CreateValueWildcard(MetaQueryDefinition.ValueWildcard.ARBITRARY_STRING);
+      IParticleValueWildcard particleValWildcard = _particleFactory.CreateValueWildcard(MetaQueryDefinition.ValueWildcard.ARBITRARY_STRING);
       // Liste die die Condition-Listen pro Key beinhaltet
       Dictionary<IColumnIdentifier, IElementCondition[]> ConditionList = new Dictionary<IColumnIdentifier, IElementCondition[]>();
 
@@ -256,8 +254,9 @@ namespace GARDETOR.Common.Database.MetaQuery
             continue;
           }
 
-          // Table-typed and primary-key columns are never searched.
-          if (ReflectionManager.GetTypeCode(column.DataType) == TypeCodeGI.TABLE)
+          // Table-typed (their type code is Object, like any other non-value type) and
+          // primary-key columns are never searched.
+          if (Global.Core.Reflection.ReflectionManager.GetTypeCode(column.DataType) == TypeCodeGI.Object)
           {
             continue;
           }
@@ -267,9 +266,9 @@ namespace GARDETOR.Common.Database.MetaQuery
             continue;
           }
 
-          TypeCodeGI typeCode = ReflectionManager.GetTypeCode(column.DataType);
+          TypeCodeGI typeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(column.DataType);
 
-          bool isTypeNumeric = ReflectionManager.IsTypeNumeric(typeCode);
+          bool isTypeNumeric = Global.Core.Reflection.ReflectionManager.IsTypeNumeric(typeCode);
 
           // Suche nicht über Buchstaben in nummerischen Spalten
           if (containsLetters && isTypeNumeric)

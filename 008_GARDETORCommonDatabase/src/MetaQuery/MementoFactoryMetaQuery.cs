@@ -2,10 +2,7 @@ using GARDETOR.Common.Core.Licensing;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Database.Data;
-using GARDETOR.Common.Core.Pooling;
 using GARDETOR.Common.Database.MetaQuery;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database.MetaQuery
 {
@@ -26,7 +23,7 @@ namespace GARDETOR.Common.Database.MetaQuery
 		/// </summary>
 		public MementoFactoryMetaQuery()
 		{
-			GARDETOR.Global.Core.Memento.AddCreateMementoRequestHandler(Memento_OnCreateMementoRequest, DelegateOrder.Normal);
+			GARDETOR.Global.Core.Memento.AddCreateMementoRequestHandler(Memento_OnCreateMementoRequest, DelegateOrder.Default);
 		}
 
 		/// <summary>
@@ -39,7 +36,7 @@ namespace GARDETOR.Common.Database.MetaQuery
 
 			// Only requests for types implementing ICondition are answered. Otherwise, or when the
 			// result is null, args.Result is left untouched.
-			if (ReflectionManager.ImplementsInterface(args.MementoType, typeof(ICondition)))
+			if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(args.MementoType, typeof(ICondition)))
 				result = CreateCondition(args);
 
 			if (result != null)

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using GARDETOR.Common.Core;
-using GARDETOR.Global.Core.Reflection;
 using GARDETOR.Common.Database.Data;
 using GARDETOR.Common.Database.MetaQuery;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Database.MetaQuery
 {
@@ -23,7 +21,7 @@ namespace GARDETOR.Common.Database.MetaQuery
 		{
 			// Pre-fills one empty entry per enum value, so every defined value is a valid key and
 			// "" means no query.
-			foreach (var wQLValue in ReflectionManager.GetEnumValues(typeof(GARDETOR.Common.Database.Data.WorkspaceTypeDatabase)))
+			foreach (var wQLValue in Global.Core.Reflection.ReflectionManager.GetEnumValues(typeof(GARDETOR.Common.Database.Data.WorkspaceTypeDatabase)))
 			{
 				var wQLEnumValue = (GARDETOR.Common.Database.Data.WorkspaceTypeDatabase)wQLValue;
 				this.rawQueryDictonary.Add(wQLEnumValue, "");
@@ -82,7 +80,7 @@ namespace GARDETOR.Common.Database.MetaQuery
 				return false;
 
 			// The enum values are fetched once, on first comparison, and cached.
-			if (this._enumValues == null) this._enumValues = ReflectionManager.GetEnumValues(typeof(GARDETOR.Common.Database.Data.WorkspaceTypeDatabase));
+			if (this._enumValues == null) this._enumValues = Global.Core.Reflection.ReflectionManager.GetEnumValues(typeof(GARDETOR.Common.Database.Data.WorkspaceTypeDatabase));
 
             foreach (var wQLValue in this._enumValues)
 			{

@@ -4,10 +4,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Licensing;
 using GARDETOR.Common.Core.Reflection;
-using GARDETOR.Common.Database.Connections;
-using GARDETOR.Common.Database.MetaQuery.QueryFormat.SQL;
-using GARDETOR.Common.Database.Workflows;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Database.MetaQuery
 {

@@ -1,4 +1,4 @@
-using GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
+using static GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
 
 namespace GARDETOR.Common.Database.MetaQuery
 {

@@ -6,8 +6,6 @@ namespace GARDETOR.Common.Database.Query {
     using GARDETOR.Common.Database.Data;
     using GARDETOR.Common.Database.MetaQuery;
     using static GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
-    using GARDETOR.Global.Core;
-    using GARDETOR.Global.Core.Reflection;
     using System.Globalization;
 
     /// <summary>
@@ -23,7 +21,7 @@ namespace GARDETOR.Common.Database.Query {
         public IBasicFrame BasicFrame {
             get {
                 if (null == this._basicFrame) {
-                    this._basicFrame = BasicFrameFactory.Create();
+                    this._basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
                 return this._basicFrame;
             }
@@ -72,7 +70,7 @@ namespace GARDETOR.Common.Database.Query {
             this.BasicFrame = bf;
             // Construction fails unless licensing has been initialised. Create checks the same
             // flag again and returns null instead of throwing.
-            if (!AuthorizationManagerDefault.Initialized) {
+            if (!Global.Core.AuthorizationManagerDefault.Initialized) {
                 throw new AuthorizationException();
             } else {
                 // nothing to do
@@ -403,10 +401,10 @@ namespace GARDETOR.Common.Database.Query {
 
             // The envelope is added once around the whole concatenated value, so wildcards end up
             // inside the quotes. Types that are not text, numeric or bool are rejected.
-            if (ReflectionManager.IsTypeText(element.Type)) {
+            if (Global.Core.Reflection.ReflectionManager.IsTypeText(element.Type)) {
                 return this.translator.GetStringValueEnvelopeOpen() + resultString.ToString() +
                        this.translator.GetStringValueEnvelopeClose();
-            } else if (ReflectionManager.IsTypeNumeric(element.Type)) {
+            } else if (Global.Core.Reflection.ReflectionManager.IsTypeNumeric(element.Type)) {
                 return resultString.ToString();
             } else if (element.Type.Equals(typeof(bool))) {
                 return resultString.ToString();
@@ -928,7 +926,7 @@ namespace GARDETOR.Common.Database.Query {
         public virtual string Create(IMetaQuery metaQuery) {
             // Without initialised licensing this returns null instead of throwing. Callers must
             // allow for a null result.
-            return !AuthorizationManagerDefault.Initialized ? null : this.Convert(metaQuery);
+            return !Global.Core.AuthorizationManagerDefault.Initialized ? null : this.Convert(metaQuery);
         }
         #endregion IQueryFactory Implementation
     }

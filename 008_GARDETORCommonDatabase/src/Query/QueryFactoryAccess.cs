@@ -1,7 +1,5 @@
 using GARDETOR.Common.Database.Data;
 using GARDETOR.Common.Database.MetaQuery;
-using GARDETOR.Extensions;
-using GARDETOR.Global.Database.MetaQuery;
 using System;
 using System.Collections.Generic;
 using static GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
@@ -24,7 +22,7 @@ namespace GARDETOR.Common.Database.Query
         /// </summary>
         protected override String Convert(IParticleTableName element, Boolean addAlias)
         {
-            var tableName = ParticleFactory.CreateTable("", "", element.TableName, element.TableAlias);
+            var tableName = Global.Database.MetaQuery.ParticleFactory.CreateTable("", "", element.TableName, element.TableAlias);
             return base.Convert(tableName, addAlias);
         }
 
@@ -34,7 +32,7 @@ namespace GARDETOR.Common.Database.Query
         /// </summary>
         protected override String Convert(IParticleColumn element, Boolean addAlias)
         {
-            var columnName = ParticleFactory.CreateColumn(element.ColumnName, element.TableName, "", "", element.AliasName, element.TableAlias);
+            var columnName = Global.Database.MetaQuery.ParticleFactory.CreateColumn(element.ColumnName, element.TableName, "", "", element.AliasName, element.TableAlias);
             return base.Convert(columnName, addAlias);
         }
 
@@ -46,7 +44,7 @@ namespace GARDETOR.Common.Database.Query
         {
             public MetaToAccessTable()
             {
-                workspaceTypeDatabase = WorkspaceTypeDatabase.ACCESS;
+                workspaceTypeDatabase = WorkspaceTypeDatabase.Access;
                 stringValueEnvelopeOpen = "'";
                 stringValueEnvelopeClose = "'";
                 // Identifiers are wrapped in square brackets and string literals in single quotes;

@@ -1,6 +1,5 @@
 using GARDETOR.Common.Database.Data;
 using GARDETOR.Common.Database.MetaQuery;
-using GARDETOR.Extensions;
 using System;
 using System.Collections.Generic;
 using static GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
@@ -33,7 +32,7 @@ namespace GARDETOR.Common.Database.Query
         {
             public MetaToDotNETTable()
             {
-                workspaceTypeDatabase = WorkspaceTypeDatabase.DOTNET;
+                workspaceTypeDatabase = WorkspaceTypeDatabase.DotNET;
                 stringValueEnvelopeOpen = "'";
                 stringValueEnvelopeClose = "'";
                 // Brackets around names and single quotes around string values, the same envelopes

@@ -1,6 +1,5 @@
 using GARDETOR.Common.Database.Data;
 using System;
-using GARDETOR.Common.Database.DAL_;
 using GARDETOR.Common.Database.MetaQuery;
 
 namespace GARDETOR.Common.Database.Query
@@ -14,15 +13,15 @@ namespace GARDETOR.Common.Database.Query
         {
             switch (workspaceTypeDatabase)
             {
-                case WorkspaceTypeDatabase.SQL_SERVER:
+                case WorkspaceTypeDatabase.MsSqlServer:
                     return new QueryFactoryMsSqlServer();
-                case WorkspaceTypeDatabase.ACCESS:
+                case WorkspaceTypeDatabase.Access:
                     return new QueryFactoryAccess();
-                case WorkspaceTypeDatabase.DOTNET:
+                case WorkspaceTypeDatabase.DotNET:
                     return new QueryFactoryDotNET();
-                case WorkspaceTypeDatabase.SPATIALITE:
+                case WorkspaceTypeDatabase.SpatiaLite:
                     return new QueryFactorySpatiaLite();
-                case WorkspaceTypeDatabase.SQLITE:
+                case WorkspaceTypeDatabase.SQLite:
                     return new QueryFactorySQLite();
                 // Any other engine value, including one added to the enum later, throws
                 // NotSupportedException instead of falling back to a default dialect.

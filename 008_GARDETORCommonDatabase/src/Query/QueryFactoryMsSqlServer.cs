@@ -1,6 +1,5 @@
 using GARDETOR.Common.Database.Data;
 using GARDETOR.Common.Database.MetaQuery;
-using GARDETOR.Common.Database.MetaQuery.Statement;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -34,7 +33,7 @@ namespace GARDETOR.Common.Database.Query
             {
                 // Tags the table with its engine, so output built from it can be tied to SQL
                 // Server.
-                workspaceTypeDatabase = WorkspaceTypeDatabase.MSSQLServer;
+                workspaceTypeDatabase = WorkspaceTypeDatabase.MsSqlServer;
 
                 // Literal values are wrapped in single quotes, so a value such as abc is written
                 // as 'abc'.

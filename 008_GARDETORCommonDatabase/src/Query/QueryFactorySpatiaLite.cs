@@ -1,6 +1,5 @@
 using GARDETOR.Common.Database.Data;
 using GARDETOR.Common.Database.MetaQuery;
-using GARDETOR.Common.Database.MetaQuery.Statement;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -228,7 +228,7 @@ namespace GARDETOR.Common.Database.Schema
             }
         }
 
-        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.CyclicReference)]
+        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
         public ITableSchema TableSchema
         {
             get { return _tableSchema; }
@@ -356,6 +356,29 @@ namespace GARDETOR.Common.Database.Schema
                 foreach (IValidationRule rule in this._validationRules)
                 {
                     list.Add(rule);
+                }
+                return list;
+            }
+        }
+
+        /// <summary>
+        /// The column constraints are the added validation rules that are IColumnConstraint; a
+        /// fresh list is returned.
+        /// </summary>
+        public System.Collections.IList ColumnConstraints
+        {
+            get
+            {
+                List<IColumnConstraint> list = new List<IColumnConstraint>();
+                if (this._validationRules != null)
+                {
+                    foreach (IValidationRule rule in this._validationRules)
+                    {
+                        if (rule is IColumnConstraint columnConstraint)
+                        {
+                            list.Add(columnConstraint);
+                        }
+                    }
                 }
                 return list;
             }

@@ -172,7 +172,7 @@ namespace GARDETOR.Common.Database.Schema
             }
         }
 
-        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.Never)]
+        [ExcludeFromMemento(ExcludeFromMemento.ExcludeReason.AvoidCycles)]
         public ITableSchema TableSchema
         {
             get

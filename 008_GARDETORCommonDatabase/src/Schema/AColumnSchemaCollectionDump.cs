@@ -31,7 +31,7 @@ namespace GARDETOR.Common.Database.Schema
             // NOP
         }
 
-        [MementoDataToInclude]
+        [MementoDataToInclude(MementoDataToInclude.IncludeReason.IndexerRepresentation)]
         public IList<IColumnSchema> ColumnSchemas
         {
             get;

@@ -131,6 +131,12 @@ namespace GARDETOR.Common.Database.Schema
             set;
         }
 
+        public System.Collections.IList ColumnConstraints
+        {
+            get;
+            set;
+        }
+
         public void AddValidationRule(IValidationRule validationRule)
         {
             throw new System.NotSupportedException();

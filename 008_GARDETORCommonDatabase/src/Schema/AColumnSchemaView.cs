@@ -200,6 +200,14 @@ namespace GARDETOR.Common.Database.Schema
             }
         }
 
+        public System.Collections.IList ColumnConstraints
+        {
+            get
+            {
+                return _baseColumnSchema.ColumnConstraints;
+            }
+        }
+
         public IColumnSchemaValueSecurityAccess ValueSecurityAccess
         {
             get

@@ -6,7 +6,6 @@ using System.Text;
 
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.Database.Schema
 {
@@ -40,7 +39,7 @@ namespace GARDETOR.Common.Database.Schema
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
                 return _basicFrame;
             }

@@ -14,11 +14,11 @@ namespace GARDETOR.Common.Database.Schema
 		/// </summary>
 		public MementoFactorySchema ()
 		{
-			// Both handlers are registered with Global.Core.Memento under DelegateOrder.Database
+			// Both handlers are registered with Global.Core.Memento under DelegateOrder.ThirdLast
 			// each time this class is constructed. Constructing it more than once would register
 			// them again.
-			Global.Core.Memento.AddCreateMementoRequestHandler (Memento_OnCreateMementoRequest, DelegateOrder.Database);
-			Global.Core.Memento.AddCreateOriginatorRequestHandler (Memento_OnCreateOriginatorRequest, DelegateOrder.Database);
+			Global.Core.Memento.AddCreateMementoRequestHandler (Memento_OnCreateMementoRequest, DelegateOrder.ThirdLast);
+			Global.Core.Memento.AddCreateOriginatorRequestHandler (Memento_OnCreateOriginatorRequest, DelegateOrder.ThirdLast);
 		}
 
 		/// <summary>

@@ -81,7 +81,7 @@ namespace GARDETOR.Common.Database.Serialization
             List<System.Tuple<int, IColumnIdentifier>> metadataColumnIndecies = new List<System.Tuple<int, IColumnIdentifier>>();
             // The first line must be the header; each field becomes a column identifier in the
             // same position.
-            string[] metadataStringSplits = StringHelper.SplitConsideringDoubleQuotes(streamReader.ReadString(), Separator.ToString(), true);
+            string[] metadataStringSplits = StringHelper.SplitConsideringDoubleQuotes(streamReader.ReadString(), Separator.ToString(), true, false);
             for (int i = 0; i < metadataStringSplits.Length; i++)
             {
                 string metadataString = metadataStringSplits[i];
@@ -93,7 +93,7 @@ namespace GARDETOR.Common.Database.Serialization
             // the header alone.
             while (!streamReader.EndOfStream)
             {
-                string[] dataStringSplits = StringHelper.SplitConsideringDoubleQuotes(streamReader.ReadString(), Separator.ToString(), true);
+                string[] dataStringSplits = StringHelper.SplitConsideringDoubleQuotes(streamReader.ReadString(), Separator.ToString(), true, false);
                 dataRowStringCollections.Add(new List<string>(dataStringSplits));
             }
 

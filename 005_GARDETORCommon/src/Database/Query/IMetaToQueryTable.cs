@@ -1,5 +1,5 @@
 using GARDETOR.Common.Database.Data;
-using GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
+using static GARDETOR.Common.Database.MetaQuery.MetaQueryDefinition;
 
 namespace GARDETOR.Common.Database.Query
 {

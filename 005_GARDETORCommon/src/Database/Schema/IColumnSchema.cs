@@ -29,6 +29,14 @@ namespace GARDETOR.Common.Database.Schema
         string ColumnAlias { get; }
 
         /// <summary>
+        /// Gets the column constraints (IColumnConstraint) that restrict the values of the column.
+        /// </summary>
+        /// <value>
+        /// The column constraints.
+        /// </value>
+        System.Collections.IList ColumnConstraints { get; }
+
+        /// <summary>
         /// Gets the length of the string maximum.
         /// </summary>
         /// <value>

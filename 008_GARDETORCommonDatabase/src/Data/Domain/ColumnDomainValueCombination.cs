@@ -148,6 +148,14 @@ namespace GARDETOR.Common.Database.Data.Domain
 	        return new ColumnDomainValueCombinationDump(this, metaInformationLookUpTable);
         }
 
+        /// <summary>
+        /// Restoring goes through the memento factory, which builds a new instance.
+        /// </summary>
+        public override void SetMemento(IMemento memento)
+        {
+            throw new NotSupportedException();
+        }
+
         #endregion //IMemento
 
         #endregion //Methoden

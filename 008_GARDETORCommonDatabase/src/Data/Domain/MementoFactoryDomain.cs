@@ -22,8 +22,8 @@ namespace GARDETOR.Common.Database.Data.Domain
 
 		public MementoFactoryDomain()
         {
-			Global.Core.Memento.AddCreateMementoRequestHandler(Memento_OnCreateMementoRequest, DelegateOrder.Contract);
-            Global.Core.Memento.AddCreateOriginatorRequestHandler(Memento_OnCreateOriginatorRequest, DelegateOrder.Contract);
+			Global.Core.Memento.AddCreateMementoRequestHandler(Memento_OnCreateMementoRequest, DelegateOrder.Default);
+            Global.Core.Memento.AddCreateOriginatorRequestHandler(Memento_OnCreateOriginatorRequest, DelegateOrder.Default);
         }
 
         #endregion //Konstruktoren

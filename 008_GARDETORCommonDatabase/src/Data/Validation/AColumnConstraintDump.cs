@@ -11,8 +11,9 @@ namespace GARDETOR.Common.Database.Data.Validation {
 		#region Constructors
 
 		/// <param name="toDump">An object of which to construct a memento representation for.</param>
-		protected AColumnConstraintDump(object toDump)
-			: base(toDump) {}
+		/// <param name="metaInformationLookUpTable">A lookup table of meta information to use in the construction.</param>
+		protected AColumnConstraintDump(object toDump, IMementoMetaInformationLookUpTable metaInformationLookUpTable)
+			: base(toDump, metaInformationLookUpTable) {}
 
 		/// <param name="mementoPropertySetRepresentation">A memento property set representation of a property to create this instance with.</param>
 		/// <param name="metaInformationLookUpTable">A lookup table of meta information to use in the reconstruction.</param>

@@ -75,8 +75,8 @@ namespace GARDETOR.Common.Database.Data.Validation {
 		}
 
 		/// <inheritdoc />
-		public override IMemento CreateMemento() {
-			return new ColumnConstraintRangeDump<T>(this);
+		public override IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable) {
+			return new ColumnConstraintRangeDump<T>(this, metaInformationLookUpTable);
 		}
 
 		/// <inheritdoc />

@@ -56,8 +56,8 @@ namespace GARDETOR.Common.Database.Data.Validation {
 		public IList ColumnConstraintValues => new List<IColumnConstraintValue>(_columnConstraintValues);
 
 		/// <inheritdoc />
-		public override IMemento CreateMemento() {
-			return new ColumnConstraintValueCollectionDump(this);
+		public override IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable) {
+			return new ColumnConstraintValueCollectionDump(this, metaInformationLookUpTable);
 		}
 
 		/// <inheritdoc />

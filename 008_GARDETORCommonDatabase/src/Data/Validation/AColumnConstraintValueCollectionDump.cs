@@ -11,8 +11,9 @@ namespace GARDETOR.Common.Database.Data.Validation {
 		#region Constructors
 
 		/// <param name="toDump">An object of which to construct a memento representation for.</param>
-		protected AColumnConstraintValueCollectionDump(object toDump)
-			: base(toDump) {}
+		/// <param name="metaInformationLookUpTable">A lookup table of meta information to use in the construction.</param>
+		protected AColumnConstraintValueCollectionDump(object toDump, IMementoMetaInformationLookUpTable metaInformationLookUpTable)
+			: base(toDump, metaInformationLookUpTable) {}
 
 		/// <param name="mementoPropertySetRepresentation">A memento property set representation of a property to create this instance with.</param>
 		/// <param name="metaInformationLookUpTable">A lookup table of meta information to use in the reconstruction.</param>
@@ -48,8 +49,9 @@ namespace GARDETOR.Common.Database.Data.Validation {
 		#region Constructors
 
 		/// <param name="toDump">An object of which to construct a memento representation for.</param>
-		public ColumnConstraintValueCollectionDump(object toDump)
-			: base(toDump) {}
+		/// <param name="metaInformationLookUpTable">A lookup table of meta information to use in the construction.</param>
+		public ColumnConstraintValueCollectionDump(object toDump, IMementoMetaInformationLookUpTable metaInformationLookUpTable)
+			: base(toDump, metaInformationLookUpTable) {}
 
 		/// <param name="mementoPropertySetRepresentation">A memento property set representation of a property to create this instance with.</param>
 		/// <param name="metaInformationLookUpTable">A lookup table of meta information to use in the reconstruction.</param>

@@ -4,7 +4,6 @@ using System.Globalization;
 
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Data.Validation;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database.Data.Validation
 {

@@ -9,8 +9,9 @@ namespace GARDETOR.Common.Database.Data.Validation {
 		#region Constructors
 
 		/// <param name="toDump">An object of which to construct a memento representation for.</param>
-		public ColumnConstraintValueDump(IProperty toDump)
-			: base(toDump) {}
+		/// <param name="metaInformationLookUpTable">A lookup table of meta information to use in the construction.</param>
+		public ColumnConstraintValueDump(IProperty toDump, IMementoMetaInformationLookUpTable metaInformationLookUpTable)
+			: base(toDump, metaInformationLookUpTable) {}
 
 		/// <param name="propertySetRepresentation">A memento property set representation of a property to create this instance with.</param>
 		/// <param name="metaInformationLookUpTable">A lookup table of meta information to use in the reconstruction.</param>

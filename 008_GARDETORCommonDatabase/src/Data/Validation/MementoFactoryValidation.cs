@@ -5,7 +5,6 @@ using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Licensing;
 using GARDETOR.Common.Database.MetaQuery;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core.Reflection;
 
 namespace GARDETOR.Common.Database.Data.Validation
 {
@@ -45,7 +44,7 @@ namespace GARDETOR.Common.Database.Data.Validation
 
             // Condition rules are matched by interface, while column schema properties are matched
             // by exact type, so subclasses of that type are not handled here.
-            if (ReflectionManager.ImplementsInterface(args.OriginatorType, typeof(IValidationRuleCondition)))
+            if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(args.OriginatorType, typeof(IValidationRuleCondition)))
                 originator = CreateValidationRuleConditionOriginator(args.Memento);
             else if (args.OriginatorType.Equals(typeof(ValidationRuleColumnSchemaProperties)))
                 originator = CreateValidationRuleColumnSchemaOriginator(args.Memento);
@@ -64,7 +63,7 @@ namespace GARDETOR.Common.Database.Data.Validation
 
             // Condition dumps are matched by interface and column schema dumps by exact type. The
             // result is assigned only when it is non-null.
-            if (ReflectionManager.ImplementsInterface(args.MementoType, typeof(IValidationRuleCondition)))
+            if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(args.MementoType, typeof(IValidationRuleCondition)))
             value = CreateValidationRuleCondition(args);
            
             else if (args.MementoType.Equals(typeof(ValidationRuleColumnSchemaDump)))

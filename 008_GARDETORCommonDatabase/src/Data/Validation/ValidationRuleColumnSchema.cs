@@ -3,8 +3,6 @@ using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Data.Validation;
 using GARDETOR.Common.Core.Reflection;
 using GARDETOR.Common.Database.Schema;
-using GARDETOR.Global.Core.Data;
-using GARDETOR.Global.Core.Reflection;
 using System;
 using System.Globalization;
 
@@ -37,11 +35,11 @@ namespace GARDETOR.Common.Database.Data.Validation {
 			// call.
 			if (_columnSchema == null) return;
 
-			_typeCode = ReflectionManager.GetTypeCode(_columnSchema.DataType);
-			_isTypeNumeric = ReflectionManager.IsTypeNumeric(_typeCode);
-			_isTypeText = ReflectionManager.IsTypeText(_typeCode);
+			_typeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(_columnSchema.DataType);
+			_isTypeNumeric = Global.Core.Reflection.ReflectionManager.IsTypeNumeric(_typeCode);
+			_isTypeText = Global.Core.Reflection.ReflectionManager.IsTypeText(_typeCode);
 
-			_validationRuleMandatory = new ValidationRuleMandatory();
+			_validationRuleMandatory = new ValidationRuleMandatory(true);
 			_validationRuleType = new ValidationRuleType(_columnSchema.DataType);
 
 			// The rules for length and decimal places exist only for text and numeric types.
@@ -124,15 +122,15 @@ namespace GARDETOR.Common.Database.Data.Validation {
 		private IValidationResult GetInvalidResult(IValidationResult validationResult) {
 			// Example: a column alias of "Price" with an error "Too long" gives "Price: Too long".
 			var message = $"{_columnSchema.ColumnAlias}: {validationResult.ErrorMessage}";
-			return ValidationFactory.CreateValidationResult(validationResult, message);
+			return Global.Core.Data.ValidationFactory.CreateValidationResult(validationResult, message);
 		}
 
 		#endregion
 
 		#region Overridden Methods
 
-		public override IMemento CreateMemento() {
-			return new ValidationRuleColumnSchemaDump(this);
+		public override IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable) {
+			return new ValidationRuleColumnSchemaDump(this, metaInformationLookUpTable);
 		}
 
 		public override void SetMemento(IMemento memento) {

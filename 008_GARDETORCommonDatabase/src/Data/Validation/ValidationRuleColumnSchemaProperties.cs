@@ -37,7 +37,7 @@ namespace GARDETOR.Common.Database.Data.Validation
             }
         }
 
-        private TypeCodeGI _typeCode = TypeCodeGI.Empty;
+        private TypeCodeGI _typeCode = TypeCodeGI.Null;
 
         #endregion //Eigenschaften
 
@@ -138,6 +138,15 @@ namespace GARDETOR.Common.Database.Data.Validation
         public override IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
             return new ValidationRuleColumnSchemaDump(this, metaInformationLookUpTable);
+        }
+
+        /// <summary>
+        /// Restoring goes through MementoFactoryValidation.CreateValidationRuleColumnSchemaOriginator,
+        /// which builds a new instance.
+        /// </summary>
+        public override void SetMemento(IMemento memento)
+        {
+            throw new System.NotSupportedException();
         }
 
         #endregion //IMemento

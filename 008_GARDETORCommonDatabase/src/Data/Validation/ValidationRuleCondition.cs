@@ -33,6 +33,15 @@ namespace GARDETOR.Common.Database.Data.Validation
 
         #region Methoden
 
+        /// <summary>
+        /// Testing a value against a meta query condition needs an in-memory evaluation of the
+        /// condition, which the data tables do not offer either (Find(ICondition)).
+        /// </summary>
+        public override IValidationResult Validate(object value, object validationData, System.Globalization.CultureInfo cultureInfo)
+        {
+            throw new System.NotImplementedException();
+        }
+
         #region IMemento
 
         /// <summary>
@@ -42,6 +51,15 @@ namespace GARDETOR.Common.Database.Data.Validation
         public override IMemento CreateMemento(IMementoMetaInformationLookUpTable metaInformationLookUpTable)
         {
 	        return new ValidationRuleConditionDump(this, metaInformationLookUpTable);
+        }
+
+        /// <summary>
+        /// Restoring goes through MementoFactoryValidation.CreateValidationRuleConditionOriginator,
+        /// which builds a new instance.
+        /// </summary>
+        public override void SetMemento(IMemento memento)
+        {
+            throw new System.NotSupportedException();
         }
 
         #endregion //IMemento

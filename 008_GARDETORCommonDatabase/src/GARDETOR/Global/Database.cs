@@ -1,10 +1,7 @@
 using GARDETOR.Common.Database;
 using GARDETOR.Common.Database.Adapter;
 using GARDETOR.Common.Database.ConnectionInformation;
-using GARDETOR.Common.Database.Data.Update;
-using GARDETOR.Common.Database.Data.View;
 using GARDETOR.Common.Database.MetaQuery;
-using GARDETOR.Global.Database;
 
 namespace GARDETOR.Global
 {

@@ -6,6 +6,12 @@ namespace GARDETOR.Common.Core.Data.Validation
     {
         #region Constructors
 
+        /// <summary>
+        /// Used by automatic recreation methods of the derived dumps.
+        /// </summary>
+        protected AValidationRuleDump()
+        { }
+
         protected AValidationRuleDump(object toDump,
                                       IMementoMetaInformationLookUpTable metaInformationLookUpTable)
             : base(toDump, metaInformationLookUpTable)
