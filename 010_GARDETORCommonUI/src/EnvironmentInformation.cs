@@ -1,6 +1,5 @@
 using System;
 using GARDETOR.Common.Core;
-using GARDETOR.Common.Core.System;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Forms;

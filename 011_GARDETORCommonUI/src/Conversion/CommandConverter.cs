@@ -4,7 +4,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 
 using static GARDETOR.Global.Core;
-using static GARDETOR.Global.Core.TaskManagement;
 
 
 
@@ -25,7 +24,7 @@ namespace GARDETOR.Common.UI.Conversion
          if (!(value is Core.TaskManagement.ICommand commandUI))
             return default(ICommand);
 
-         return CommandFactory.ConvertToCommandWindows(commandUI);
+         return Global.Core.TaskManagement.CommandFactory.ConvertToCommandWindows(commandUI);
       }
 
       public object ConvertBack(
@@ -40,7 +39,7 @@ namespace GARDETOR.Common.UI.Conversion
             return default(ICommand);
 
          // Converting back wraps the command with the default frame, not the view model's frame.
-         return CommandFactory.ConvertToCommand(BasicFrameDefault, command);
+         return Global.Core.TaskManagement.CommandFactory.ConvertToCommand(BasicFrameDefault, command);
       }
    }
 }

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Data;
 
 using GARDETOR.Common.Core.FileSystem;
-using static GARDETOR.Global.Core.FileSystem;
 
 
 
@@ -24,7 +23,7 @@ namespace GARDETOR.Common.UI.Conversion
             throw new InvalidOperationException("The target must be a IDirectoryPath.");
          // Non-string values become null before being passed to the factory.
          var path = value as string;
-         return PathFactory.CreateDirectoryPath(path);
+         return Global.Core.FileSystem.PathFactory.CreateDirectoryPath(path);
       }
 
       public object Convert(

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Data;
 
 using GARDETOR.Common.Core.FileSystem;
-using static GARDETOR.Global.Core.FileSystem;
 
 
 
@@ -23,7 +22,7 @@ namespace GARDETOR.Common.UI.Conversion
          if (!targetType.Equals(typeof(IFilePath)))
             throw new InvalidOperationException("The target must be a IFilePath.");
          var path = value as string;
-         return PathFactory.CreateFilePath(path);
+         return Global.Core.FileSystem.PathFactory.CreateFilePath(path);
       }
 
       public object Convert(

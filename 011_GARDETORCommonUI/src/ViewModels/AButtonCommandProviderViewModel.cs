@@ -2,7 +2,6 @@ using System;
 
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.TaskManagement;
-using static GARDETOR.Global.Core.TaskManagement;
 
 
 
@@ -54,7 +53,7 @@ namespace GARDETOR.Common.UI.ViewModels
          _externalCommandExecute = true;
 
          // Runs on a new thread, so Executed listeners must not assume the caller's thread.
-         ThreadFactory.Create(Execute).Start();
+         Global.Core.TaskManagement.ThreadFactory.Create(Execute).Start();
       }
 
       private bool _externalCommandExecute = false;

@@ -1,6 +1,5 @@
 using System.Windows;
 
-using static GARDETOR.Global.Core.TaskManagement;
 
 
 
@@ -18,7 +17,7 @@ namespace GARDETOR.Common.UI.WPF
       {
          // Window access must run on the main UI thread, so other threads marshal the call through
          // the dispatcher.
-         if (ApplicationMainThreadDispatcher.CheckAccess())
+         if (Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
          {
             if (Application.Current is null)
                return null;
@@ -37,7 +36,7 @@ namespace GARDETOR.Common.UI.WPF
             return null;
          }
          else
-            return ApplicationMainThreadDispatcher.Invoke(new GetActiveWindowOfCurrentProcessDelegate(GetActiveWindowOfCurrentProcess)) as WindowWPF;
+            return Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new GetActiveWindowOfCurrentProcessDelegate(GetActiveWindowOfCurrentProcess)) as WindowWPF;
 
       }
 

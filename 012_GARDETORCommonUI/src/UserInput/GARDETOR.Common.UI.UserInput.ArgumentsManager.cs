@@ -5,7 +5,6 @@ using System.Globalization;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.Reflection;
-using GARDETOR.Global.Core.Reflection;
 using GARDETOR.Common.UI.Resources;
 
 namespace GARDETOR.Common.UI.UserInput
@@ -170,7 +169,7 @@ namespace GARDETOR.Common.UI.UserInput
             {
                 // The match needs both a compatible type and a name equal ignoring case, so a flag
                 // and an option may share a name.
-                if (ReflectionManager.IsCastable(arg.GetType(), argumentType) && arg.Name.Equals(name, StringComparison.CurrentCultureIgnoreCase))
+                if (Global.Core.Reflection.ReflectionManager.IsCastable(arg.GetType(), argumentType) && arg.Name.Equals(name, StringComparison.CurrentCultureIgnoreCase))
                 {
                     return arg;
                 }
@@ -282,16 +281,16 @@ namespace GARDETOR.Common.UI.UserInput
                     // So getting the value type and converting the value to that type for setting Property<>.Value.
                     TypeCodeGI optionValueTypeCode = TypeCodeGI.String;
                     // Falls back to String when the generic argument cannot be read.
-                    if (ReflectionManager.IsTypeGeneric(argOption.GetType()))
+                    if (Global.Core.Reflection.ReflectionManager.IsTypeGeneric(argOption.GetType()))
                     {
-                        Type[] genericArguments = ReflectionManager.GetGenericArguments(argOption.GetType());
+                        Type[] genericArguments = Global.Core.Reflection.ReflectionManager.GetGenericArguments(argOption.GetType());
                         if (genericArguments != null && genericArguments.Length == 1)
                         {
-                            optionValueTypeCode = ReflectionManager.GetTypeCode(genericArguments[0]);
+                            optionValueTypeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(genericArguments[0]);
                         }
                     }
                     object resultValue = null;
-                    if (!ParseHelper.TryParseToSpecificType(optionValue, optionValueTypeCode, parseCulture, ref resultValue))
+                    if (!ParseHelper.TryParseToSpecificType(optionValue, optionValueTypeCode, parseCulture, out resultValue))
                     {
                         throw new Exception(string.Format(Resources.Exceptions.UserInput_ArgumentsManager_IncorrectValueType, optionValue, optionValueTypeCode));
                     }
@@ -314,16 +313,16 @@ namespace GARDETOR.Common.UI.UserInput
                     TypeCodeGI typeCode = TypeCodeGI.String;
                     // Same conversion as for options: the target type comes from the single
                     // generic argument.
-                    if (ReflectionManager.IsTypeGeneric(argParameter.GetType()))
+                    if (Global.Core.Reflection.ReflectionManager.IsTypeGeneric(argParameter.GetType()))
                     {
-                        Type[] genericArguments = ReflectionManager.GetGenericArguments(argParameter.GetType());
+                        Type[] genericArguments = Global.Core.Reflection.ReflectionManager.GetGenericArguments(argParameter.GetType());
                         if (genericArguments != null && genericArguments.Length == 1)
                         {
-                            typeCode = ReflectionManager.GetTypeCode(genericArguments[0]);
+                            typeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(genericArguments[0]);
                         }
                     }
                     object resultValue = null;
-                    if (!ParseHelper.TryParseToSpecificType(arg, typeCode, parseCulture, ref resultValue))
+                    if (!ParseHelper.TryParseToSpecificType(arg, typeCode, parseCulture, out resultValue))
                     {
                         throw new Exception(string.Format(Resources.Exceptions.UserInput_ArgumentsManager_IncorrectValueType, arg, typeCode));
                     }

@@ -23,5 +23,7 @@ namespace GARDETOR.Common.Core.Data
         FileSystem = 8,
 
         NestedWorkspace = 16,
+
+        ESRIShapefile = 32,
     }
 }

@@ -3,7 +3,7 @@ namespace GARDETOR.Common.UI.UserInput
     /// <summary>
     /// An argument given by its name and a value.
     /// </summary>
-    public interface IArgumentOption<T> : IArgument<T>
+    public interface IArgumentOption : IArgument
     {
     }
 }

@@ -2,9 +2,8 @@ using System;
 using System.Windows.Input;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Global.Core;
+using ICommand = System.Windows.Input.ICommand;
 
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {
@@ -25,7 +24,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
                 return _basicFrame;
             }
@@ -77,9 +76,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         /// </summary>
         public void SetCanExecute(bool canExecute)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new SetCanExecuteDelegate(SetCanExecute), canExecute);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new SetCanExecuteDelegate(SetCanExecute), canExecute);
                 return;
             }
             // No event is raised when the state is unchanged.

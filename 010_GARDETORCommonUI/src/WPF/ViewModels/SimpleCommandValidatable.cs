@@ -4,8 +4,7 @@ using System.Windows.Input;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data.Validation;
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
+using ICommand = System.Windows.Input.ICommand;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {
@@ -25,7 +24,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             {
                 if (_basicFrame == null)
                 {
-                    _basicFrame = BasicFrameFactory.Create();
+                    _basicFrame = Global.Core.BasicFrameFactory.Create();
                 }
                 return _basicFrame;
             }
@@ -35,9 +34,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             }
         }
 
-        private IValidatable _validatable;
+        private IValidityObservable _validatable;
 
-        public SimpleCommandValidatable(IBasicFrame basicFrame, IValidatable validatable)
+        public SimpleCommandValidatable(IBasicFrame basicFrame, IValidityObservable validatable)
         {
             BasicFrame = basicFrame;
             _validatable = validatable;
@@ -49,7 +48,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         /// Notifies on every validity change; listeners re-query CanExecute, which reads IsValid
         /// directly.
         /// </summary>
-        private void _validatable_IsValidChanged(IValidatable sender, bool isValid)
+        private void _validatable_IsValidChanged(IValidityObservable sender, bool isValid)
         {
             FireCanExecuteChanged();
         }
@@ -60,9 +59,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         /// </summary>
         private void FireCanExecuteChanged()
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new FireCanExecuteChangedDelegate(FireCanExecuteChanged));
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new FireCanExecuteChangedDelegate(FireCanExecuteChanged));
                 return;
             }
             try

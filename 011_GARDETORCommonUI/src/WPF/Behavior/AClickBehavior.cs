@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interactivity;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.UI.WPF.Behavior
 {
@@ -118,7 +117,7 @@ namespace GARDETOR.Common.UI.WPF.Behavior
             {
                 // Exceptions from click handling are logged instead of thrown through the input
                 // event.
-                BasicFrameDefault.EH.LogException(ex);
+                Global.Core.BasicFrameDefault.EH.LogException(ex);
             }
         }
 

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interactivity;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.UI.WPF.Behavior
 {
@@ -150,7 +149,7 @@ namespace GARDETOR.Common.UI.WPF.Behavior
             {
                 // Exceptions in the release path are logged and not rethrown, so one failing
                 // handler does not escape the event.
-                BasicFrameDefault.EH.LogException(err);
+                Global.Core.BasicFrameDefault.EH.LogException(err);
             }
         }
 

@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using GARDETOR.Common.Core.TaskManagement;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.Behavior
 {
@@ -69,7 +67,7 @@ namespace GARDETOR.Common.UI.WPF.Behavior
             }
             catch(Exception ex)
             {
-                BasicFrameDefault.EH.LogException(ex);
+                Global.Core.BasicFrameDefault.EH.LogException(ex);
             }
         }
 
@@ -109,7 +107,7 @@ namespace GARDETOR.Common.UI.WPF.Behavior
                 if (_currentExecutableViewModel != null)
                 {
                     // Execute runs off the UI thread so a long action does not freeze input.
-                    IThread thread = ThreadFactory.Create(_currentExecutableViewModel.Execute);
+                    IThread thread = Global.Core.TaskManagement.ThreadFactory.Create(_currentExecutableViewModel.Execute);
                     thread.Start();
                 }
 

@@ -4,7 +4,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Interactivity;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.Behavior
 {
@@ -103,9 +102,9 @@ namespace GARDETOR.Common.UI.WPF.Behavior
         private void SetIsOpen(bool isOpen)
         {
             // PopUpIsVisible may change on any thread; IsOpen is set on the UI thread only.
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new SetPopUpIsOpenDelegate(SetIsOpen), isOpen);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new SetPopUpIsOpenDelegate(SetIsOpen), isOpen);
                 return;
             }
 

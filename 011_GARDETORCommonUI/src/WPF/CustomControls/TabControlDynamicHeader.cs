@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Global.Core.TaskManagement;
 using GARDETOR.Common.UI.WPF.ViewModels;
 using System.Collections.ObjectModel;
 
@@ -74,7 +73,7 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 
             // The shift runs on a worker thread so the margin animation does not block the UI; the
             // selected item is captured now because it changes during the rotation.
-            IThread thread = ThreadFactory.Create(SelectionChangedDoWork, new object[] { e, SelectedItem });
+            IThread thread = Global.Core.TaskManagement.ThreadFactory.Create(SelectionChangedDoWork, new object[] { e, SelectedItem });
             thread.Start();
         }
 
@@ -95,9 +94,9 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
         {
             // Base selection handling must run on the UI thread; the worker marshals it there
             // synchronously.
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new BaseOnSelectionChangedDelegate(BaseOnSelectionChanged), new object[] { threadObject });
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new BaseOnSelectionChangedDelegate(BaseOnSelectionChanged), new object[] { threadObject });
                 return;
             }
 
@@ -127,9 +126,9 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 
         private void ShiftHeader(object originalSelectedItem)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new ShiftAndUpdateHeaderDelegate(ShiftHeader), new object[] { originalSelectedItem });
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new ShiftAndUpdateHeaderDelegate(ShiftHeader), new object[] { originalSelectedItem });
                 return;
             }
 
@@ -214,7 +213,7 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
             // all headers share the width of the first.
             double newInitialHeaderWidth = _initialHeaderElementWidth * stepAmount;
 
-            IThread thread = ThreadFactory.Create(SetMargin, newInitialHeaderWidth);
+            IThread thread = Global.Core.TaskManagement.ThreadFactory.Create(SetMargin, newInitialHeaderWidth);
             thread.Start();
         }
 
@@ -222,9 +221,9 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 
         private void RemoveAddedItemsThreadSafe()
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new RemoveAddedItemsThreadSafeDelegate(RemoveAddedItemsThreadSafe));
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new RemoveAddedItemsThreadSafeDelegate(RemoveAddedItemsThreadSafe));
                 return;
             }
 
@@ -274,7 +273,7 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 
                 while ((difference > 0 || t.Right < _initialHeaderMargin.Right) && (difference < 0 || t.Left < _initialHeaderMargin.Left))
                 {
-                    ThreadManager.Sleep(new TimeSpan(0, 0, 0, 0, 5));
+                    Global.Core.TaskManagement.ThreadManager.Sleep(new TimeSpan(0, 0, 0, 0, 5));
 
                     t.Left += change;
                     t.Right -= change;
@@ -312,9 +311,9 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 
         private void UpdateSelectedPropertiesThreadSafe()
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new SetSelectedPropertiesThreadSafeDelegate(UpdateSelectedPropertiesThreadSafe));
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new SetSelectedPropertiesThreadSafeDelegate(UpdateSelectedPropertiesThreadSafe));
                 return;
             }
 
@@ -328,9 +327,9 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
         private delegate void SetMarginThreadSafeDelegate(Thickness t);
         private void SetMarginThreadSafe(Thickness t)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new SetMarginThreadSafeDelegate(SetMarginThreadSafe), t);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new SetMarginThreadSafeDelegate(SetMarginThreadSafe), t);
                 return;
             }
 

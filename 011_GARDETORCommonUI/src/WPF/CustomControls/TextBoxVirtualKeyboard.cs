@@ -3,9 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.FileSystem;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.CustomControls
 {
@@ -56,8 +53,8 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
                 return;
 
             // Fixed install path of the Windows touch keyboard.
-            IFilePath processFilePath = PathFactory.CreateFilePath(@"C:\Program Files\Common Files\Microsoft Shared\Ink\TabTip.exe");
-            _process = ProcessFactory.CreateProcessExecutable(BasicFrameDefault, processFilePath, null, false);
+            IFilePath processFilePath = Global.Core.FileSystem.PathFactory.CreateFilePath(@"C:\Program Files\Common Files\Microsoft Shared\Ink\TabTip.exe");
+            _process = Global.Core.TaskManagement.ProcessFactory.CreateProcessExecutable(Global.Core.BasicFrameDefault, processFilePath, null, false);
             _process.Start();
         }
 

@@ -1,6 +1,5 @@
 using System;
 using GARDETOR.Common.UI.Data;
-using GARDETOR.Global.Core;
 
 namespace GARDETOR.Common.UI.WPF.Data
 {

@@ -1,8 +1,6 @@
 using GARDETOR.Common.UI.Data;
 using GARDETOR.Common.UI.WPF.Views;
 using GARDETOR.Common.UI.WPF.ViewModels;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.Data
 {
@@ -49,9 +47,9 @@ namespace GARDETOR.Common.UI.WPF.Data
         {
             // WPF windows must be created on the dispatcher thread, so calls from other threads
             // are marshalled there and return its result.
-            if (ApplicationMainThreadDispatcher.CheckAccess() == false)
+            if (Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess() == false)
             {
-                return ApplicationMainThreadDispatcher.Invoke(new CreateInputPromptTextViewDelegate(CreateInputPromptTextView), new object[] { dataContext }) as InputPromptTextView;
+                return Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CreateInputPromptTextViewDelegate(CreateInputPromptTextView), new object[] { dataContext }) as InputPromptTextView;
             }
 
             return new InputPromptTextView()

@@ -2,8 +2,6 @@ using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.UI.Data;
 using GARDETOR.Common.UI.WPF.Views;
 using GARDETOR.Common.UI.WPF.ViewModels;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -2,10 +2,7 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Media;
 using GARDETOR.Common.Core.Registry;
 using GARDETOR.Common.Core.Reflection;
-using GARDETOR.Common.Core.Rendering.Text;
 using GARDETOR.Common.UI.InformationDisplay;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
 using System;
 using System.Windows;
 
@@ -33,7 +30,7 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
             {
                 if (String.IsNullOrWhiteSpace(this._title))
                 {
-                    this._title = Reflection.ReflectionManager.GetAssemblyAttribute(Reflection.ApplicationMainAssembly, AssemblyAttribute.Title);
+                    this._title = Global.Core.Reflection.ReflectionManager.GetAssemblyAttribute(Global.Core.Reflection.ApplicationMainAssembly, AssemblyAttribute.Title);
                 }
                 return this._title;
             }
@@ -53,7 +50,7 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
         {
             // Subscribes for the lifetime of the instance with no matching unsubscribe, so the
             // event source keeps every created MsgBox reachable.
-            Reflection.ApplicationMainAssemblyChanged += this.Reflection_ApplicationMainAssemblyChanged;
+            Global.Core.Reflection.ApplicationMainAssemblyChanged += this.Reflection_ApplicationMainAssemblyChanged;
         }
 
         /// <summary>
@@ -72,9 +69,9 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
         {
             // Calls from other threads are marshalled synchronously to the main thread, and the
             // caller blocks until the box closes.
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                return (DialogResultGI)ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Alert), text);
+                return (DialogResultGI)Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Alert), text);
             }
             // With an owner the box is modal to that window and stays in front of it. Without one
             // it is shown unowned.
@@ -83,11 +80,11 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
             {
                 // The WPF MessageBoxResult converts to DialogResultGI here, so both enums must
                 // stay compatible.
-                return MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return (DialogResultGI)MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
             else
             {
-                return MessageBox.Show(text, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return (DialogResultGI)MessageBox.Show(text, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -96,18 +93,18 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
         /// </summary>
         public DialogResultGI Alert2(String text)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                return (DialogResultGI)ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Alert2), text);
+                return (DialogResultGI)Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Alert2), text);
             }
             Window activateWindow = this.GetActiveWindow();
             if (activateWindow != null)
             {
-                return MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Warning);
+                return (DialogResultGI)MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Warning);
             }
             else
             {
-                return MessageBox.Show(text, this.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Warning);
+                return (DialogResultGI)MessageBox.Show(text, this.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Warning);
             }
         }
 
@@ -116,20 +113,20 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
         /// </summary>
         public DialogResultGI Debug(String text)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                return (DialogResultGI)ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Debug), text);
+                return (DialogResultGI)Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Debug), text);
             }
             if (DebugMode.IsDebugMode)
             {
                 Window activateWindow = this.GetActiveWindow();
                 if (activateWindow != null)
                 {
-                    return MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return (DialogResultGI)MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
                 else
                 {
-                    return MessageBox.Show(text, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return (DialogResultGI)MessageBox.Show(text, this.Title, MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
             }
             else
@@ -141,35 +138,35 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
 
         public DialogResultGI Error(String text)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                return (DialogResultGI)ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Error), text);
+                return (DialogResultGI)Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Error), text);
             }
             Window activateWindow = this.GetActiveWindow();
             if (activateWindow != null)
             {
-                return MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                return (DialogResultGI)MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.OK, MessageBoxImage.Error);
             }
             else
             {
-                return MessageBox.Show(text, this.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                return (DialogResultGI)MessageBox.Show(text, this.Title, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
         public DialogResultGI Info(String text)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                return (DialogResultGI)ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Info), text);
+                return (DialogResultGI)Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Info), text);
             }
             Window activateWindow = this.GetActiveWindow();
             if (activateWindow != null)
             {
-                return MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.OK, MessageBoxImage.Information);
+                return (DialogResultGI)MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.OK, MessageBoxImage.Information);
             }
             else
             {
-                return MessageBox.Show(text, this.Title, MessageBoxButton.OK, MessageBoxImage.Information);
+                return (DialogResultGI)MessageBox.Show(text, this.Title, MessageBoxButton.OK, MessageBoxImage.Information);
             }
         }
 
@@ -179,18 +176,18 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
         /// </summary>
         public DialogResultGI Question(String text)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                return (DialogResultGI)ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Question), text);
+                return (DialogResultGI)Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Question), text);
             }
             Window activateWindow = this.GetActiveWindow();
             if (activateWindow != null)
             {
-                return MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.YesNo, MessageBoxImage.Question);
+                return (DialogResultGI)MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.YesNo, MessageBoxImage.Question);
             }
             else
             {
-                return MessageBox.Show(text, this.Title, MessageBoxButton.YesNo, MessageBoxImage.Question);
+                return (DialogResultGI)MessageBox.Show(text, this.Title, MessageBoxButton.YesNo, MessageBoxImage.Question);
             }
         }
 
@@ -199,18 +196,18 @@ namespace GARDETOR.Common.UI.WPF.InformationDisplay
         /// </summary>
         public DialogResultGI Question2(String text)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                return (DialogResultGI)ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Question2), text);
+                return (DialogResultGI)Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CommonTextDelegate(this.Question2), text);
             }
             Window activateWindow = this.GetActiveWindow();
             if (activateWindow != null)
             {
-                return MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+                return (DialogResultGI)MessageBox.Show(activateWindow, text, this.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
             }
             else
             {
-                return MessageBox.Show(text, this.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+                return (DialogResultGI)MessageBox.Show(text, this.Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
             }
         }
 

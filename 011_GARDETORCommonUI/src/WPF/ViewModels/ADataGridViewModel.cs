@@ -5,14 +5,10 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
-using GARDETOR.Common.Core.Collections;
 using GARDETOR.Common.Core.TaskManagement;
 using GARDETOR.Common.Database;
 using GARDETOR.Common.Database.Schema;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Common.UI.Windows.ViewModels;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {
@@ -172,13 +168,13 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                     // only requests termination.
                     while (this._refreshDataViewThread.IsAlive)
                     {
-                        ThreadManager.Sleep(new TimeSpan(0, 0, 0, 0, 10));
+                        Global.Core.TaskManagement.ThreadManager.Sleep(new TimeSpan(0, 0, 0, 0, 10));
                     }
                     this._refreshDataViewThread = null;
                 }
                 // The manager is handed over as the thread argument, so the worker builds rows
                 // from the manager current at start, even if the field changes later.
-                this._refreshDataViewThread = ThreadFactory.Create(RefreshDataViewAsyncDoWork, this._dataTableViewManager);
+                this._refreshDataViewThread = Global.Core.TaskManagement.ThreadFactory.Create(RefreshDataViewAsyncDoWork, this._dataTableViewManager);
                 this._refreshDataViewThread.Start();
             }
         }
@@ -364,9 +360,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         /// </summary>
         private void CreateColumnsAndInsertRows(IDataTableView dataTableView, List<DataGridRowViewModel> rows)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new CreateColumnsAndInsertRowsDelegate(CreateColumnsAndInsertRows), dataTableView, rows);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new CreateColumnsAndInsertRowsDelegate(CreateColumnsAndInsertRows), dataTableView, rows);
                 return;
             }
 

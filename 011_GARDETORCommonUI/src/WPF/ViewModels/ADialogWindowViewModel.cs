@@ -1,7 +1,6 @@
 using System;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Common.UI.Windows.ViewModels;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {

@@ -1,6 +1,5 @@
 using GARDETOR.Common.UI.ViewModels;
 using GARDETOR.Common.UI.Data;
-using GARDETOR.Common.UI.Windows.ViewModels;
 using GARDETOR.Common.Core;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels

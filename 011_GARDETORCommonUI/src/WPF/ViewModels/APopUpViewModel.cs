@@ -1,5 +1,4 @@
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Common.UI.Windows.ViewModels;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {

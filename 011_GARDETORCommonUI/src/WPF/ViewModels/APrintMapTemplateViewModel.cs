@@ -3,7 +3,6 @@ using GARDETOR.Common.Core.Print;
 using GARDETOR.Common.GIS;
 using GARDETOR.Common.GIS.Cartography;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core;
 using System;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
@@ -48,7 +47,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                 scale = Math.Round(scale, 0);
             }
             Scale = scale;
-            ScalePrintable = string.Format("1 : {0}", scale.ToString("#,#", CultureGUI));
+            ScalePrintable = string.Format("1 : {0}", scale.ToString("#,#", Global.Core.CultureGUI));
             FirePropertyChanged(nameof(Scale));
             FirePropertyChanged(nameof(ScalePrintable));
         }
@@ -157,7 +156,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         /// </summary>
         public void MapSavedToFile()
         {
-            Date =  PrintHelper.DateTimeToString(DateTime.Now, DateTimeRepresentation.DateAndTime);
+            Date =  PrintHelper.DateTimeToString(DateTime.Now, DateTimeRepresentation.DateTimeGeneralLongTime);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using GARDETOR.Common.Core;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {
@@ -89,9 +88,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         private delegate void SetSelectedDelegate(ATabPageCollapsibleViewModel tabPageViewModel);
         private void SetSelected(ATabPageCollapsibleViewModel tabPageViewModel)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new SetSelectedDelegate(SetSelected), tabPageViewModel);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new SetSelectedDelegate(SetSelected), tabPageViewModel);
                 return;
             }
 
@@ -125,9 +124,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
 
         private void SetCollapsed(ATabPageCollapsibleViewModel tabPageViewModel)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new SetCollapsedDelegate(SetCollapsed), tabPageViewModel);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new SetCollapsedDelegate(SetCollapsed), tabPageViewModel);
                 return;
             }
 

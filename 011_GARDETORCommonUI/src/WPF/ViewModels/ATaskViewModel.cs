@@ -4,7 +4,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.TaskManagement;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core.TaskManagement;
 using SysThread = System.Threading;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
@@ -191,7 +190,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         {
             public OverlayTaskButtonOKViewModel(IBasicFrame basicFrame) : base(basicFrame)
             {
-                LabelText = Resources.Buttons.Ok;
+                LabelText = UI.Resources.Buttons.Ok;
             }
 
 
@@ -208,7 +207,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         {
             public OverlayTaskButtonCancelViewModel(IBasicFrame basicFrame) : base(basicFrame)
             {
-                LabelText = Resources.Buttons.Cancel;
+                LabelText = UI.Resources.Buttons.Cancel;
             }
 
 

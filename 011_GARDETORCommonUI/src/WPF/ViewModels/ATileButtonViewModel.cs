@@ -1,11 +1,7 @@
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Report;
-using GARDETOR.Common.UI.Elements;
-using GARDETOR.Common.UI.View;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Common.UI.WPF.Elements;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {

@@ -5,7 +5,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Print;
 using GARDETOR.Common.Core.Report;
-using GARDETOR.Global.Core.TaskManagement;
 
 #endregion
 
@@ -26,7 +25,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         void TimeLineNavigator_CurrentChanged(ITimelineNavigator<T> sender, T current)
         {
             // Empty text when no report is current, e.g. after the timeline is cleared.
-            CurrentViewLabelTimeStamp = current == null ? "" : PrintHelper.DateTimeToString(current.TimeStamp, DateTimeRepresentation.HumanReadableLong);
+            CurrentViewLabelTimeStamp = current == null ? "" : PrintHelper.DateTimeToString(current.TimeStamp, DateTimeRepresentation.DateTimeFullLongTime);
             FirePropertyChanged("CurrentViewLabelTimeStamp");
         }
 

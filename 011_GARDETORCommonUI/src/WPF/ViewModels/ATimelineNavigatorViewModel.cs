@@ -6,7 +6,6 @@ using System.Windows;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core.TaskManagement;
 
 #endregion
 
@@ -58,9 +57,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         /// </summary>
         void ChangeCurrentView(T newCurrent)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new ChangeCurrentViewDelegate(ChangeCurrentView), new object[] { newCurrent });
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new ChangeCurrentViewDelegate(ChangeCurrentView), new object[] { newCurrent });
                 return;
             }
 

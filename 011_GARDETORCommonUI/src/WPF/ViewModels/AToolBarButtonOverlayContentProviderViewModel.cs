@@ -5,8 +5,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.TaskManagement;
-using GARDETOR.Common.UI.WPF.Elements;
-using GARDETOR.Global.Core.TaskManagement;
 
 #endregion
 
@@ -60,7 +58,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                 }
                 // The event is raised on a new thread, so handlers must dispatch to the UI thread
                 // themselves and may run after later toggles.
-                ThreadFactory.Create(FireActivationStateChanged).Start();
+                Global.Core.TaskManagement.ThreadFactory.Create(FireActivationStateChanged).Start();
             }
         }
 

@@ -7,7 +7,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core.TaskManagement;
 
 #endregion
 

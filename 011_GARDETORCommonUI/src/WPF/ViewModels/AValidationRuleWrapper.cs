@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using GARDETOR.Common.Core.Data.Validation;
-using GARDETOR.Global.Core.Messages;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {

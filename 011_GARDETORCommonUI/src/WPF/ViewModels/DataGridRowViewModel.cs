@@ -1,7 +1,6 @@
 using System;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Database;
-using GARDETOR.Common.Database.Filter;
 using GARDETOR.Common.GIS.Cartography;
 using GARDETOR.Common.UI.ViewModels;
 

@@ -6,7 +6,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Database.Data.Domain;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core.TaskManagement;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {
@@ -68,9 +67,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         /// </summary>
         private void RemoveValue(ColumnDomainValueEntryViewModel columnDomainValueEntry)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new RemoveValueDelegate(this.RemoveValue), columnDomainValueEntry);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new RemoveValueDelegate(this.RemoveValue), columnDomainValueEntry);
                 return;
             }
 
@@ -96,9 +95,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         /// </summary>
         private void AddValue()
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new AddValueDelegate(this.AddValue));
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new AddValueDelegate(this.AddValue));
                 return;
             }
 

@@ -2,8 +2,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data.Validation;
 using GARDETOR.Common.UI.ViewModels;
 using GARDETOR.Common.UI.WPF.Resources;
-using GARDETOR.Global.Core.Information;
-using GARDETOR.Global.Core.TaskManagement;
 using System;
 using System.Windows;
 
@@ -15,7 +13,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             : base(basicFrame, new InputPromptTextOKButtonViewModel(basicFrame), new InputPromptTextCancelButtonViewModel(basicFrame))
         {
             // Defaults the window title to the product name.
-            this.Title = ProductInformation.Name;
+            this.Title = Global.Core.Information.ProductInformation.Name;
             this.WindowState = WindowState.Normal;
             // ControlBox
             this._inputPromptTextControlBoxCloseButtonViewModel = new InputPromptTextControlBoxCloseButtonViewModel(this.BasicFrame);
@@ -66,7 +64,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         private class InputPromptTextOKButtonViewModel : AButtonCommandProviderViewModel
         {
             public InputPromptTextOKButtonViewModel(IBasicFrame basicFrame, IValidityObservable validityObservable = null)
-                : base(basicFrame, CommandFactory.Create(basicFrame, validityObservable))
+                : base(basicFrame, Global.Core.TaskManagement.CommandFactory.Create(basicFrame, validityObservable))
             {
                 this.LabelText = ButtonTexts.InputPromptTextOKButtonText;
             }

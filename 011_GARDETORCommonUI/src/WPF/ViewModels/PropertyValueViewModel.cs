@@ -4,7 +4,6 @@ using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.Print;
 using GARDETOR.Common.Core.Security;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core.Security;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {
@@ -69,7 +68,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
 
                 if(this._isWriteable == null)
                 {
-                    this._isWriteable = SecurityAccessManagerClassMember.HasAccessToPropertySettersCurrentUser(this._property);                    
+                    this._isWriteable = Global.Core.Security.SecurityAccessManagerClassMember.HasAccessToPropertySettersCurrentUser(this._property);                    
                 }
 
                 return this._isWriteable.Value;

@@ -12,10 +12,6 @@ using GARDETOR.Common.Database.Data.Validation;
 using GARDETOR.Common.Database.Schema;
 using GARDETOR.Common.GIS.Cartography;
 using GARDETOR.Common.UI.ViewModels;
-using GARDETOR.Global.Core;
-using GARDETOR.Global.Core.Data;
-using GARDETOR.Global.Core.Reflection;
-using GARDETOR.Global.Core.Security;
 
 namespace GARDETOR.Common.UI.WPF.ViewModels
 {    
@@ -52,7 +48,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         }
 
         public PropertyViewModel(IBasicFrame basicFrame, IPrintFormatInformation formatInfo, IColumnSchema columnSchema, object valueObject, object validationData) 
-            : this(basicFrame, formatInfo, columnSchema.ColumnAlias, valueObject, ReflectionManager.GetTypeCode(columnSchema.DataType), columnSchema, validationData)
+            : this(basicFrame, formatInfo, columnSchema.ColumnAlias, valueObject, Global.Core.Reflection.ReflectionManager.GetTypeCode(columnSchema.DataType), columnSchema, validationData)
         {
         }
 
@@ -83,7 +79,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                 this.IsMandatory = !this.ColumnSchema.IsNullable;
                 // Editing is enabled when the current user's role ranks at least as high as the
                 // column's write access, compared as integers.
-                this.IsEnabled = (int)SecurityManagerApplication.CurrentUser.Role >= (int)columnSchema.ValueSecurityAccess.WriteAccess;
+                this.IsEnabled = (int)Global.Core.Security.SecurityManagerApplication.CurrentUser.Role >= (int)columnSchema.ValueSecurityAccess.WriteAccess;
 
                 IFeatureSketch attributeFeature = validationData as IFeatureSketch;
                 if (attributeFeature != null)
@@ -143,12 +139,12 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             if (valueTypeCode == TypeCodeGI.None && valueObject != null)
             {
                 Type type = valueObject.GetType();
-                valueTypeCode = ReflectionManager.GetTypeCode(type);
+                valueTypeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(type);
             }
 
             this._valueTypeCode = valueTypeCode;
-            this._numericType = ReflectionManager.GetNumericType(this._valueTypeCode);
-            this._numericTypeUnified = ReflectionManager.GetNumericTypeUnified(this._numericType);            
+            this._numericType = Global.Core.Reflection.ReflectionManager.GetNumericType(this._valueTypeCode);
+            this._numericTypeUnified = Global.Core.Reflection.ReflectionManager.GetNumericTypeUnified(this._numericType);            
         }
 
         #endregion
@@ -501,7 +497,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             }
 
             if (result == null || result.IsValid)
-                return ValidationFactory.CreateValidationResultValid((IValidationRule)this._validationRuleSet);
+                return Global.Core.Data.ValidationFactory.CreateValidationResultValid((IValidationRule)this._validationRuleSet);
 
             return result;
         }
@@ -522,7 +518,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         {
             #region PopUpIsVisible
 
-            public IProperty<bool> PopUpIsVisible { get; set; } = PropertySetFactory.CreateProperty(nameof(PopUpIsVisible), false, "");
+            public IProperty<bool> PopUpIsVisible { get; set; } = Global.Core.Data.PropertySetFactory.CreateProperty(nameof(PopUpIsVisible), false, "");
 
             #endregion
 

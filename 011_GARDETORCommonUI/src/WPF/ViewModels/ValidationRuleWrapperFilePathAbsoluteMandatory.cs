@@ -12,8 +12,8 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         internal static ValidationRuleSet FilePathAbsoluteMandatory()
         {
             // Checks run in this order: mandatory, then absolute path, then file path.
-            return new ValidationRuleSet(false, null, 
-                new ValidationRuleMandatory(),
+            return new ValidationRuleSet(false,
+                new ValidationRuleMandatory(true),
                 new ValidationRulePathAbsolute(),
 				new ValidationRuleFilePath());
         }

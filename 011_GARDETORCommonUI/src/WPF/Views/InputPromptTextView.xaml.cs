@@ -1,7 +1,6 @@
 using GARDETOR.Common.Core;
 using GARDETOR.Common.UI.ViewModels;
 using GARDETOR.Common.UI.WPF.ViewModels;
-using GARDETOR.Global.Core.TaskManagement;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -93,9 +92,9 @@ namespace GARDETOR.Common.UI.WPF.Views
         /// </summary>
         private void SetDialogResult(Boolean? dialogResult)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                ApplicationMainThreadDispatcher.Invoke(new SetDialogResultDelegate(this.SetDialogResult), dialogResult);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new SetDialogResultDelegate(this.SetDialogResult), dialogResult);
                 return;
             }
             this.DialogResult = dialogResult;
@@ -103,9 +102,9 @@ namespace GARDETOR.Common.UI.WPF.Views
 
         private DialogResultGI ShowDialogInternal(IWindow owner)
         {
-            if (!ApplicationMainThreadDispatcher.CheckAccess())
+            if (!Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess())
             {
-                return (DialogResultGI)ApplicationMainThreadDispatcher.Invoke(new ShowDialogInternalDelegate(this.ShowDialogInternal), owner);
+                return (DialogResultGI)Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new ShowDialogInternalDelegate(this.ShowDialogInternal), owner);
             }
             // Only WPF-backed owners can be applied. Any other IWindow leaves the dialog unowned.
             WindowWPF ownerWindow = owner as WindowWPF;
