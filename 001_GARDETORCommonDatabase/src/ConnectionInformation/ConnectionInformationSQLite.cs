@@ -8,7 +8,7 @@ using System.Data.Common;
 namespace GARDETOR.Common.Database.ConnectionInformation
 {
     /// <summary>
-    /// Connection settings for a local SQLite file; the connection type is always offline and no
+    /// Connection settings for a local SQLite file; the connection type is always Native and no
     /// live connection object is held.
     /// </summary>
     internal class ConnectionInformationSQLite : IConnectionInformation, IMementoOriginator

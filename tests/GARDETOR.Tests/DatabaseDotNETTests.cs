@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using GARDETOR.Common.Core.Licensing;
+using GARDETOR.Common.Database;
+using GARDETOR.Common.Database.DotNET;
+using Xunit;
+
+namespace GARDETOR.Tests
+{
+    /// <summary>
+    /// Jobs: in-memory tables over System.Data, and the selection set and row copy that work on
+    /// them.
+    /// </summary>
+    public class DatabaseDotNETTests
+    {
+        private static System.Data.DataTable CreatePersonTable()
+        {
+            var table = new System.Data.DataTable("Person");
+            table.Columns.Add("Id", typeof(int));
+            table.Columns.Add("Name", typeof(string));
+            table.PrimaryKey = new[] { table.Columns["Id"] };
+            table.Rows.Add(1, "Anna");
+            table.Rows.Add(2, "Bert");
+            return table;
+        }
+
+        [Fact]
+        public void InMemoryTableTakesRowsAndConvertsBack()
+        {
+            DatabaseEnvironment.Ensure();
+            var factory = GARDETOR.Global.Database.DataTableFactory;
+            IDataTable wrapped = factory.Create(CreatePersonTable(), GARDETOR.Global.Core.BasicFrameDefault);
+
+            IDataTable table = factory.CreateMicrosoftCompatibleDataTable(wrapped.Columns, wrapped.PrimaryKey, GARDETOR.Global.Core.BasicFrameDefault);
+            foreach (IDataRow row in wrapped.Rows)
+            {
+                table.CreateRow(row, null);
+            }
+
+            Assert.Equal(2, table.Rows.Count);
+            Assert.Equal("Bert", table.Rows[1][table.Columns[1].ColumnIdentifier]);
+            Assert.Equal("Id", table.PrimaryKey.Single().ColumnIdentifier.ColumnName);
+
+            var converted = (System.Data.DataTable)factory.ConvertToMicrosoftDataTable(table);
+            Assert.Same(table, converted);
+            Assert.Equal("Id", converted.PrimaryKey.Single().ColumnName);
+            Assert.Equal("Anna", converted.Rows.Find(1)["Name"]);
+        }
+
+        [Fact]
+        public void InMemoryDatabaseTablesStopAtTheGate()
+        {
+            DatabaseEnvironment.Ensure();
+            IDataTable table = GARDETOR.Global.Database.DataTableFactory.CreateMicrosoftCompatibleDataTable(CreatePersonTable(), GARDETOR.Global.Core.BasicFrameDefault);
+            var database = new DataBaseDotNET(GARDETOR.Global.Core.BasicFrameDefault, "db", new[] { table });
+
+            Assert.Equal("db", database.Name);
+            Assert.Null(database.Tables);
+        }
+
+        [Fact]
+        public void SelectionSetKeepsRowsOfItsTable()
+        {
+            DatabaseEnvironment.Ensure();
+            IDataTable table = GARDETOR.Global.Database.DataTableFactory.CreateMicrosoftCompatibleDataTable(CreatePersonTable(), GARDETOR.Global.Core.BasicFrameDefault);
+            IDataTable otherTable = GARDETOR.Global.Database.DataTableFactory.CreateMicrosoftCompatibleDataTable(CreatePersonTable(), GARDETOR.Global.Core.BasicFrameDefault);
+            var selection = new SelectionSet(table);
+
+            selection.Add(table.Rows[0]);
+            selection.Add(table.Rows[1]);
+            selection.Add(table.Rows[0]);
+            selection.Remove(table.Rows[1]);
+
+            Assert.Equal(2, selection.Count);
+            Assert.True(selection.Contains(table.Rows[0]));
+            Assert.False(selection.Contains(table.Rows[1]));
+            Assert.Throws<ArgumentException>(() => selection.Add(otherTable.Rows[0]));
+        }
+
+        [Fact]
+        public void RowCopyManagerStopsAtTheGate()
+        {
+            DatabaseEnvironment.Ensure();
+
+            Assert.Throws<AuthorizationException>(() => GARDETOR.Global.Database.Data.CopyDataRowManager);
+        }
+    }
+}
