@@ -254,8 +254,8 @@ namespace GARDETOR.Common.Database.MetaQuery
             continue;
           }
 
-          // Table-typed (their type code is Object, like any other non-value type) and
-          // primary-key columns are never searched.
+          // Table-typed columns (their type code is Object, as for every type without a code of
+          // its own) and primary-key columns are never searched.
           if (Global.Core.Reflection.ReflectionManager.GetTypeCode(column.DataType) == TypeCodeGI.Object)
           {
             continue;
