@@ -8,8 +8,6 @@ using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.FileSystem;
 using GARDETOR.Common.Networking.Http;
 using GARDETOR.Global;
-using GARDETOR.Global.Networking.Http;
-using GARDETOR.Global.UI.InformationDisplay;
 using System;
 using System.Collections.Generic;
 using Map = ArcGIS.Desktop.Mapping.Map;
@@ -97,7 +95,7 @@ namespace KomVish_ArcGISPro_AddIn
         /// </summary>
         private void HttpServer_RequestReceived(IHttpServer sender, HttpServerRequestReceivedEventArgs e)
         {
-            e.Response = HttpFactory.CreateResponse(System.Net.HttpStatusCode.OK);
+            e.Response = GARDETOR.Global.Networking.Http.HttpFactory.CreateResponse(System.Net.HttpStatusCode.OK);
 
             GARDETOR.Global.Core.TaskManagement.ThreadFactory.Create(new GARDETOR.Common.Core.TaskManagement.ParameterizedThreadStart(AnalyseRequest), e.Request).Start();
         }

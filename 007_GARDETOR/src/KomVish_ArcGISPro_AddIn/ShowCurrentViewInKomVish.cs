@@ -3,7 +3,6 @@ using ArcGIS.Desktop.Mapping;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Networking.Http;
 using GARDETOR.Global;
-using GARDETOR.Global.Networking.Http;
 using GARDETOR.KomVish_GIS_AddIn;
 using System;
 

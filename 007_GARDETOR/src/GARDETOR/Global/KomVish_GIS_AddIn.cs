@@ -2,8 +2,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Print;
 using GARDETOR.Common.Networking;
 using GARDETOR.Common.Networking.Http;
-using GARDETOR.Global.Networking.Http;
-using GARDETOR.Global.UI.InformationDisplay;
 using System.Globalization;
 
 namespace GARDETOR.Global
@@ -58,7 +56,7 @@ namespace GARDETOR.Global
 
             // ### Get Exceptionhandler ###
             IExceptionHandler ehArcGIS = null;
-            ehArcGIS = new MsgBoxExceptionHandlerFactory(ExceptionOutputType.Short, MsgBoxFactory.Create()).Create();
+            ehArcGIS = new MsgBoxExceptionHandlerFactory(ExceptionOutputType.Short, UI.InformationDisplay.MsgBoxFactory.Create()).Create();
 
             // ### Initialize basic frame ###
             Global.Core.BasicFrameDefault = Global.Core.BasicFrameFactory.Create(ehArcGIS);

@@ -1,6 +1,5 @@
 using ArcGIS.Core.Geometry;
 using GARDETOR.Common.Networking.Http;
-using GARDETOR.Global.Networking.Http;
 using System;
 
 namespace GARDETOR.KomVish_GIS_AddIn
@@ -30,7 +29,7 @@ namespace GARDETOR.KomVish_GIS_AddIn
             urlParameters.Add(Global.Core.Data.PropertySetFactory.CreateProperty("BBOX", bboxString, ""));
 
             // Create HTTP request and set HTTP request method to GET and URL (/Navigation) with URL parameters
-            return HttpFactory.CreateRequest(HttpRequestMethod.GET, "/Navigation", urlParameters, new Version(1, 0), null, null);
+            return Global.Networking.Http.HttpFactory.CreateRequest(HttpRequestMethod.GET, "/Navigation", urlParameters, new Version(1, 0), null, null);
         }
     }
 }

@@ -1,0 +1,322 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace GARDETOR.Tests
+{
+    /// <summary>
+    /// One test a job of the KomVish ArcGIS Pro add-in (007), run as the README starts it: the ArcGIS Pro
+    /// stand-in host in a process of its own (through ArcGISProOnPorts.exe, which sets the add-in's ports
+    /// to free ones first), commands on its standard input, the viewer's requests over TCP. A child
+    /// process, because the add-in's server thread never ends and an exception that reaches the add-in's
+    /// exception handler ends the process under Mono (its WPF message box cannot load PresentationFramework).
+    /// Mono traces each NullReferenceException, which shows where the authorization gate stops the path.
+    /// </summary>
+    public class ArcGISProAddInTests
+    {
+        private const string ModuleLoaded = "module KomVish_ArcGISPro_AddIn_Module loaded, Initialize returned True";
+        private const string NoWpf = "Could not load file or assembly 'PresentationFramework";
+
+        [Fact]
+        public void StartOpensTheServerAndCleansTheTempFolderQuitClosesIt()
+        {
+            string temp = NewTempDirectory();
+            string leftover = Path.Combine(temp, "KomVish_AddIn", Guid.NewGuid().ToString("B"));
+            Directory.CreateDirectory(leftover);
+            File.WriteAllText(Path.Combine(leftover, "old.shp"), "");
+            int serverPort = FreePort();
+
+            using (ProHost pro = ProHost.Start(FreePort(), serverPort, temp))
+            {
+                Assert.Contains(ModuleLoaded, pro.Output);
+                Assert.False(Directory.Exists(leftover));
+                Assert.True(WaitUntil(() => IsBound(serverPort)));
+
+                pro.Send("quit");
+                Assert.Equal(0, pro.WaitForExit());
+            }
+            Assert.False(IsBound(serverPort));
+        }
+
+        [Fact]
+        public void ZoomRequestStopsAtTheGateInTheRequestParser()
+        {
+            int serverPort = FreePort();
+            using (ProHost pro = ProHost.Start(FreePort(), serverPort, NewTempDirectory()))
+            {
+                Assert.True(WaitUntil(() => IsBound(serverPort)));
+
+                Assert.Equal("", HttpGet(serverPort, "/geoapi/?fReq=zoomRect&left=100&top=150&right=300&bottom=50"));
+                Assert.NotEqual(0, pro.WaitForExit());
+                AssertRefusedInTheParserThenNoWpf(pro.Output);
+            }
+        }
+
+        [Fact]
+        public void SelectionRequestStopsAtTheGateInTheRequestParser()
+        {
+            string temp = NewTempDirectory();
+            string shapefile = WriteShapefile(Path.Combine(NewTempDirectory(), "x"));
+            int serverPort = FreePort();
+            using (ProHost pro = ProHost.Start(FreePort(), serverPort, temp))
+            {
+                Assert.True(WaitUntil(() => IsBound(serverPort)));
+
+                Assert.Equal("", HttpGet(serverPort, "/selection/?filename=" + shapefile));
+                Assert.NotEqual(0, pro.WaitForExit());
+                AssertRefusedInTheParserThenNoWpf(pro.Output);
+            }
+            Assert.False(Directory.Exists(Path.Combine(temp, "KomVish_AddIn")));
+        }
+
+        [Fact]
+        public void ButtonStopsAtTheGateWhenBuildingTheViewersRequest()
+        {
+            TcpListener viewer = new TcpListener(IPAddress.Loopback, 0);
+            viewer.Start();
+            try
+            {
+                using (ProHost pro = ProHost.Start(((IPEndPoint)viewer.LocalEndpoint).Port, FreePort(), NewTempDirectory()))
+                {
+                    pro.Send("click");
+                    Assert.True(WaitUntil(() => pro.Output.Contains("OnClick threw")));
+
+                    string output = pro.Output;
+                    Assert.Contains("at GARDETOR.KomVish_GIS_AddIn.HTTPRequestHelper.GenerateHttpRequest", output);
+                    Assert.Contains("KomVish_ArcGISPro_AddIn.ShowCurrentViewInKomVish.OnClick threw System.IO.FileNotFoundException: " + NoWpf, output);
+                    Assert.Contains("at GARDETOR.Common.Core.MsgBoxExceptionHandler.HandleException", output);
+                    Assert.False(viewer.Pending());
+
+                    pro.Send("quit");
+                    Assert.Equal(0, pro.WaitForExit());
+                }
+            }
+            finally
+            {
+                viewer.Stop();
+            }
+        }
+
+        /// <summary>
+        /// The refused EnumToDictionary leaves HttpFactory without its method table, so parsing the request
+        /// line throws; the server hands that to the add-in's exception handler, whose WPF message box
+        /// cannot load, and that exception ends the process on the connection's thread.
+        /// </summary>
+        private static void AssertRefusedInTheParserThenNoWpf(string output)
+        {
+            Assert.Contains("at GARDETOR.Common.Networking.Http.HttpFactory.ParseHttpRequestMethod", output);
+            Assert.Contains("Unhandled Exception:", output);
+            Assert.Contains("System.IO.FileNotFoundException: " + NoWpf, output);
+            Assert.Contains("at GARDETOR.Common.Core.MsgBoxExceptionHandler.HandleException", output);
+            Assert.Contains("at GARDETOR.Common.Networking.Http.HttpServerTCP.ProcessHttpRequest", output);
+        }
+
+        /// <summary>
+        /// Sends a GET request as curl does and returns the reply, or what came before the connection closed.
+        /// </summary>
+        private static string HttpGet(int port, string pathAndQuery)
+        {
+            using (TcpClient client = new TcpClient("127.0.0.1", port))
+            using (NetworkStream stream = client.GetStream())
+            {
+                byte[] request = Encoding.ASCII.GetBytes($"GET {pathAndQuery} HTTP/1.1\r\nHost: 127.0.0.1:{port}\r\n\r\n");
+                stream.Write(request, 0, request.Length);
+                stream.ReadTimeout = 30000;
+                MemoryStream reply = new MemoryStream();
+                try
+                {
+                    stream.CopyTo(reply);
+                }
+                catch (IOException)
+                {
+                }
+                return Encoding.ASCII.GetString(reply.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// Writes a point shapefile of two points, (10 20) and (30 50): main file, index and dBASE table.
+        /// </summary>
+        private static string WriteShapefile(string basePath)
+        {
+            double[][] points = { new[] { 10.0, 20.0 }, new[] { 30.0, 50.0 } };
+            byte[] shp = ShapefileHeader(50 + 14 * points.Length, 10, 20, 30, 50);
+            byte[] shx = ShapefileHeader(50 + 4 * points.Length, 10, 20, 30, 50);
+            for (int i = 0; i < points.Length; i++)
+            {
+                shx = shx.Concat(BigEndian(50 + 14 * i)).Concat(BigEndian(10)).ToArray();
+                shp = shp.Concat(BigEndian(i + 1)).Concat(BigEndian(10)).Concat(BitConverter.GetBytes(1))
+                    .Concat(BitConverter.GetBytes(points[i][0])).Concat(BitConverter.GetBytes(points[i][1])).ToArray();
+            }
+            File.WriteAllBytes(basePath + ".shp", shp);
+            File.WriteAllBytes(basePath + ".shx", shx);
+
+            MemoryStream dbf = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(dbf);
+            writer.Write(new byte[] { 3, 124, 1, 1 });
+            writer.Write(points.Length);
+            writer.Write((short)(32 + 32 + 1));
+            writer.Write((short)(1 + 5));
+            writer.Write(new byte[20]);
+            writer.Write(Encoding.ASCII.GetBytes("ID".PadRight(11, '\0') + "N"));
+            writer.Write(new byte[4]);
+            writer.Write(new byte[] { 5, 0 });
+            writer.Write(new byte[14]);
+            writer.Write((byte)0x0D);
+            for (int i = 0; i < points.Length; i++)
+                writer.Write(Encoding.ASCII.GetBytes(" " + (i + 1).ToString().PadLeft(5)));
+            writer.Write((byte)0x1A);
+            writer.Flush();
+            File.WriteAllBytes(basePath + ".dbf", dbf.ToArray());
+            return basePath + ".shp";
+        }
+
+        private static byte[] ShapefileHeader(int lengthInWords, double xMin, double yMin, double xMax, double yMax)
+        {
+            return BigEndian(9994).Concat(new byte[20]).Concat(BigEndian(lengthInWords))
+                .Concat(BitConverter.GetBytes(1000)).Concat(BitConverter.GetBytes(1))
+                .Concat(new[] { xMin, yMin, xMax, yMax, 0, 0, 0, 0 }.SelectMany(BitConverter.GetBytes)).ToArray();
+        }
+
+        private static byte[] BigEndian(int value)
+        {
+            return BitConverter.GetBytes(value).Reverse().ToArray();
+        }
+
+        private static string NewTempDirectory()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "gardetor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// True if a socket listens on the port (binding it fails).
+        /// </summary>
+        private static bool IsBound(int port)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            try
+            {
+                listener.Start();
+                listener.Stop();
+                return false;
+            }
+            catch (SocketException)
+            {
+                return true;
+            }
+        }
+
+        private static bool WaitUntil(Func<bool> condition)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (condition())
+                    return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The ArcGIS Pro stand-in host with the add-in, in a process of its own, whose temp folder is the
+        /// given one. Its standard output and error are collected together.
+        /// </summary>
+        private sealed class ProHost : IDisposable
+        {
+            private readonly Process _process;
+            private readonly StringBuilder _output = new StringBuilder();
+
+            private ProHost(Process process)
+            {
+                _process = process;
+            }
+
+            public string Output
+            {
+                get { lock (_output) return _output.ToString(); }
+            }
+
+            public static ProHost Start(int portIncoming, int portOutgoing, string tempDirectory)
+            {
+                string binDirectory = Path.GetDirectoryName(typeof(ArcGISProAddInTests).Assembly.Location);
+                string configuration = new DirectoryInfo(binDirectory).Parent.Name;
+                string root = binDirectory;
+                while (!File.Exists(Path.Combine(root, "GARDETOR.sln")))
+                    root = Path.GetDirectoryName(root);
+
+                ProcessStartInfo startInfo = new ProcessStartInfo("mono")
+                {
+                    Arguments = string.Join(" ", "--trace=E:System.NullReferenceException",
+                        Quote(Path.Combine(root, "tests", "ArcGISProOnPorts", "bin", configuration, "net48", "ArcGISProOnPorts.exe")),
+                        portIncoming, portOutgoing,
+                        Quote(Path.Combine(root, "007_GARDETOR", "bin", configuration, "net48", "KomVish_ArcGISPro_AddIn.dll")),
+                        Quote(Path.Combine(root, "007_GARDETOR", "Config.daml"))),
+                    WorkingDirectory = root,
+                    UseShellExecute = false,
+                    RedirectStandardInput = true,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                };
+                startInfo.EnvironmentVariables["TMPDIR"] = tempDirectory;
+
+                ProHost host = new ProHost(new Process { StartInfo = startInfo });
+                host._process.OutputDataReceived += host.Append;
+                host._process.ErrorDataReceived += host.Append;
+                host._process.Start();
+                host._process.BeginOutputReadLine();
+                host._process.BeginErrorReadLine();
+                if (!WaitUntil(() => host.Output.Contains(ModuleLoaded) || host._process.HasExited))
+                    throw new TimeoutException("the host did not load the module: " + host.Output);
+                return host;
+            }
+
+            public void Send(string command)
+            {
+                _process.StandardInput.WriteLine(command);
+                _process.StandardInput.Flush();
+            }
+
+            public int WaitForExit()
+            {
+                Assert.True(_process.WaitForExit(30000), "the host did not end: " + Output);
+                _process.WaitForExit();
+                return _process.ExitCode;
+            }
+
+            public void Dispose()
+            {
+                if (!_process.HasExited)
+                    _process.Kill();
+                _process.Dispose();
+            }
+
+            private void Append(object sender, DataReceivedEventArgs e)
+            {
+                if (e.Data != null)
+                    lock (_output) _output.AppendLine(e.Data);
+            }
+
+            private static string Quote(string path)
+            {
+                return "\"" + path + "\"";
+            }
+        }
+    }
+}
