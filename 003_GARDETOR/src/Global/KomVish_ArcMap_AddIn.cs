@@ -2,8 +2,6 @@ using GARDETOR.Common.Core;
 using GARDETOR.Common.Core.Data;
 using GARDETOR.Common.Core.TaskManagement;
 using GARDETOR.Common.Networking.Http;
-using GARDETOR.Global.Core.Data;
-using GARDETOR.Global.Core.TaskManagement;
 using System.Globalization;
 using System.IO;
 
@@ -49,11 +47,11 @@ namespace GARDETOR.Global
             Common.Core.EnvironmentFactory.Create();
             Core.Reflection.ApplicationMainAssembly = Core.Reflection.ReflectionManager.GetExecutingAssembly();
             Common.Networking.EnvironmentFactory.Create();
-            Common.UI.EnvironmentFactory.Create();
+            Common.UI.WPF.EnvironmentFactory.Create();
 
             IExceptionHandler exceptionHandler = null;
 
-            var exceptionHandlerFactory = new MsgBoxExceptionHandlerFactory(ExceptionOutputType.Full, UI.WPF.MsgBoxFactory.Create());
+            var exceptionHandlerFactory = new MsgBoxExceptionHandlerFactory(ExceptionOutputType.Stack, UI.InformationDisplay.MsgBoxFactory.Create());
 
             exceptionHandler = exceptionHandlerFactory.Create();
             Core.BasicFrameDefault = Core.BasicFrameFactory.Create(exceptionHandler);

@@ -10,9 +10,6 @@ using GARDETOR.Common.Core.Conversion;
 using GARDETOR.Common.Core.TaskManagement;
 using GARDETOR.Common.Networking.Http;
 using GARDETOR.Global;
-using GARDETOR.Global.Core.Data;
-using GARDETOR.Global.Core.TaskManagement;
-using GARDETOR.Global.Networking.Http;
 using System;
 using System.Net;
 
@@ -220,8 +217,8 @@ namespace GARDETOR.KomVish_ArcMap_AddIn
         /// </summary>
         private void HttpServer_RequestReceived(IHttpServer sender, HttpServerRequestReceivedEventArgs e)
         {
-            e.Response = HttpFactory.CreateResponse(HttpStatusCode.OK);
-            ThreadFactory.Create(AnalyseRequest, e.Request).Start();
+            e.Response = Global.Networking.Http.HttpFactory.CreateResponse(HttpStatusCode.OK);
+            Global.Core.TaskManagement.ThreadFactory.Create(AnalyseRequest, e.Request).Start();
         }
 
         protected override void OnShutdown()
@@ -238,9 +235,9 @@ namespace GARDETOR.KomVish_ArcMap_AddIn
             // ArcObjects map objects have to be used on the application's main thread. When this
             // runs on the worker thread it calls itself again through the dispatcher and does no
             // work of its own.
-            if (ApplicationMainThreadDispatcher.CheckAccess() == false)
+            if (Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess() == false)
             {
-                ApplicationMainThreadDispatcher.Invoke(new AnalyseRequestDelegate(AnalyseRequest), httpRequest);
+                Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new AnalyseRequestDelegate(AnalyseRequest), httpRequest);
             }
             else
             {
@@ -329,14 +326,14 @@ namespace GARDETOR.KomVish_ArcMap_AddIn
             double lookAtX = XMin + (XMax - XMin) / 2;
             double lookAtY = YMin + (YMax - YMin) / 2;
 
-            GARDETOR.Common.Core.Data.IPropertySet bbox_urlPars = PropertySetFactory.CreatePropertySet("UrlParameters");
-            bbox_urlPars.Add(PropertySetFactory.CreateProperty<string>("LookAt.X", PrintHelper.DoubleToString(lookAtX, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture)));
-            bbox_urlPars.Add(PropertySetFactory.CreateProperty<string>("LookAt.Y", PrintHelper.DoubleToString(lookAtY, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture)));
+            GARDETOR.Common.Core.Data.IPropertySet bbox_urlPars = Global.Core.Data.PropertySetFactory.CreatePropertySet("UrlParameters");
+            bbox_urlPars.Add(Global.Core.Data.PropertySetFactory.CreateProperty<string>("LookAt.X", PrintHelper.DoubleToString(lookAtX, new Common.Core.Print.PrintFormatInformation(GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, false)), ""));
+            bbox_urlPars.Add(Global.Core.Data.PropertySetFactory.CreateProperty<string>("LookAt.Y", PrintHelper.DoubleToString(lookAtY, new Common.Core.Print.PrintFormatInformation(GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, false)), ""));
             // BBOX order is left, top, right, bottom (XMin, YMax, XMax, YMin), the same order as
             // the incoming zoomRect parameters.
-            string bboxString = String.Format("{0},{1},{2},{3}", PrintHelper.DoubleToString(XMin, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture), PrintHelper.DoubleToString(YMax, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture), PrintHelper.DoubleToString(XMax, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture), PrintHelper.DoubleToString(YMin, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture));
-            bbox_urlPars.Add(PropertySetFactory.CreateProperty<string>("BBOX", bboxString));
-            return HttpFactory.CreateRequest(HttpRequestMethod.GET, "/Navigation", bbox_urlPars, new Version(1, 0));
+            string bboxString = String.Format("{0},{1},{2},{3}", PrintHelper.DoubleToString(XMin, new Common.Core.Print.PrintFormatInformation(GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, false)), PrintHelper.DoubleToString(YMax, new Common.Core.Print.PrintFormatInformation(GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, false)), PrintHelper.DoubleToString(XMax, new Common.Core.Print.PrintFormatInformation(GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, false)), PrintHelper.DoubleToString(YMin, new Common.Core.Print.PrintFormatInformation(GARDETOR.Global.KomVish_ArcMap_AddIn.HttpCulture, GARDETOR.Global.KomVish_ArcMap_AddIn.DoubleDecimalPlacesCount, false)));
+            bbox_urlPars.Add(Global.Core.Data.PropertySetFactory.CreateProperty<string>("BBOX", bboxString, ""));
+            return Global.Networking.Http.HttpFactory.CreateRequest(HttpRequestMethod.GET, "/Navigation", bbox_urlPars, new Version(1, 0), null, null);
         }
 
         #endregion
