@@ -11,7 +11,7 @@ using static GARDETOR.Common.UI.MessageForm;
 
 namespace GARDETOR.Common.UI
 {
-    public class GIBox
+    public partial class GIBox
     {
         private static System.Reflection.Assembly _entryAssembly = null;
         private static string _nomApplication = string.Empty;
@@ -247,38 +247,5 @@ namespace GARDETOR.Common.UI
         }
 
         #endregion
-
-        /// <summary>
-        /// Boite de dialogue liste des anomalies, avec les boutons "Continuer" et "Annuler"
-        /// </summary>
-        /// <param name="anomalies">Les anomalies à afficher</param>
-        /// <param name="continueThreshLevel">Criticité minimum d'une anomalie pour laquelle la confirmation de l'utilisateur est requise afin de continuer. Si null, seules les erreurs bloquent la continuation.</param>
-        /// <param name="bTri">Trie les anomalies par criticité (délicat pour analyse logique)</param>
-        public static DialogResult Anomalies_ContinuerCancel(IEnumerable<Anomaly> anomalies, Anomaly.eCriticity? continueThreshLevel, bool bTri = true)
-        {
-            // The form is disposed on return. Only its DialogResult is kept.
-            using (var form = new ListeAnomalies(anomalies, continueThreshLevel, bTri))
-            {
-                DialogResult result = form.ShowDialog();
-                return result;
-            }
-        }
-
-
-        /// <summary>
-        /// Boite de dialogue liste des anomalies, avec un seul bouton "Ok"
-        /// </summary>
-        /// <param name="anomalies">Les anomalies à afficher</param>
-        /// <param name="bTri">Trie les anomalies par criticité (délicat pour analyse logique)</param>
-        public static DialogResult Anomalies_Ok(IEnumerable<Anomaly> anomalies, bool bTri = true)
-        {
-            // A null threshold and a hidden Cancel button, so the result comes from OK or from
-            // closing the window.
-            using (var form = new ListeAnomalies(anomalies, null, bTri) { ButtonOKText = "OK", DisplayButtonCancel = false })
-            {
-                DialogResult result = form.ShowDialog();
-                return result;
-            }
-        }
     }
 }

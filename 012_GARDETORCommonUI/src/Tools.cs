@@ -15,7 +15,7 @@ namespace GARDETOR.Common.UI
     /// Helpers for filling Janus combo boxes and grid value lists from object collections, plus
     /// small control utilities.
     /// </summary>
-    public static class Tools
+    public static partial class Tools
     {
         /// <summary>
         /// Permet de recuperer une chaine d'une forme avec les attributs 
@@ -403,6 +403,15 @@ namespace GARDETOR.Common.UI
             }
         }
 
+        /// <summary>
+        /// Opens the file (or URL) with the application the system associates with it, as a
+        /// double click in the file explorer would.
+        /// </summary>
+        public static void StartDefaultProcess(string path)
+        {
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(path) { UseShellExecute = true });
+        }
+
         //on converti la couleur à htmlen hexa
         public static string HexConverter(System.Drawing.Color pCouleur)
         {
@@ -411,32 +420,6 @@ namespace GARDETOR.Common.UI
             // RGB(255, 0, 16) becomes "#FF0010".
             return "#" + pCouleur.R.ToString("X2") + pCouleur.G.ToString("X2") + pCouleur.B.ToString("X2");
 
-        }
-
-        /// <summary>
-        /// A disabled control raises no mouse events of its own, so hovering is detected on the
-        /// parent, which needs a non-null Parent at call time.
-        /// </summary>
-        public static void DesactiverAvecTooltip(this Control control, string texteTooltip, string titreTooltip = null)
-        {
-            control.Enabled = false;
-
-            // On applique mousemove sur le parent pour détecter quand l'utilisateur passe la souris sur le control
-            if (control.Parent != null)
-            {
-                var evenement = new MouseEventHandler((sender, e) =>
-                {
-                    // The hint is shown only while the pointer is over this control; moving
-                    // anywhere else on the parent hides it.
-                    if (control.Equals((sender as Control)?.GetChildAtPoint(e.Location)))
-                        DevExpress.Utils.ToolTipController.DefaultController.ShowHint(texteTooltip, titreTooltip, control, DevExpress.Utils.ToolTipLocation.RightBottom);
-                    else
-                        DevExpress.Utils.ToolTipController.DefaultController.HideHint();
-                });
-
-                control.Parent.MouseMove -= evenement;
-                control.Parent.MouseMove += evenement;
-            }
         }
     }
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using Janus.Windows.GridEX;
 using Janus.Windows.UI.CommandBars;
+using GARDETOR.Common.UI.Controls;
 
 namespace GARDETOR.Common.UI.Views
 {

@@ -1,0 +1,149 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GARDETOR.Common.UI;
+using GARDETOR.Common.UI.Controls;
+using GARDETOR.Common.UI.Views;
+using GARDETOR.Common.UI.Wizard;
+using Xunit;
+
+namespace GARDETOR.Tests
+{
+    /// <summary>
+    /// One test a job of the Janus-based WinForms screens of GARDETOR.Common.UI (run under xvfb).
+    /// </summary>
+    public class JanusScreensTests
+    {
+        /// <summary>Runs the action on a thread of its own (STA, as WinForms wants) and rethrows what it throws.</summary>
+        private static void RunUI(Action action)
+        {
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                try { action(); }
+                catch (Exception e) { error = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the screen did not close");
+            if (error != null)
+            {
+                throw new Exception("UI thread: " + error.Message, error);
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>A view that shows what its grid holds.</summary>
+        private class ListView : GridView
+        {
+            public int GridRowCount { get { return gridEX.RowCount; } }
+            public object GridRow(int position) { return gridEX.GetRow(position).DataRow; }
+        }
+
+        public class Person
+        {
+            public string Name { get; set; }
+            public int Age { get; set; }
+        }
+
+        [Fact]
+        public void GIBox_question_returns_the_button_the_user_clicks()
+        {
+            DialogResult no = DialogResult.None, yes = DialogResult.None;
+            List<string> buttonTexts = new List<string>();
+            RunUI(() =>
+            {
+                // Once the box is open, click the button with this text.
+                Func<string, DialogResult> askAndClick = text =>
+                {
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        MessageForm form = Application.OpenForms.OfType<MessageForm>().FirstOrDefault();
+                        if (form == null) return;
+                        timer.Stop();
+                        List<Button> buttons = form.Controls.OfType<Button>().Where(b => b.Visible).ToList();
+                        buttonTexts.AddRange(buttons.Select(b => b.Text));
+                        buttons.First(b => b.Text == text).PerformClick();
+                    };
+                    timer.Start();
+                    DialogResult result = GIBox.Question_YesNo("Supprimer la fiche ?");
+                    timer.Dispose();
+                    return result;
+                };
+                no = askAndClick("Non");
+                yes = askAndClick("Oui");
+            });
+            Assert.Equal(DialogResult.No, no);
+            Assert.Equal(DialogResult.Yes, yes);
+            Assert.Contains("Oui", buttonTexts);
+            Assert.Contains("Non", buttonTexts);
+        }
+
+        [Fact]
+        public void Grid_view_shows_the_rows_it_is_given()
+        {
+            int rows = -1;
+            object second = null;
+            List<Person> people = new List<Person> { new Person { Name = "Ada", Age = 36 }, new Person { Name = "Linus", Age = 28 }, new Person { Name = "Grace", Age = 85 } };
+            RunUI(() =>
+            {
+                using (Form form = new Form { Width = 700, Height = 420 })
+                {
+                    ListView view = new ListView { Dock = DockStyle.Fill, DataSource = people };
+                    form.Controls.Add(view);
+                    form.Shown += (sender, e) =>
+                    {
+                        Application.DoEvents();
+                        rows = view.GridRowCount;
+                        second = view.GridRow(1);
+                        form.Close();
+                    };
+                    Application.Run(form);
+                }
+            });
+            Assert.Equal(3, rows);
+            Assert.Same(people[1], second);
+        }
+
+        [Fact]
+        public void Wizard_steps_forward_and_back()
+        {
+            List<string> captions = new List<string>();
+            RunUI(() =>
+            {
+                using (Wizard wizard = new Wizard())
+                {
+                    for (int i = 1; i <= 3; i++)
+                    {
+                        wizard.AddWizardStep(new WizardStep { Description = "Etape " + i, ShortDescription = "E" + i });
+                    }
+                    wizard.Shown += (sender, e) =>
+                    {
+                        captions.Add(wizard.Text);
+                        Field<Button>(wizard, "UiButtonNext").PerformClick();
+                        captions.Add(wizard.Text);
+                        Field<Button>(wizard, "UiButtonPrevious").PerformClick();
+                        captions.Add(wizard.Text);
+                        wizard.Close();
+                    };
+                    Application.Run(wizard);
+                }
+            });
+            Assert.Equal(new[] { "Etape 1", "Etape 2", "Etape 1" }, captions);
+        }
+    }
+}
