@@ -186,7 +186,7 @@ namespace GARDETOR.Tests
 
         private static byte[] BigEndian(int value)
         {
-            return BitConverter.GetBytes(value).Reverse().ToArray();
+            return Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
         }
 
         private static string NewTempDirectory()
