@@ -203,7 +203,7 @@ namespace GARDETOR.Common.Networking.Remoting
 
             if (abortCurrentOperations)
             {
-                _messageDistributor.CancelDistribution();
+                _messageDistributor?.CancelDistribution();
             }
 
             if(this._debug)
