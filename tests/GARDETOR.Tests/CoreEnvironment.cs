@@ -1,5 +1,8 @@
 using System.Threading;
 
+// The global environments are process-wide and Mono's WinForms keeps one GUI thread: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GARDETOR.Tests
 {
     /// <summary>

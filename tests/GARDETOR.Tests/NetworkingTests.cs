@@ -28,7 +28,7 @@ namespace GARDETOR.Tests
 
         public NetworkingTests()
         {
-            GARDETOR.Common.Core.EnvironmentFactory.Create();
+            CoreEnvironment.Ensure();
             GARDETOR.Common.Networking.EnvironmentFactory.Create();
             _bf = GARDETOR.Global.Core.BasicFrameFactory.Create();
         }

@@ -14,7 +14,7 @@ namespace GARDETOR.Tests
         [Fact]
         public void BootstrapSetsEveryGlobalUIServiceOnce()
         {
-            GARDETOR.Common.Core.EnvironmentFactory.Create();
+            CoreEnvironment.Ensure();
             GARDETOR.Common.UI.WPF.EnvironmentFactory.Create();
 
             Assert.NotNull(Global.UI.UserInput);
@@ -33,7 +33,7 @@ namespace GARDETOR.Tests
         [Fact]
         public void MessageBoxIsCreatedButShowingItNeedsPresentationFramework()
         {
-            GARDETOR.Common.Core.EnvironmentFactory.Create();
+            CoreEnvironment.Ensure();
             GARDETOR.Common.UI.WPF.EnvironmentFactory.Create();
 
             IMsgBox msgBox = Global.UI.InformationDisplay.MsgBoxFactory.Create();

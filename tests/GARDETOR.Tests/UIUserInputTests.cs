@@ -28,7 +28,7 @@ namespace GARDETOR.Tests
 
         public UIUserInputTests()
         {
-            GARDETOR.Common.Core.EnvironmentFactory.Create();
+            CoreEnvironment.Ensure();
             GARDETOR.Common.UI.EnvironmentFactoryPCL.Create();
         }
 
