@@ -14,17 +14,19 @@ namespace GARDETOR.Examples
     /// Short example of the GARDETOR.Common.* library: starts the environments the way the add-ins do,
     /// then calls a few public members of each part on the command line's input and prints what comes
     /// back, or the authorization gate's refusal where the path reaches it.
-    /// Usage: LibraryExample.exe &lt;file path&gt; &lt;sqlite file&gt; &lt;url&gt;
+    /// Usage: LibraryExample.exe &lt;file path&gt; &lt;sqlite file&gt; &lt;url&gt;, or LibraryExample.exe --gibox
     /// </summary>
     internal static class Program
     {
         #region Methods
 
+        [STAThread]
         private static int Main(string[] args)
         {
-            if (args.Length != 3)
+            bool gibox = args.Length == 1 && args[0] == "--gibox";
+            if (args.Length != 3 && !gibox)
             {
-                Console.Error.WriteLine("usage: LibraryExample.exe <file path> <sqlite file> <url>");
+                Console.Error.WriteLine("usage: LibraryExample.exe <file path> <sqlite file> <url> | --gibox");
                 return 2;
             }
 
@@ -38,6 +40,12 @@ namespace GARDETOR.Examples
             Common.UI.WPF.EnvironmentFactory.Create();
             Global.Core.BasicFrameDefault = Global.Core.BasicFrameFactory.Create();
             Console.WriteLine("authorization gate initialized: {0}", Global.Core.AuthorizationManagerDefault.Initialized);
+            if (gibox)
+            {
+                // WinForms: the GIBox question, answered by the user.
+                Console.WriteLine("UI: GIBox answer: {0}", Common.UI.GIBox.Question_YesNo("Save the changes?"));
+                return 0;
+            }
 
             RunUI(args);
             RunCore(args[0]);

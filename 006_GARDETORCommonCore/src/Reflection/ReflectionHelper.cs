@@ -221,7 +221,7 @@ namespace GARDETOR.Common.Core.Reflection
         public static String GetAssemblyPath(Assembly assembly)
         {
             String path = assembly.GetName().CodeBase;
-            if (path.StartsWith("file:///")) { path = path.Substring(8); } if (path.StartsWith("file:")) { path = path.Substring(5); }
+            if (path.StartsWith("file:///")) { path = path.Substring(Path.DirectorySeparatorChar == '/' ? 7 : 8); } if (path.StartsWith("file:")) { path = path.Substring(5); }
             return path.Replace('/', Path.DirectorySeparatorChar);
         }
         #endregion
