@@ -42,7 +42,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         #region Konstruktoren
 
         public PropertyViewModel(IBasicFrame basicFrame, IPrintFormatInformation formatInfo, string name, object valueObject) 
-            : this(basicFrame, formatInfo, name, valueObject, TypeCodeGI.None, null, null)
+            : this(basicFrame, formatInfo, name, valueObject, TypeCodeGI.Null, null, null)
         {
             
         }
@@ -135,8 +135,8 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                 this.UpdateVisiblityValues(isDomainCombinableValue, isDomainValue, isBoolMapableValue, isDateTimeValue);
             }
             // Without an explicit type code, it is taken from the runtime type of the initial
-            // value; a null value keeps None.
-            if (valueTypeCode == TypeCodeGI.None && valueObject != null)
+            // value; a null value keeps Null.
+            if (valueTypeCode == TypeCodeGI.Null && valueObject != null)
             {
                 Type type = valueObject.GetType();
                 valueTypeCode = Global.Core.Reflection.ReflectionManager.GetTypeCode(type);
@@ -379,9 +379,9 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
 
                 if(this._isEditable)
                 {
-                    // Non-standard numeric types use plain ToString rather than the print
+                    // Numbers of an editable property use plain ToString rather than the print
                     // formatting.
-                    if(this._numericType != NumericType.Standard)
+                    if(this._numericType != NumericType.InvalidValue)
                     {
                         return value.ToString();
                     }
