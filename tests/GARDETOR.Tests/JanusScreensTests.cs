@@ -145,5 +145,42 @@ namespace GARDETOR.Tests
             });
             Assert.Equal(new[] { "Etape 1", "Etape 2", "Etape 1" }, captions);
         }
+
+        [Fact]
+        public void Pick_list_moves_items_to_the_selection_and_back()
+        {
+            List<object> selectedAfterSelect = null, selectedAfterDeselect = null;
+            List<string> suggestedAfterSelect = null, suggestedAfterDeselect = null;
+            List<Person> people = new List<Person> { new Person { Name = "Ada" }, new Person { Name = "Linus" }, new Person { Name = "Grace" } };
+            RunUI(() =>
+            {
+                using (Form form = new Form { Width = 600, Height = 320 })
+                {
+                    GIPickList pickList = new GIPickList { Dock = DockStyle.Fill, DisplayMember = "Name", SuggestedItems = people };
+                    form.Controls.Add(pickList);
+                    System.Windows.Forms.ListView suggested = Field<System.Windows.Forms.ListView>(pickList, "listViewSuggestedItems");
+                    System.Windows.Forms.ListView selected = Field<System.Windows.Forms.ListView>(pickList, "listViewSelectedItems");
+                    form.Shown += (sender, e) =>
+                    {
+                        // Pick "Grace" on the right and press the select button.
+                        suggested.Items.Cast<ListViewItem>().First(i => i.Text == "Grace").Selected = true;
+                        Field<Button>(pickList, "uiButtonSelect").PerformClick();
+                        selectedAfterSelect = pickList.SelectedItems.Cast<object>().ToList();
+                        suggestedAfterSelect = suggested.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                        // Pick it again on the left and press the deselect button.
+                        selected.Items[0].Selected = true;
+                        Field<Button>(pickList, "uiButtonDeSelect").PerformClick();
+                        selectedAfterDeselect = pickList.SelectedItems.Cast<object>().ToList();
+                        suggestedAfterDeselect = suggested.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                        form.Close();
+                    };
+                    Application.Run(form);
+                }
+            });
+            Assert.Equal(new object[] { people[2] }, selectedAfterSelect);
+            Assert.Equal(new[] { "Ada", "Linus" }, suggestedAfterSelect);
+            Assert.Empty(selectedAfterDeselect);
+            Assert.Equal(new[] { "Ada", "Grace", "Linus" }, suggestedAfterDeselect);
+        }
     }
 }
