@@ -113,5 +113,23 @@ namespace GARDETOR.Tests
                 Assert.True(fired.Wait(5000));
             }
         }
+
+        [Fact]
+        public void ExceptionHandlerStaysSilentBehindTheGateWhileNotificationsArrive()
+        {
+            var handler = new GARDETOR.Common.Core.BlockExceptionHandlerFactory(null).Create();
+            bool handled = false;
+            handler.OnHandleException += e => handled = true;
+            handler.HandleException(new InvalidOperationException("x"));
+            Assert.False(handled);
+            Assert.Null(handler.LastException);
+
+            var notifications = GlobalCore.BasicFrameFactory.Create(handler).NotificationManager;
+            GARDETOR.Common.Core.Communication.INotification added = null;
+            notifications.NotificationAdded += (sender, notification) => added = notification;
+            var message = notifications.MessageFactory.CreateMessage("header", "sub", "content");
+            notifications.AddNotification(notifications.CreateNotificationConfiguration(GARDETOR.Common.Core.Communication.NotificationCategory.Warning, "id"), message, null);
+            Assert.NotNull(added);
+        }
     }
 }
