@@ -1,6 +1,7 @@
 using GARDETOR.Common.UI.Controls;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using VirtualDiscount.DesktopInterface.Utils;
 
 namespace GARDETOR.Common.UI
 {

@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using GarvarexBoxButtons = GARDETOR.Common.UI.MessageBoxButtonsGI;
 
 namespace GARDETOR.Common.UI
 {

@@ -69,6 +69,7 @@ namespace Janus.Windows.GridEX
         public ColumnCompareTarget CompareTarget { get; set; }
         public GroupInterval DefaultGroupInterval { get; set; }
         public AggregateFunction AggregateFunction { get; set; }
+        public ColumnAutoSizeMode AutoSizeMode { get; set; }
     }
 
     /// <summary>The columns of a table, by position or key.</summary>

@@ -34,4 +34,6 @@ namespace Janus.Windows.GridEX
     public enum GroupInterval { Default, Value, Values, Text, Date, Month, Year }
 
     public enum AggregateFunction { None, Count, Sum, Average, Min, Max }
+
+    public enum ColumnAutoSizeMode { Default, None }
 }

@@ -31,7 +31,15 @@ namespace GARDETOR.Common.UI
     /// <summary>
     /// Die Nachrichtenanzeige enthält die Schaltflächen "Wiederholen" und "Abbrechen".
     /// </summary>
-    RetryCancel
+    RetryCancel,
+    /// <summary>
+    /// Die Nachrichtenanzeige enthält eine Schaltfläche "Nicht mehr fragen".
+    /// </summary>
+    NotAnswer,
+    /// <summary>
+    /// Die Nachrichtenanzeige enthält die Schaltflächen "OK" und "Anzeigen".
+    /// </summary>
+    OkVoir
   }
 
   /// <summary>

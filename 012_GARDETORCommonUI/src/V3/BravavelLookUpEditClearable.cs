@@ -37,7 +37,7 @@ namespace GARDETOR.Common.UI.V3
         private void ConfigureClearingPictureEditsTooltip()
         {
             pictureEditClearLookUpEdit.ToolTip = _BaseClearLookupMessage;
-            pictureEditClearLookUpEdit.SvgImage = Resources.eraser;
+            pictureEditClearLookUpEdit.SvgImage = Properties.Resources.eraser;
             pictureEditClearLookUpEdit.SvgImageSize = new Size(16, 16);
         }
 

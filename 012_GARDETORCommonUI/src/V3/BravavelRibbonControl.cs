@@ -65,7 +65,7 @@ namespace GARDETOR.Common.UI.V3
         /// Creates a sub-menu item owned by barMenu. The glyph paint style is set only when an
         /// image is given, so without one the item shows its caption alone.
         /// </summary>
-        public BarSubItem AddButton(DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup, BravavelBarMenu barMenu, String libelle, Image image = null)
+        public BarSubItem AddButton(DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup, BarManager barMenu, String libelle, Image image = null)
         {
             BarSubItem libBarre = new BarSubItem(barMenu, libelle);
             if (image != null)

@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GARDETOR.Common.UI.V3.Remote;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
