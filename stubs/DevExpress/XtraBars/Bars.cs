@@ -427,7 +427,7 @@ namespace DevExpress.XtraBars
             RepositoryItemCheckEdit checkEdit = item.Edit as RepositoryItemCheckEdit;
             if (checkEdit != null)
             {
-                CheckBox checkBox = new CheckBox { AutoSize = true, BackColor = Color.Transparent };
+                CheckBox checkBox = new CheckBox { AutoSize = true };
                 checkBox.CheckedChanged += (sender, e) =>
                 {
                     item.EditValue = checkBox.Checked;

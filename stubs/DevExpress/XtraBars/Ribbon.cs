@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraBars.Ribbon (DevExpress' ribbon): the ribbon keeps its pages, a page its groups, a group its
 // item links; the ribbon is a WinForms control showing a tab per page, and on it a box per group holding a ToolStrip of the
-// group's items (see XtraBars). A change of pages, groups or links rebuilds the tabs.
+// group's items (see XtraBars) over the group's caption. A change of pages, groups or links rebuilds the tabs.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -185,6 +185,26 @@ namespace DevExpress.XtraBars.Ribbon
             }
         }
 
+        /// <summary>A group: its items on a ToolStrip, its caption under them, a line at its right.</summary>
+        private static Control CreateGroupView(RibbonPageGroup group)
+        {
+            ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.None, AutoSize = true, CanOverflow = false, Location = new Point(0, 0) };
+            foreach (BarItemLink link in group.ItemLinks)
+            {
+                strip.Items.Add(BarItemViews.Create(link, false));
+            }
+            Label caption = new Label { Text = group.Text, Dock = DockStyle.Bottom, Height = 18, TextAlign = ContentAlignment.MiddleCenter, AutoEllipsis = group.AllowTextClipping };
+            Size captionSize = TextRenderer.MeasureText(group.Text ?? string.Empty, caption.Font);
+            Panel box = new Panel { Margin = new Padding(0, 0, 4, 0), Padding = new Padding(0, 0, 1, 0), BackColor = SystemColors.ControlDark };
+            Panel inner = new Panel { Dock = DockStyle.Fill, BackColor = SystemColors.Control };
+            inner.Controls.Add(strip);
+            inner.Controls.Add(caption);
+            box.Controls.Add(inner);
+            int width = Math.Max(strip.PreferredSize.Width, group.AllowTextClipping ? 0 : captionSize.Width + 8);
+            box.Size = new Size(Math.Max(width, 40) + 1, strip.PreferredSize.Height + caption.Height);
+            return box;
+        }
+
         private void Rebuild()
         {
             _rebuildQueued = false;
@@ -201,14 +221,7 @@ namespace DevExpress.XtraBars.Ribbon
                 FlowLayoutPanel groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
                 foreach (RibbonPageGroup group in page.Groups)
                 {
-                    GroupBox box = new GroupBox { Text = group.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(2) };
-                    ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Fill, AutoSize = true, CanOverflow = true };
-                    foreach (BarItemLink link in group.ItemLinks)
-                    {
-                        strip.Items.Add(BarItemViews.Create(link, false));
-                    }
-                    box.Controls.Add(strip);
-                    groups.Controls.Add(box);
+                    groups.Controls.Add(CreateGroupView(group));
                 }
                 tab.Controls.Add(groups);
                 _tabs.TabPages.Add(tab);

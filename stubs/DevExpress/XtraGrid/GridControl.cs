@@ -160,7 +160,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            Table = new DataGridView
+            Table = new GridTable(this)
             {
                 Dock = DockStyle.Fill,
                 AllowUserToAddRows = false,
@@ -182,7 +182,6 @@ namespace DevExpress.XtraGrid
             };
             Table.CellMouseClick += (sender, e) => MainGridView?.OnTableCellMouseClick(e);
             Table.MouseUp += (sender, e) => MainGridView?.OnTableMouseUp(e);
-            Table.KeyDown += (sender, e) => MainGridView?.OnTableKeyDown(e);
             Table.ColumnWidthChanged += (sender, e) => MainGridView?.OnTableColumnWidthChanged(e);
             Table.ColumnDisplayIndexChanged += (sender, e) => MainGridView?.OnTableColumnDisplayIndexChanged();
             Table.CellPainting += (sender, e) => MainGridView?.OnTableCellPainting(e);
@@ -212,12 +211,13 @@ namespace DevExpress.XtraGrid
         /// <summary>The table showing the main view's rows.</summary>
         internal DataGridView Table { get; private set; }
 
+        /// <summary>The main view as a grid view (null for none).</summary>
+        internal GridView MainGridView { get { return _mainView as GridView; } }
+
         /// <summary>The footer line of the main view's summaries.</summary>
         internal Label Footer { get; private set; }
 
         internal bool IsInitializing { get { return _initCount > 0; } }
-
-        private GridView MainGridView { get { return _mainView as GridView; } }
 
         /// <summary>The rows shown: a list, a DataTable or a DataView (null: no rows).</summary>
         public object DataSource
@@ -367,6 +367,26 @@ namespace DevExpress.XtraGrid
             int current = view.FocusedRowHandle == InvalidRowHandle ? 0 : view.FocusedRowHandle;
             long target = step == int.MinValue ? 0 : step == int.MaxValue ? view.RowCount - 1 : (long)current + step;
             view.FocusedRowHandle = (int)Math.Max(0, Math.Min(view.RowCount - 1, target));
+        }
+
+        /// <summary>The table: a key goes to the main view's KeyDown first; the table handles it only when the view did not.</summary>
+        private class GridTable : DataGridView
+        {
+            private readonly GridControl _grid;
+
+            public GridTable(GridControl grid)
+            {
+                _grid = grid;
+            }
+
+            protected override void OnKeyDown(KeyEventArgs e)
+            {
+                _grid.MainGridView?.OnTableKeyDown(e);
+                if (!e.Handled)
+                {
+                    base.OnKeyDown(e);
+                }
+            }
         }
     }
 }

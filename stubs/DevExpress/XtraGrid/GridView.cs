@@ -609,9 +609,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl.UpdateNavigator();
         }
 
+        /// <summary>The user selected rows in the table (changes the table makes by itself while it has no focus are ignored).</summary>
         internal void OnTableSelectionChanged()
         {
-            if (_syncing || !OptionsSelection.MultiSelect)
+            if (_syncing || !OptionsSelection.MultiSelect || !Table.ContainsFocus)
             {
                 return;
             }
@@ -623,10 +624,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             SyncTable();
         }
 
+        /// <summary>The user moved to a cell of the table (changes the table makes by itself while it has no focus are ignored).</summary>
         internal void OnTableCurrentCellChanged()
         {
             DataGridViewCell cell = Table.CurrentCell;
-            if (_syncing || cell == null)
+            if (_syncing || cell == null || !Table.ContainsFocus)
             {
                 return;
             }
