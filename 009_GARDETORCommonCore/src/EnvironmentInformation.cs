@@ -12,7 +12,7 @@ namespace GARDETOR.Common.Core
         public string DeviceID { get { return Environment.MachineName; } }
         public string DeviceName { get { return Environment.MachineName; } }
         public string OSVersion { get { return Environment.OSVersion.VersionString; } }
-        public string ProcessorID { get { return Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER") ?? Environment.ProcessorCount.ToString(); } }
+        public string ProcessorID { get { return Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER"); } }
 
         /// <summary>
         /// Built on first use from the default basic frame and the application's main assembly.
