@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace GARDETOR.Tests
@@ -26,34 +25,34 @@ namespace GARDETOR.Tests
         [Fact]
         public void StartOpensTheServerAndCleansTheTempFolderQuitClosesIt()
         {
-            string temp = NewTempDirectory();
+            string temp = TestSupport.NewTempDirectory();
             string leftover = Path.Combine(temp, "KomVish_AddIn", Guid.NewGuid().ToString("B"));
             Directory.CreateDirectory(leftover);
             File.WriteAllText(Path.Combine(leftover, "old.shp"), "");
-            int serverPort = FreePort();
+            int serverPort = TestSupport.FreePort();
 
-            using (ProHost pro = ProHost.Start(FreePort(), serverPort, temp))
+            using (HostProcess pro = StartPro(TestSupport.FreePort(), serverPort, temp))
             {
                 Assert.Contains(ModuleLoaded, pro.Output);
                 Assert.False(Directory.Exists(leftover));
-                Assert.True(WaitUntil(() => IsBound(serverPort)));
+                Assert.True(TestSupport.WaitUntil(() => TestSupport.IsListening(serverPort)));
 
                 pro.Send("quit");
-                Assert.Equal(0, pro.WaitForExit());
+                Assert.Equal(0, WaitForExit(pro));
             }
-            Assert.False(IsBound(serverPort));
+            Assert.False(TestSupport.IsListening(serverPort));
         }
 
         [Fact]
         public void ZoomRequestStopsAtTheGateInTheRequestParser()
         {
-            int serverPort = FreePort();
-            using (ProHost pro = ProHost.Start(FreePort(), serverPort, NewTempDirectory()))
+            int serverPort = TestSupport.FreePort();
+            using (HostProcess pro = StartPro(TestSupport.FreePort(), serverPort, TestSupport.NewTempDirectory()))
             {
-                Assert.True(WaitUntil(() => IsBound(serverPort)));
+                Assert.True(TestSupport.WaitUntil(() => TestSupport.IsListening(serverPort)));
 
                 Assert.Equal("", HttpGet(serverPort, "/geoapi/?fReq=zoomRect&left=100&top=150&right=300&bottom=50"));
-                Assert.NotEqual(0, pro.WaitForExit());
+                Assert.NotEqual(0, WaitForExit(pro));
                 AssertRefusedInTheParserThenNoWpf(pro.Output);
             }
         }
@@ -61,15 +60,15 @@ namespace GARDETOR.Tests
         [Fact]
         public void SelectionRequestStopsAtTheGateInTheRequestParser()
         {
-            string temp = NewTempDirectory();
-            string shapefile = WriteShapefile(Path.Combine(NewTempDirectory(), "x"));
-            int serverPort = FreePort();
-            using (ProHost pro = ProHost.Start(FreePort(), serverPort, temp))
+            string temp = TestSupport.NewTempDirectory();
+            string shapefile = WriteShapefile(Path.Combine(TestSupport.NewTempDirectory(), "x"));
+            int serverPort = TestSupport.FreePort();
+            using (HostProcess pro = StartPro(TestSupport.FreePort(), serverPort, temp))
             {
-                Assert.True(WaitUntil(() => IsBound(serverPort)));
+                Assert.True(TestSupport.WaitUntil(() => TestSupport.IsListening(serverPort)));
 
                 Assert.Equal("", HttpGet(serverPort, "/selection/?filename=" + shapefile));
-                Assert.NotEqual(0, pro.WaitForExit());
+                Assert.NotEqual(0, WaitForExit(pro));
                 AssertRefusedInTheParserThenNoWpf(pro.Output);
             }
             Assert.False(Directory.Exists(Path.Combine(temp, "KomVish_AddIn")));
@@ -82,10 +81,10 @@ namespace GARDETOR.Tests
             viewer.Start();
             try
             {
-                using (ProHost pro = ProHost.Start(((IPEndPoint)viewer.LocalEndpoint).Port, FreePort(), NewTempDirectory()))
+                using (HostProcess pro = StartPro(((IPEndPoint)viewer.LocalEndpoint).Port, TestSupport.FreePort(), TestSupport.NewTempDirectory()))
                 {
                     pro.Send("click");
-                    Assert.True(WaitUntil(() => pro.Output.Contains("OnClick threw")));
+                    Assert.True(TestSupport.WaitUntil(() => pro.Output.Contains("OnClick threw")));
 
                     string output = pro.Output;
                     Assert.Contains("at GARDETOR.KomVish_GIS_AddIn.HTTPRequestHelper.GenerateHttpRequest", output);
@@ -94,7 +93,7 @@ namespace GARDETOR.Tests
                     Assert.False(viewer.Pending());
 
                     pro.Send("quit");
-                    Assert.Equal(0, pro.WaitForExit());
+                    Assert.Equal(0, WaitForExit(pro));
                 }
             }
             finally
@@ -189,134 +188,48 @@ namespace GARDETOR.Tests
             return Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
         }
 
-        private static string NewTempDirectory()
+        /// <summary>
+        /// The ArcGIS Pro stand-in host with the add-in, in a process of its own (through
+        /// ArcGISProOnPorts.exe, on the given ports), whose temp folder is the given one; returned once the
+        /// module is loaded.
+        /// </summary>
+        private static HostProcess StartPro(int portIncoming, int portOutgoing, string tempDirectory)
         {
-            string path = Path.Combine(Path.GetTempPath(), "gardetor-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(path);
-            return path;
-        }
+            string binDirectory = Path.GetDirectoryName(typeof(ArcGISProAddInTests).Assembly.Location);
+            string configuration = new DirectoryInfo(binDirectory).Parent.Name;
+            string root = binDirectory;
+            while (!File.Exists(Path.Combine(root, "GARDETOR.sln")))
+                root = Path.GetDirectoryName(root);
 
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            ProcessStartInfo startInfo = new ProcessStartInfo("mono")
+            {
+                Arguments = string.Join(" ", "--trace=E:System.NullReferenceException",
+                    Quote(Path.Combine(root, "tests", "ArcGISProOnPorts", "bin", configuration, "net48", "ArcGISProOnPorts.exe")),
+                    portIncoming, portOutgoing,
+                    Quote(Path.Combine(root, "007_GARDETOR", "bin", configuration, "net48", "KomVish_ArcGISPro_AddIn.dll")),
+                    Quote(Path.Combine(root, "007_GARDETOR", "Config.daml"))),
+                WorkingDirectory = root,
+            };
+            startInfo.EnvironmentVariables["TMPDIR"] = tempDirectory;
+
+            HostProcess host = new HostProcess(startInfo);
+            if (!TestSupport.WaitUntil(() => host.Output.Contains(ModuleLoaded) || host.HasExited))
+                throw new TimeoutException("the host did not load the module: " + host.Output);
+            return host;
         }
 
         /// <summary>
-        /// True if a socket listens on the port (binding it fails).
+        /// Waits for the host's end and returns its exit code.
         /// </summary>
-        private static bool IsBound(int port)
+        private static int WaitForExit(HostProcess host)
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
-            try
-            {
-                listener.Start();
-                listener.Stop();
-                return false;
-            }
-            catch (SocketException)
-            {
-                return true;
-            }
+            Assert.True(host.WaitForExit(), "the host did not end: " + host.Output);
+            return host.ExitCode;
         }
 
-        private static bool WaitUntil(Func<bool> condition)
+        private static string Quote(string path)
         {
-            for (int i = 0; i < 300; i++)
-            {
-                if (condition())
-                    return true;
-                Thread.Sleep(100);
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// The ArcGIS Pro stand-in host with the add-in, in a process of its own, whose temp folder is the
-        /// given one. Its standard output and error are collected together.
-        /// </summary>
-        private sealed class ProHost : IDisposable
-        {
-            private readonly Process _process;
-            private readonly StringBuilder _output = new StringBuilder();
-
-            private ProHost(Process process)
-            {
-                _process = process;
-            }
-
-            public string Output
-            {
-                get { lock (_output) return _output.ToString(); }
-            }
-
-            public static ProHost Start(int portIncoming, int portOutgoing, string tempDirectory)
-            {
-                string binDirectory = Path.GetDirectoryName(typeof(ArcGISProAddInTests).Assembly.Location);
-                string configuration = new DirectoryInfo(binDirectory).Parent.Name;
-                string root = binDirectory;
-                while (!File.Exists(Path.Combine(root, "GARDETOR.sln")))
-                    root = Path.GetDirectoryName(root);
-
-                ProcessStartInfo startInfo = new ProcessStartInfo("mono")
-                {
-                    Arguments = string.Join(" ", "--trace=E:System.NullReferenceException",
-                        Quote(Path.Combine(root, "tests", "ArcGISProOnPorts", "bin", configuration, "net48", "ArcGISProOnPorts.exe")),
-                        portIncoming, portOutgoing,
-                        Quote(Path.Combine(root, "007_GARDETOR", "bin", configuration, "net48", "KomVish_ArcGISPro_AddIn.dll")),
-                        Quote(Path.Combine(root, "007_GARDETOR", "Config.daml"))),
-                    WorkingDirectory = root,
-                    UseShellExecute = false,
-                    RedirectStandardInput = true,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                };
-                startInfo.EnvironmentVariables["TMPDIR"] = tempDirectory;
-
-                ProHost host = new ProHost(new Process { StartInfo = startInfo });
-                host._process.OutputDataReceived += host.Append;
-                host._process.ErrorDataReceived += host.Append;
-                host._process.Start();
-                host._process.BeginOutputReadLine();
-                host._process.BeginErrorReadLine();
-                if (!WaitUntil(() => host.Output.Contains(ModuleLoaded) || host._process.HasExited))
-                    throw new TimeoutException("the host did not load the module: " + host.Output);
-                return host;
-            }
-
-            public void Send(string command)
-            {
-                _process.StandardInput.WriteLine(command);
-                _process.StandardInput.Flush();
-            }
-
-            public int WaitForExit()
-            {
-                Assert.True(_process.WaitForExit(30000), "the host did not end: " + Output);
-                _process.WaitForExit();
-                return _process.ExitCode;
-            }
-
-            public void Dispose()
-            {
-                if (!_process.HasExited)
-                    _process.Kill();
-                _process.Dispose();
-            }
-
-            private void Append(object sender, DataReceivedEventArgs e)
-            {
-                if (e.Data != null)
-                    lock (_output) _output.AppendLine(e.Data);
-            }
-
-            private static string Quote(string path)
-            {
-                return "\"" + path + "\"";
-            }
+            return "\"" + path + "\"";
         }
     }
 }

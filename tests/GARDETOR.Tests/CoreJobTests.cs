@@ -20,17 +20,10 @@ namespace GARDETOR.Tests
             CoreEnvironment.Ensure();
         }
 
-        private static string NewTempDirectory()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "gardetor-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(path);
-            return path;
-        }
-
         [Fact]
         public void TextFileLoggerWritesTheLine()
         {
-            string file = Path.Combine(NewTempDirectory(), "log.txt");
+            string file = Path.Combine(TestSupport.NewTempDirectory(), "log.txt");
             using (var logger = GARDETOR.Common.Core.Logging.LoggerFactory.CreateTextFileLogger(GlobalCore.FileSystem.PathFactory.CreateFilePath(file), null))
             {
                 logger.LogLine("hello");
@@ -70,7 +63,7 @@ namespace GARDETOR.Tests
         [Fact]
         public void FileSystemListsTheFilesOfADirectory()
         {
-            string directory = NewTempDirectory();
+            string directory = TestSupport.NewTempDirectory();
             File.WriteAllText(Path.Combine(directory, "a.txt"), "a");
             File.WriteAllText(Path.Combine(directory, "b.dat"), "b");
             var directoryPath = GlobalCore.FileSystem.PathFactory.CreateDirectoryPath(directory);
@@ -87,7 +80,7 @@ namespace GARDETOR.Tests
             Assert.True(cryptography.ComparePasswordWithHash("secret", hash));
             Assert.False(cryptography.ComparePasswordWithHash("other", hash));
 
-            string directory = NewTempDirectory();
+            string directory = TestSupport.NewTempDirectory();
             File.WriteAllText(Path.Combine(directory, "a.txt"), "content");
             var paths = GlobalCore.FileSystem.PathFactory;
             var zip = GlobalCore.Compression.CompressionManagerFactory.CreateDotNetZipManager();

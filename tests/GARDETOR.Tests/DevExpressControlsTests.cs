@@ -22,28 +22,10 @@ namespace GARDETOR.Tests
     /// </summary>
     public class DevExpressControlsTests
     {
-        /// <summary>Runs the action on a thread of its own (STA, as WinForms wants) and rethrows what it throws.</summary>
-        private static void RunUI(Action action)
-        {
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                try { action(); }
-                catch (Exception e) { error = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(60000), "the screen did not close");
-            if (error != null)
-            {
-                throw new Exception("UI thread: " + error.Message, error);
-            }
-        }
-
         /// <summary>Shows the control in a form, runs the check once the form is on screen, then closes the form.</summary>
         private static void ShowAndCheck(Control control, Action check)
         {
-            RunUI(() =>
+            TestSupport.RunUI(() =>
             {
                 using (Form form = new Form { Width = 640, Height = 360 })
                 {

@@ -18,24 +18,6 @@ namespace GARDETOR.Tests
     /// </summary>
     public class JanusScreensTests
     {
-        /// <summary>Runs the action on a thread of its own (STA, as WinForms wants) and rethrows what it throws.</summary>
-        private static void RunUI(Action action)
-        {
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                try { action(); }
-                catch (Exception e) { error = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(60000), "the screen did not close");
-            if (error != null)
-            {
-                throw new Exception("UI thread: " + error.Message, error);
-            }
-        }
-
         private static T Field<T>(object owner, string name)
         {
             Type type = owner.GetType();
@@ -64,7 +46,7 @@ namespace GARDETOR.Tests
         {
             DialogResult no = DialogResult.None, yes = DialogResult.None;
             List<string> buttonTexts = new List<string>();
-            RunUI(() =>
+            TestSupport.RunUI(() =>
             {
                 // Once the box is open, click the button with this text.
                 Func<string, DialogResult> askAndClick = text =>
@@ -99,7 +81,7 @@ namespace GARDETOR.Tests
             int rows = -1;
             object second = null;
             List<Person> people = new List<Person> { new Person { Name = "Ada", Age = 36 }, new Person { Name = "Linus", Age = 28 }, new Person { Name = "Grace", Age = 85 } };
-            RunUI(() =>
+            TestSupport.RunUI(() =>
             {
                 using (Form form = new Form { Width = 700, Height = 420 })
                 {
@@ -123,7 +105,7 @@ namespace GARDETOR.Tests
         public void Wizard_steps_forward_and_back()
         {
             List<string> captions = new List<string>();
-            RunUI(() =>
+            TestSupport.RunUI(() =>
             {
                 using (Wizard wizard = new Wizard())
                 {
@@ -152,7 +134,7 @@ namespace GARDETOR.Tests
             List<object> selectedAfterSelect = null, selectedAfterDeselect = null;
             List<string> suggestedAfterSelect = null, suggestedAfterDeselect = null;
             List<Person> people = new List<Person> { new Person { Name = "Ada" }, new Person { Name = "Linus" }, new Person { Name = "Grace" } };
-            RunUI(() =>
+            TestSupport.RunUI(() =>
             {
                 using (Form form = new Form { Width = 600, Height = 320 })
                 {

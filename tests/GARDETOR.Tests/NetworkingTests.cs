@@ -33,19 +33,10 @@ namespace GARDETOR.Tests
             _bf = GARDETOR.Global.Core.BasicFrameFactory.Create();
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void HttpServerClosesTheConnectionWithoutAnswerWhenTheGateRefusesTheRequestParser()
         {
-            int port = FreePort();
+            int port = TestSupport.FreePort();
             var server = new HttpServerTCP(_bf, "127.0.0.1", port);
             bool handlerCalled = false;
             server.RequestReceived += (sender, e) => handlerCalled = true;
@@ -120,7 +111,7 @@ namespace GARDETOR.Tests
         [Fact]
         public void RemotingServerAndClientRefuseAtTheGate()
         {
-            int port = FreePort();
+            int port = TestSupport.FreePort();
             Assert.Throws<AuthorizationException>(() => new RemotingServer(_bf, "server", RemotingChannelProtocol.Tcp, port, "KomVishServer", "KomVishClient", "KomVish"));
             Assert.Throws<AuthorizationException>(() => new RemotingClient(_bf, "client", RemotingChannelProtocol.Tcp, "127.0.0.1", port, "KomVishServer", "KomVishClient", "KomVish"));
         }
@@ -128,7 +119,7 @@ namespace GARDETOR.Tests
         [Fact]
         public void CommunicationCenterOverTcpRefusesAtTheGate()
         {
-            int port = FreePort();
+            int port = TestSupport.FreePort();
             var factory = new CommunicationCenterIPCFactory(_bf);
             Assert.Throws<AuthorizationException>(() => factory.CreateRemotingIPCServerMode("center", RemotingChannelProtocol.Tcp, "127.0.0.1", port, "KomVishServer", "KomVishClient", "KomVish"));
             Assert.Throws<AuthorizationException>(() => factory.CreateRemotingIPCClientMode("center", RemotingChannelProtocol.Tcp, "127.0.0.1", port, "KomVishServer", "KomVishClient", "KomVish"));
