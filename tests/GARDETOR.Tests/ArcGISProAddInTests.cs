@@ -11,7 +11,7 @@ namespace GARDETOR.Tests
 {
     /// <summary>
     /// One test a job of the KomVish ArcGIS Pro add-in (007), run as the README starts it: the ArcGIS Pro
-    /// stand-in host in a process of its own (through ArcGISProOnPorts.exe, which sets the add-in's ports
+    /// stand-in host in a process of its own (through HostOnPorts.exe, which sets the add-in's ports
     /// to free ones first), commands on its standard input, the viewer's requests over TCP. A child
     /// process, because the add-in's server thread never ends and an exception that reaches the add-in's
     /// exception handler ends the process under Mono (its WPF message box cannot load PresentationFramework).
@@ -190,7 +190,7 @@ namespace GARDETOR.Tests
 
         /// <summary>
         /// The ArcGIS Pro stand-in host with the add-in, in a process of its own (through
-        /// ArcGISProOnPorts.exe, on the given ports), whose temp folder is the given one; returned once the
+        /// HostOnPorts.exe, on the given ports), whose temp folder is the given one; returned once the
         /// module is loaded.
         /// </summary>
         private static HostProcess StartPro(int portIncoming, int portOutgoing, string tempDirectory)
@@ -204,7 +204,7 @@ namespace GARDETOR.Tests
             ProcessStartInfo startInfo = new ProcessStartInfo("mono")
             {
                 Arguments = string.Join(" ", "--trace=E:System.NullReferenceException",
-                    Quote(Path.Combine(root, "tests", "ArcGISProOnPorts", "bin", configuration, "net48", "ArcGISProOnPorts.exe")),
+                    Quote(Path.Combine(binDirectory, "HostOnPorts.exe")), "ArcGISPro", "GARDETOR.Global.KomVish_GIS_AddIn",
                     portIncoming, portOutgoing,
                     Quote(Path.Combine(root, "007_GARDETOR", "bin", configuration, "net48", "KomVish_ArcGISPro_AddIn.dll")),
                     Quote(Path.Combine(root, "007_GARDETOR", "Config.daml"))),

@@ -10,7 +10,7 @@ namespace GARDETOR.Tests
 {
     /// <summary>
     /// One test a job of the KomVish ArcMap add-in (003), run as the ArcMap stand-in host starts it: in a
-    /// child process (ArcMapOnPorts.exe, which sets the add-in's ports and runs ArcMap.exe), on free ports.
+    /// child process (HostOnPorts.exe, which sets the add-in's ports and runs ArcMap.exe), on free ports.
     /// The add-in's exception handler shows a WPF message box, which Mono cannot load, and the
     /// authorization gate refuses in these builds; the tests show what the code does there.
     /// </summary>
@@ -94,12 +94,12 @@ namespace GARDETOR.Tests
         }
 
         /// <summary>
-        /// The ArcMap stand-in host with the add-in, started on the given ports by ArcMapOnPorts.exe.
+        /// The ArcMap stand-in host with the add-in, started on the given ports by HostOnPorts.exe.
         /// </summary>
         private static HostProcess StartArcMap(int portIncoming, int portOutgoing)
         {
             string directory = Path.GetDirectoryName(typeof(ArcMapAddInTests).Assembly.Location);
-            return new HostProcess(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2} \"{3}\"", Path.Combine(directory, "ArcMapOnPorts.exe"), portIncoming, portOutgoing, Path.Combine(directory, "KomVish_ArcMap_AddIn.dll"))));
+            return new HostProcess(new ProcessStartInfo("mono", string.Format("\"{0}\" ArcMap GARDETOR.Global.KomVish_ArcMap_AddIn {1} {2} \"{3}\"", Path.Combine(directory, "HostOnPorts.exe"), portIncoming, portOutgoing, Path.Combine(directory, "KomVish_ArcMap_AddIn.dll"))));
         }
     }
 }
