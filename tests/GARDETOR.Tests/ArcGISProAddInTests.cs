@@ -23,7 +23,7 @@ namespace GARDETOR.Tests
         private const string NoWpf = "Could not load file or assembly 'PresentationFramework";
 
         [Fact]
-        public void StartOpensTheServerAndCleansTheTempFolderQuitClosesIt()
+        public void FirstClickLoadsTheModuleWhichOpensTheServerAndCleansTheTempFolderQuitClosesIt()
         {
             string temp = TestSupport.NewTempDirectory();
             string leftover = Path.Combine(temp, "KomVish_AddIn", Guid.NewGuid().ToString("B"));
@@ -33,7 +33,10 @@ namespace GARDETOR.Tests
 
             using (HostProcess pro = StartPro(TestSupport.FreePort(), serverPort, temp))
             {
-                Assert.Contains(ModuleLoaded, pro.Output);
+                Assert.DoesNotContain(ModuleLoaded, pro.Output);
+                Assert.True(Directory.Exists(leftover));
+
+                LoadModuleByClick(pro);
                 Assert.False(Directory.Exists(leftover));
                 Assert.True(TestSupport.WaitUntil(() => TestSupport.IsListening(serverPort)));
 
@@ -49,6 +52,7 @@ namespace GARDETOR.Tests
             int serverPort = TestSupport.FreePort();
             using (HostProcess pro = StartPro(TestSupport.FreePort(), serverPort, TestSupport.NewTempDirectory()))
             {
+                LoadModuleByClick(pro);
                 Assert.True(TestSupport.WaitUntil(() => TestSupport.IsListening(serverPort)));
 
                 Assert.Equal("", HttpGet(serverPort, "/geoapi/?fReq=zoomRect&left=100&top=150&right=300&bottom=50"));
@@ -65,6 +69,7 @@ namespace GARDETOR.Tests
             int serverPort = TestSupport.FreePort();
             using (HostProcess pro = StartPro(TestSupport.FreePort(), serverPort, temp))
             {
+                LoadModuleByClick(pro);
                 Assert.True(TestSupport.WaitUntil(() => TestSupport.IsListening(serverPort)));
 
                 Assert.Equal("", HttpGet(serverPort, "/selection/?filename=" + shapefile));
@@ -83,10 +88,10 @@ namespace GARDETOR.Tests
             {
                 using (HostProcess pro = StartPro(((IPEndPoint)viewer.LocalEndpoint).Port, TestSupport.FreePort(), TestSupport.NewTempDirectory()))
                 {
-                    pro.Send("click");
-                    Assert.True(TestSupport.WaitUntil(() => pro.Output.Contains("OnClick threw")));
+                    LoadModuleByClick(pro);
 
                     string output = pro.Output;
+                    Assert.True(output.IndexOf(ModuleLoaded) < output.IndexOf("OnClick threw"));
                     Assert.Contains("at GARDETOR.KomVish_GIS_AddIn.HTTPRequestHelper.GenerateHttpRequest", output);
                     Assert.Contains("KomVish_ArcGISPro_AddIn.ShowCurrentViewInKomVish.OnClick threw System.IO.FileNotFoundException: " + NoWpf, output);
                     Assert.Contains("at GARDETOR.Common.Core.MsgBoxExceptionHandler.HandleException", output);
@@ -190,8 +195,8 @@ namespace GARDETOR.Tests
 
         /// <summary>
         /// The ArcGIS Pro stand-in host with the add-in, in a process of its own (through
-        /// HostOnPorts.exe, on the given ports), whose temp folder is the given one; returned once the
-        /// module is loaded.
+        /// HostOnPorts.exe, on the given ports), whose temp folder is the given one; returned once its
+        /// map view is open.
         /// </summary>
         private static HostProcess StartPro(int portIncoming, int portOutgoing, string tempDirectory)
         {
@@ -213,9 +218,20 @@ namespace GARDETOR.Tests
             startInfo.EnvironmentVariables["TMPDIR"] = tempDirectory;
 
             HostProcess host = new HostProcess(startInfo);
-            if (!TestSupport.WaitUntil(() => host.Output.Contains(ModuleLoaded) || host.HasExited))
-                throw new TimeoutException("the host did not load the module: " + host.Output);
+            if (!TestSupport.WaitUntil(() => host.Output.Contains("map view open") || host.HasExited))
+                throw new TimeoutException("the host did not start: " + host.Output);
             return host;
+        }
+
+        /// <summary>
+        /// The first click: the host loads the module (Config.daml's autoLoad is false), then the button's
+        /// OnClick stops at the gate.
+        /// </summary>
+        private static void LoadModuleByClick(HostProcess pro)
+        {
+            pro.Send("click");
+            Assert.True(TestSupport.WaitUntil(() => pro.Output.Contains("OnClick threw")), "no click: " + pro.Output);
+            Assert.Contains(ModuleLoaded, pro.Output);
         }
 
         /// <summary>

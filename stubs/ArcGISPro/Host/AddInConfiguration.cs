@@ -1,5 +1,5 @@
 // Part of the ArcGIS Pro stand-in host: reads an add-in's Config.daml, as ArcGIS Pro does, for the
-// module (id and class) and the button class. A class name without a namespace is taken from the
+// module (id, class and whether it loads at start) and the button class of its controls. A class name without a namespace is taken from the
 // root's defaultNamespace.
 using System.Linq;
 using System.Xml.Linq;
@@ -13,10 +13,11 @@ namespace ArcGISPro
     {
         #region Construction
 
-        private AddInConfiguration(string moduleId, string moduleClassName, string buttonClassName)
+        private AddInConfiguration(string moduleId, string moduleClassName, bool autoLoad, string buttonClassName)
         {
             ModuleId = moduleId;
             ModuleClassName = moduleClassName;
+            AutoLoad = autoLoad;
             ButtonClassName = buttonClassName;
         }
 
@@ -33,6 +34,11 @@ namespace ArcGISPro
         /// The full name of the module's class.
         /// </summary>
         public string ModuleClassName { get; }
+
+        /// <summary>
+        /// true, if the module is created at start; else on the first use of one of its controls.
+        /// </summary>
+        public bool AutoLoad { get; }
 
         /// <summary>
         /// The full name of the button's class, or null if the add-in has no button.
@@ -53,10 +59,10 @@ namespace ArcGISPro
             string defaultNamespace = (string)root.Attribute("defaultNamespace");
 
             XElement module = root.Element(ns + "modules").Element(ns + "insertModule");
-            XElement button = module.Descendants(ns + "button").FirstOrDefault();
+            XElement button = module.Elements(ns + "controls").Elements(ns + "button").FirstOrDefault();
 
             return new AddInConfiguration((string)module.Attribute("id"),
-                FullClassName(defaultNamespace, (string)module.Attribute("className")),
+                FullClassName(defaultNamespace, (string)module.Attribute("className")), (bool?)module.Attribute("autoLoad") ?? false,
                 button == null ? null : FullClassName(defaultNamespace, (string)button.Attribute("className")));
         }
 

@@ -1,6 +1,6 @@
 // Part of the ArcGIS Pro stand-in host: does ArcGIS Pro's part for one add-in and no more. It opens a
-// map view, creates the add-in's module, registers it under its DAML id and initializes it, and
-// executes the user's commands: click the button, show or set the map view's extent, list the map's
+// map view, creates the add-in's module, registers it under its DAML id and initializes it (at start if
+// its autoLoad is true, else on the first click or the first FindModule of its id), and executes the user's commands: click the button, show or set the map view's extent, list the map's
 // layers, close ArcGIS Pro. An exception that an add-in call throws is printed.
 using System;
 using System.Globalization;
@@ -47,7 +47,7 @@ namespace ArcGISPro
 
         /// <summary>
         /// Reads the add-in's Config.daml, loads its assembly, opens a map view with the starting extent,
-        /// then creates the module, registers it under its id and initializes it.
+        /// then loads the module if its autoLoad is true.
         /// </summary>
         public void Start(string addInAssemblyPath, string damlPath, Envelope startExtent)
         {
@@ -57,9 +57,21 @@ namespace ArcGISPro
             MapView.Active = new MapView(new Map(), startExtent);
             _output.WriteLine("map view open, extent " + FormatExtent(MapView.Active.Extent));
 
+            if (_configuration.AutoLoad)
+                LoadModule();
+            else
+                FrameworkApplication.ModuleLoader = id => id == _configuration.ModuleId ? LoadModule() : null;
+        }
+
+        /// <summary>
+        /// Creates the module, registers it under its id and initializes it.
+        /// </summary>
+        /// <returns>The module, or null if it could not be created.</returns>
+        private Module LoadModule()
+        {
             _module = (Module)CreateAddInObject(_configuration.ModuleClassName);
             if (_module == null)
-                return;
+                return null;
             FrameworkApplication.RegisterModule(_configuration.ModuleId, _module);
 
             try
@@ -70,6 +82,7 @@ namespace ArcGISPro
             {
                 PrintException(_configuration.ModuleClassName + ".Initialize", ex);
             }
+            return _module;
         }
 
         /// <summary>
@@ -102,7 +115,8 @@ namespace ArcGISPro
         }
 
         /// <summary>
-        /// The user clicks the add-in's button; the button is created on its first click.
+        /// The user clicks the add-in's button; the module, if not loaded yet, and the button are created on
+        /// its first click.
         /// </summary>
         private void Click()
         {
@@ -111,6 +125,8 @@ namespace ArcGISPro
                 _output.WriteLine("the add-in has no button");
                 return;
             }
+            if (_module == null && LoadModule() == null)
+                return;
             if (_button == null)
                 _button = (Button)CreateAddInObject(_configuration.ButtonClassName);
             if (_button == null)

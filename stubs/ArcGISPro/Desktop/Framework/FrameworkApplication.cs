@@ -1,5 +1,7 @@
 // Stand-in for ArcGIS.Desktop.Framework.FrameworkApplication of the ArcGIS Pro SDK: the registry of
-// the loaded add-in modules by their DAML id. The host registers each module it creates.
+// the loaded add-in modules by their DAML id. The host registers each module it creates; FindModule of
+// a module not loaded yet has the host load it.
+using System;
 using System.Collections.Generic;
 
 using ArcGIS.Desktop.Framework.Contracts;
@@ -17,6 +19,15 @@ namespace ArcGIS.Desktop.Framework
 
         #endregion Fields
 
+        #region Properties
+
+        /// <summary>
+        /// Set by the host: loads the module of a DAML id and returns it, or null.
+        /// </summary>
+        internal static Func<string, Module> ModuleLoader { get; set; }
+
+        #endregion Properties
+
         #region Methods
 
         /// <summary>
@@ -27,7 +38,7 @@ namespace ArcGIS.Desktop.Framework
             lock (_modules)
             {
                 Module module;
-                return _modules.TryGetValue(id, out module) ? module : null;
+                return _modules.TryGetValue(id, out module) ? module : ModuleLoader?.Invoke(id);
             }
         }
 
