@@ -1,53 +1,15 @@
-using System;
-using System.Threading;
 using GARDETOR.Common.Core;
+using GARDETOR.Common.Core.TaskManagement;
 
 namespace GARDETOR.Common.Networking
 {
     /// <summary>
-    /// Hands a received message to the registered handlers, one after the other. A synchronous
-    /// message is handled on the calling thread, so its results are complete when Distribute
-    /// returns; any other message is handled on a background thread and Distribute returns at once.
+    /// Hands a received message to the registered handlers. A synchronous message is handled on
+    /// the calling thread, so its results are complete when Distribute returns; any other message
+    /// is handled on a thread of its own and Distribute returns at once.
     /// </summary>
-    internal class MessageDistributor : IBasic
+    internal class MessageDistributor : AEventDistributor<MessageReceivedEvent, IMessage>
     {
-        #region Fields (2)
-
-        private IBasicFrame _basicFrame;
-
-        /// <summary>
-        /// Raised by CancelDistribution; a distribution that started under an older value invokes
-        /// no further handler.
-        /// </summary>
-        private int _distributionGeneration;
-
-        #endregion Fields
-
-        #region Properties (1)
-
-        /// <summary>
-        /// Die Klasse BasicFrame.
-        /// </summary>
-        /// <value>The basic frame.</value>
-        public IBasicFrame BasicFrame
-        {
-            get
-            {
-                if (_basicFrame == null)
-                {
-                    _basicFrame = Global.Core.BasicFrameFactory.Create();
-                }
-
-                return _basicFrame;
-            }
-            set
-            {
-                BasicFrame.UpdateClass(value);
-            }
-        }
-
-        #endregion Properties
-
         #region Constructors (1)
 
         /// <summary>
@@ -55,13 +17,13 @@ namespace GARDETOR.Common.Networking
         /// </summary>
         /// <param name="bf">Die Klasse <see cref="IBasicFrame"/>; its exception handler gets the handlers' exceptions.</param>
         public MessageDistributor(IBasicFrame bf)
+            : base(bf)
         {
-            BasicFrame = bf;
         }
 
         #endregion Constructors
 
-        #region Methods (3)
+        #region Methods (2)
 
         /// <summary>
         /// Invokes the handlers with the message; they add their results to it.
@@ -70,52 +32,19 @@ namespace GARDETOR.Common.Networking
         /// <param name="handlers">The handlers; null when nobody listens.</param>
         public void Distribute(IMessage message, MessageReceivedEvent handlers)
         {
-            if (handlers == null)
-            {
-                return;
-            }
-
-            int generation = Volatile.Read(ref _distributionGeneration);
-
             if (message.CommunicationMode == CommunicationMode.SendSync)
             {
-                InvokeHandlers(message, handlers, generation);
+                DistributeSync(handlers, message);
             }
             else
             {
-                System.Threading.Thread thread = new System.Threading.Thread(() => InvokeHandlers(message, handlers, generation));
-                thread.IsBackground = true;
-                thread.Start();
+                DistributeAsync(handlers, message);
             }
         }
 
-        /// <summary>
-        /// Stops the distributions under way: handlers not yet invoked are skipped. Later
-        /// distributions run as usual.
-        /// </summary>
-        public void CancelDistribution()
+        protected override void RaiseEvent(MessageReceivedEvent eventDelegate, IMessage eventParameters)
         {
-            Interlocked.Increment(ref _distributionGeneration);
-        }
-
-        private void InvokeHandlers(IMessage message, MessageReceivedEvent handlers, int generation)
-        {
-            foreach (MessageReceivedEvent handler in handlers.GetInvocationList())
-            {
-                if (Volatile.Read(ref _distributionGeneration) != generation)
-                {
-                    return;
-                }
-
-                try
-                {
-                    handler(message);
-                }
-                catch (Exception ex)
-                {
-                    BasicFrame.EH.HandleException(ex);
-                }
-            }
+            eventDelegate(eventParameters);
         }
 
         #endregion Methods

@@ -16,7 +16,7 @@ namespace GARDETOR.Common.Networking.WindowMessages
     /// </summary>
     public class CommunicationCenterIPCWindowMessages : ICommunicationCenterIPC
     {
-        #region Fields (8)
+        #region Fields (9)
 
         private IBasicFrame _basicFrame;
         private string _receiverWindowName;
@@ -26,6 +26,7 @@ namespace GARDETOR.Common.Networking.WindowMessages
         private string _destinationTopLevelParentName;
         private string _destinationWindowName;
         private MessageFactory _msgFactory = new MessageFactory();
+        private MessageDistributor _messageDistributor;
 
         #endregion Fields
 
@@ -81,6 +82,7 @@ namespace GARDETOR.Common.Networking.WindowMessages
         public CommunicationCenterIPCWindowMessages(IBasicFrame bf, string receiverWindowName, Control receiverTopLevelParentControl)
         {
             BasicFrame = bf;
+            _messageDistributor = new MessageDistributor(BasicFrame);
             _receiverWindowName = receiverWindowName;
             _receiverTopLevelParentControl = receiverTopLevelParentControl;
         }
@@ -228,23 +230,7 @@ namespace GARDETOR.Common.Networking.WindowMessages
         /// </summary>
         private void OnWindowMessage(IMessage message)
         {
-            MessageReceivedEvent handlers = OnMessageReceived;
-            if (handlers == null)
-            {
-                return;
-            }
-
-            foreach (MessageReceivedEvent handler in handlers.GetInvocationList())
-            {
-                try
-                {
-                    handler(message);
-                }
-                catch (Exception ex)
-                {
-                    BasicFrame.EH.HandleException(ex);
-                }
-            }
+            _messageDistributor.Distribute(message, OnMessageReceived);
         }
 
         #endregion Methods
@@ -252,7 +238,8 @@ namespace GARDETOR.Common.Networking.WindowMessages
         #region Events (3)
 
         /// <summary>
-        /// Raised on the receiver's UI thread for each received message; handlers add their results to it.
+        /// Raised for each received message, on the receiver's UI thread for a synchronous one, else on a
+        /// thread of its own; handlers add their results to it.
         /// </summary>
         public event MessageReceivedEvent OnMessageReceived;
 
