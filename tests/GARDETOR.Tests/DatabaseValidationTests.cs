@@ -32,10 +32,10 @@ namespace GARDETOR.Tests
             Assert.True(name.Validate("Anna", null, CultureInfo.InvariantCulture).IsValid);
             IValidationResult tooLong = name.Validate("Anna Maria", null, CultureInfo.InvariantCulture);
             Assert.False(tooLong.IsValid);
-            Assert.Equal("Name: The text may be at most 5 characters long.", tooLong.ErrorMessage);
+            Assert.Equal("Name: The length must be less than or equal to 5.", tooLong.ErrorMessage);
             IValidationResult missing = name.Validate(null, null, CultureInfo.InvariantCulture);
             Assert.False(missing.IsValid);
-            Assert.Equal("Name: A value is required.", missing.ErrorMessage);
+            Assert.Equal("Name: The value must not be empty.", missing.ErrorMessage);
             Assert.True(price.Validate(null, null, CultureInfo.InvariantCulture).IsValid);
             Assert.True(price.Validate(1.5m, null, CultureInfo.InvariantCulture).IsValid);
             Assert.False(price.Validate(1.55m, null, CultureInfo.InvariantCulture).IsValid);
