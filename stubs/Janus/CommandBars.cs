@@ -11,9 +11,9 @@ using System.Windows.Forms;
 
 namespace Janus.Windows.UI.CommandBars
 {
-    public enum CommandType { Command, Check, Separator, ToggleButton }
+    public enum CommandType { Command, Check, Separator }
 
-    public enum CommandStyle { Default, Text, Image, TextImage }
+    public enum CommandStyle { Default, Text }
 
     public delegate void CommandEventHandler(object sender, CommandEventArgs e);
 
@@ -82,8 +82,6 @@ namespace Janus.Windows.UI.CommandBars
         private string _text;
 
         internal event EventHandler StateChanged;
-
-        public UICommand() { }
 
         public UICommand(string key) { Key = key; }
 

@@ -8,9 +8,9 @@ using System.Windows.Forms;
 
 namespace Janus.Windows.UI.Dock
 {
-    public enum PanelDockStyle { Left, Right, Top, Bottom, Fill }
+    public enum PanelDockStyle { Left, Right, Top, Fill }
 
-    public enum PanelVisualStyle { Standard, MediumKit, Office2003, Office2007, Office2010 }
+    public enum PanelVisualStyle { Standard, MediumKit, Office2007 }
 
     /// <summary>Settings the manager gives every panel.</summary>
     public class PanelSettings
@@ -61,8 +61,6 @@ namespace Janus.Windows.UI.Dock
     {
         private readonly List<UIPanel> _panels = new List<UIPanel>();
         private readonly PanelSettings _defaultPanelSettings = new PanelSettings();
-
-        public UIPanelManager() { }
 
         public UIPanelManager(IContainer container) { container.Add(this); }
 

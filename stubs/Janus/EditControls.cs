@@ -1,6 +1,5 @@
 // Stand-in for Janus.Windows.EditControls (Janus WinForms edit controls): each control is the plain WinForms control it
 // extends; the Janus look (visual styles, frames) is kept as properties only.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,7 +8,7 @@ using System.Windows.Forms;
 namespace Janus.Windows.EditControls
 {
     /// <summary>Horizontal place of a button's image.</summary>
-    public enum ImageHorizontalAlignment { Empty, Left, Center, Right }
+    public enum ImageHorizontalAlignment { Empty, Right }
 
     /// <summary>Background of a group box.</summary>
     public enum BackgroundStyle { Default, PanelInformation, PanelInherit }
@@ -75,13 +74,8 @@ namespace Janus.Windows.EditControls
 
         internal UIComboBoxItemCollection(ComboBox comboBox) { _comboBox = comboBox; }
 
-        public int Count { get { return _comboBox.Items.Count; } }
-
         /// <summary>Adds an item showing this text for this value.</summary>
         public int Add(string text, object value) { return _comboBox.Items.Add(new UIComboBoxItem(text, value)); }
-
-        /// <summary>Adds an item that is its own text and value.</summary>
-        public int Add(object value) { return _comboBox.Items.Add(new UIComboBoxItem(Convert.ToString(value), value)); }
 
         public void Clear() { _comboBox.Items.Clear(); }
 

@@ -68,7 +68,6 @@ namespace Janus.Windows.GridEX
         public ColumnBoundMode BoundMode { get; set; }
         public ColumnCompareTarget CompareTarget { get; set; }
         public GroupInterval DefaultGroupInterval { get; set; }
-        public AggregateFunction AggregateFunction { get; set; }
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
     }
 
@@ -95,7 +94,6 @@ namespace Janus.Windows.GridEX
     {
         private readonly GridEXColumnCollection _columns = new GridEXColumnCollection();
 
-        public string Key { get; set; }
         public string Caption { get; set; }
         public bool PreviewRow { get; set; }
         public GridEXColumnCollection Columns { get { return _columns; } }
@@ -106,23 +104,11 @@ namespace Janus.Windows.GridEX
     {
     }
 
-    /// <summary>A cell of a row.</summary>
-    public class GridEXCell
-    {
-        internal GridEXCell(GridEXColumn column, object value) { Column = column; Value = value; }
-
-        public GridEXColumn Column { get; private set; }
-        public object Value { get; set; }
-    }
-
-    /// <summary>A row of the grid: its data object and its cells.</summary>
+    /// <summary>A row of the grid: its data object.</summary>
     public class GridEXRow
     {
-        private readonly GridEX _grid;
-
-        internal GridEXRow(GridEX grid, int position, object dataRow, GridEXTable table)
+        internal GridEXRow(int position, object dataRow, GridEXTable table)
         {
-            _grid = grid;
             Position = position;
             DataRow = dataRow;
             Table = table;
@@ -134,38 +120,6 @@ namespace Janus.Windows.GridEX
         public GridEXTable Table { get; private set; }
         public RowType RowType { get; private set; }
         public string CardCaptionText { get; set; }
-
-        /// <summary>The cell of the column with this key.</summary>
-        public GridEXCell this[string key] { get { return Cells[key]; } }
-
-        public GridEXCellCollection Cells { get { return new GridEXCellCollection(_grid, this); } }
-    }
-
-    /// <summary>The cells of a row, by column key or position.</summary>
-    public class GridEXCellCollection
-    {
-        private readonly GridEX _grid;
-        private readonly GridEXRow _row;
-
-        internal GridEXCellCollection(GridEX grid, GridEXRow row) { _grid = grid; _row = row; }
-
-        public GridEXCell this[string key]
-        {
-            get
-            {
-                GridEXColumn column = _row.Table.Columns[key];
-                return new GridEXCell(column, _grid.GetValue(_row.Position, column.DataMember ?? key));
-            }
-        }
-
-        public GridEXCell this[int index]
-        {
-            get
-            {
-                GridEXColumn column = _row.Table.Columns[index];
-                return new GridEXCell(column, _grid.GetValue(_row.Position, column.DataMember ?? column.Key));
-            }
-        }
     }
 
     /// <summary>A selected row.</summary>
@@ -182,8 +136,6 @@ namespace Janus.Windows.GridEX
         private readonly GridEX _grid;
 
         internal GridEXSelectedItemCollection(GridEX grid) { _grid = grid; }
-
-        public int Count { get { return _grid.Inner.SelectedRows.Count; } }
 
         public void Add(int position)
         {
@@ -365,23 +317,6 @@ namespace Janus.Windows.GridEX
             return _grid.CurrentRow == null ? null : CreateRow(_grid.CurrentRow.Index);
         }
 
-        /// <summary>The row at this position.</summary>
-        public GridEXRow GetRow(int position)
-        {
-            return CreateRow(position);
-        }
-
-        /// <summary>All rows shown.</summary>
-        public GridEXRow[] GetRows()
-        {
-            GridEXRow[] rows = new GridEXRow[_grid.Rows.Count];
-            for (int i = 0; i < rows.Length; i++)
-            {
-                rows[i] = CreateRow(i);
-            }
-            return rows;
-        }
-
         /// <summary>The selected rows as tab-separated text, with a header line.</summary>
         public string GetClipString()
         {
@@ -476,15 +411,9 @@ namespace Janus.Windows.GridEX
             SelectionChanged?.Invoke(this, e);
         }
 
-        internal object GetValue(int position, string dataMember)
-        {
-            DataGridViewRow row = _grid.Rows[position];
-            return _grid.Columns.Contains(dataMember) ? row.Cells[dataMember].Value : null;
-        }
-
         private GridEXRow CreateRow(int position)
         {
-            return new GridEXRow(this, position, _grid.Rows[position].DataBoundItem, RootTable);
+            return new GridEXRow(position, _grid.Rows[position].DataBoundItem, RootTable);
         }
 
         /// <summary>After binding: the root table's columns follow the grid's, then LoadingRow and FormattingRow run for each row.</summary>

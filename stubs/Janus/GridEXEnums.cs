@@ -5,35 +5,33 @@ namespace Janus.Windows.GridEX
 
     public enum InheritableBoolean { Default, True, False }
 
-    public enum View { TableView, CardView, SingleCard }
+    public enum View { TableView, CardView }
 
-    public enum SelectionMode { SingleSelection, MultipleSelection, MultipleSelectionSameTable }
+    public enum SelectionMode { SingleSelection, MultipleSelection }
 
-    public enum FilterMode { None, Automatic, Manual }
+    public enum FilterMode { None, Automatic }
 
-    public enum GroupTotals { Default, Never, ExpandedGroup, Always }
+    public enum GroupTotals { Default, ExpandedGroup, Always }
 
-    public enum VisualStyle { Standard, Office2003, Office2007, VS2005 }
+    public enum VisualStyle { Standard, Office2003 }
 
-    public enum ButtonAppearance { Regular, Flat, Popup }
+    public enum ButtonAppearance { Regular }
 
-    public enum RowType { Record, GroupHeader, GroupFooter, TotalRow, NewRecord, FilterRow }
+    public enum RowType { Record }
 
     public enum BoundMode { Unbound, Bound }
 
-    public enum ColumnBoundMode { Unbound, Bound, UnboundFetch }
+    public enum ColumnBoundMode { Unbound, Bound }
 
-    public enum ColumnType { Text, CheckBox, Image, Link, ImageAndText }
+    public enum ColumnType { Text, CheckBox }
 
-    public enum EditType { NoEdit, TextBox, CheckBox, Combo, DropDownList, CalendarCombo, MultiColumnDropDown }
+    public enum EditType { NoEdit, CheckBox, Combo }
 
-    public enum FilterEditType { Default, NoEdit, TextBox, CheckBox, Combo, DropDownList, CalendarCombo }
+    public enum FilterEditType { Default }
 
-    public enum ColumnCompareTarget { Value, Text, RowValue }
+    public enum ColumnCompareTarget { Value, RowValue }
 
-    public enum GroupInterval { Default, Value, Values, Text, Date, Month, Year }
-
-    public enum AggregateFunction { None, Count, Sum, Average, Min, Max }
+    public enum GroupInterval { Default, Values }
 
     public enum ColumnAutoSizeMode { Default, None }
 }

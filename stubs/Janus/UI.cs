@@ -2,7 +2,7 @@
 namespace Janus.Windows.UI
 {
     /// <summary>Look of a Janus control.</summary>
-    public enum VisualStyle { Standard, Office2003, Office2007, Office2010, VS2005, Windows7 }
+    public enum VisualStyle { Standard, Office2007 }
 
     /// <summary>A boolean that can take its value from the parent.</summary>
     public enum InheritableBoolean { Default, True, False }

@@ -6,9 +6,5 @@ namespace Ptv.XServer.Controls.Map.Layers
     /// </summary>
     public interface ILayer
     {
-        /// <summary>
-        /// The layer's name.
-        /// </summary>
-        string Name { get; }
     }
 }

@@ -14,19 +14,13 @@ namespace Ptv.XServer.Controls.Map.Layers.Shapes
         private readonly ObservableCollection<FrameworkElement> _shapes = new ObservableCollection<FrameworkElement>();
 
         /// <summary>
-        /// An empty layer with this name.
+        /// An empty layer (the name is not kept).
         /// </summary>
         public ShapeLayer(string name)
         {
-            Name = name;
             Canvas = new ShapeCanvas();
             _shapes.CollectionChanged += OnShapesChanged;
         }
-
-        /// <summary>
-        /// The layer's name.
-        /// </summary>
-        public string Name { get; private set; }
 
         /// <summary>
         /// The shapes of the layer, drawn in their order.

@@ -9,6 +9,7 @@ using GARDETOR.Common.UI;
 using GARDETOR.Common.UI.Controls;
 using GARDETOR.Common.UI.Views;
 using GARDETOR.Common.UI.Wizard;
+using Janus.Windows.GridEX;
 using Xunit;
 
 namespace GARDETOR.Tests
@@ -28,11 +29,18 @@ namespace GARDETOR.Tests
             return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
-        /// <summary>A view that shows what its grid holds.</summary>
+        /// <summary>A view that shows what its grid holds: the data object of each row the grid loads, by position.</summary>
         private class ListView : GridView
         {
+            private readonly Dictionary<int, object> _loadedRows = new Dictionary<int, object>();
+
             public int GridRowCount { get { return gridEX.RowCount; } }
-            public object GridRow(int position) { return gridEX.GetRow(position).DataRow; }
+            public object GridRow(int position) { return _loadedRows[position]; }
+
+            protected override void LoadingRow(GridEXRow row)
+            {
+                _loadedRows[row.Position] = row.DataRow;
+            }
         }
 
         public class Person
