@@ -3,14 +3,14 @@
 namespace DevExpress.Data
 {
     /// <summary>How a column gets its values: Bound reads the field of the row; the others come from CustomUnboundColumnData.</summary>
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum UnboundColumnType { Bound, Object }
 
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom }
 }
 
 namespace DevExpress.Export
 {
-    public enum ExportType { Default, DataAware, WYSIWYG }
+    public enum ExportType { Default, WYSIWYG }
 }
 
 namespace DevExpress.XtraPrinting

@@ -2,7 +2,7 @@
 // the settings in force (the control's own, or the application's default when UseDefaultLookAndFeel is set).
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat, UltraFlat, Skin }
 
     /// <summary>Look and feel settings of a control.</summary>
     public class UserLookAndFeel
@@ -13,9 +13,6 @@ namespace DevExpress.LookAndFeel
         {
             UseDefaultLookAndFeel = true;
         }
-
-        /// <summary>The application's look and feel.</summary>
-        public static UserLookAndFeel Default { get { return _default; } }
 
         public LookAndFeelStyle Style { get; set; }
         public bool UseDefaultLookAndFeel { get; set; }

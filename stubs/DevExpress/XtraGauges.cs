@@ -1,8 +1,8 @@
 // Stand-in for DevExpress.XtraGauges (DevExpress' gauges): a gauge control is a WinForms control painting its circular
 // gauges; a circular gauge holds arc scales, range bars and labels laid out in model coordinates, the extent of which is
 // fitted into the gauge's bounds (AutoSize: into the control's area). A scale maps its value between MinValue and MaxValue
-// onto the arc from StartAngle to EndAngle (degrees, clockwise from the x axis); a range bar fills its scale's arc up to the
-// value; labels draw their text centred on their position. Elements with a lower ZOrder are drawn over those with a higher
+// onto the arc from StartAngle to EndAngle (degrees, clockwise from the x axis) and draws nothing itself (its tick-mark
+// settings are kept); a range bar fills its scale's arc up to the value; labels draw their text centred on their position. Elements with a lower ZOrder are drawn over those with a higher
 // one; the control's colour scheme colours the element kinds it targets.
 using System;
 using System.Collections.Generic;
@@ -26,8 +26,6 @@ namespace DevExpress.XtraGauges.Base
     /// <summary>A gauge of a gauge control.</summary>
     public interface IGauge
     {
-        string Name { get; set; }
-        Rectangle Bounds { get; set; }
     }
 }
 
@@ -125,9 +123,9 @@ namespace DevExpress.XtraGauges.Core.Drawing
 
 namespace DevExpress.XtraGauges.Core.Model
 {
-    public enum TickmarkShapeType { Default, BarType1, BarType2, BarType3, BarType4, BarType5, BarType6, BarType7, BarType8 }
+    public enum TickmarkShapeType { Default, BarType7, BarType8 }
 
-    public enum LabelOrientation { Auto, Tangent, Radial, LeftToRight, TopToBottom, BottomToTop }
+    public enum LabelOrientation { Auto }
 
     /// <summary>The minor tick marks of a scale.</summary>
     public class MinorTickmark
@@ -140,11 +138,6 @@ namespace DevExpress.XtraGauges.Core.Model
     /// <summary>The major tick marks of a scale, with their value texts.</summary>
     public class MajorTickmark : MinorTickmark
     {
-        public MajorTickmark()
-        {
-            FormatString = "{0}";
-        }
-
         public string FormatString { get; set; }
         public LabelOrientation TextOrientation { get; set; }
     }
@@ -323,8 +316,6 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular
             AppearanceTickmarkText = new BaseTextAppearance();
             MajorTickmark = new MajorTickmark();
             MinorTickmark = new MinorTickmark();
-            MajorTickCount = 11;
-            MinorTickCount = 4;
         }
 
         public BaseShapeAppearance AppearanceMajorTickmark { get; private set; }
@@ -350,48 +341,6 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular
             float range = _maxValue - _minValue;
             float share = range == 0 ? 0 : Math.Max(0f, Math.Min(1f, (value - _minValue) / range));
             return _startAngle + share * (_endAngle - _startAngle);
-        }
-
-        /// <summary>The major tick marks (with their value texts) and the minor ones between them.</summary>
-        internal void DrawTickmarks(Graphics g, Func<PointF, PointF> map, float scale, ColorScheme scheme)
-        {
-            if (MajorTickCount < 2)
-            {
-                return;
-            }
-            int steps = (MajorTickCount - 1) * (MinorTickCount + 1);
-            for (int i = 0; i <= steps; i++)
-            {
-                bool major = i % (MinorTickCount + 1) == 0;
-                float value = _minValue + (_maxValue - _minValue) * i / steps;
-                double angle = AngleOf(value) * Math.PI / 180;
-                MinorTickmark mark = major ? MajorTickmark : MinorTickmark;
-                float outer = Radius + mark.ShapeOffset;
-                float inner = outer - (major ? 10f : 5f);
-                BrushObject brush = (major ? AppearanceMajorTickmark : AppearanceMinorTickmark).ContentBrush;
-                Color color = scheme.Apply(TargetElement.Tickmarks, brush?.Color ?? Color.Gray);
-                using (Pen pen = new Pen(color, major ? 2f : 1f))
-                {
-                    g.DrawLine(pen, map(PointAt(angle, inner)), map(PointAt(angle, outer)));
-                }
-                if (major)
-                {
-                    string text = string.Format(MajorTickmark.FormatString, value);
-                    Font font = AppearanceTickmarkText.Font ?? SystemFonts.DefaultFont;
-                    using (Font scaled = new Font(font.FontFamily, Math.Max(1f, font.Size * scale), font.Style, font.Unit))
-                    using (SolidBrush textBrush = new SolidBrush(AppearanceTickmarkText.TextBrush?.Color ?? Color.Black))
-                    {
-                        PointF at = map(PointAt(angle, inner - 10f));
-                        SizeF size = g.MeasureString(text, scaled);
-                        g.DrawString(text, scaled, textBrush, at.X - size.Width / 2, at.Y - size.Height / 2);
-                    }
-                }
-            }
-        }
-
-        internal PointF PointAt(double angle, float radius)
-        {
-            return new PointF(_center.X + radius * (float)Math.Cos(angle), _center.Y + radius * (float)Math.Sin(angle));
         }
     }
 
@@ -465,11 +414,6 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular
             Func<PointF, PointF> map = p => new PointF(left + p.X * scale, top + p.Y * scale);
 
             List<KeyValuePair<int, Action>> layers = new List<KeyValuePair<int, Action>>();
-            foreach (ArcScaleComponent arcScale in Scales)
-            {
-                ArcScaleComponent s = arcScale;
-                layers.Add(new KeyValuePair<int, Action>(0, () => s.DrawTickmarks(g, map, scale, scheme)));
-            }
             foreach (ArcScaleRangeBarComponent rangeBar in RangeBars.Where(r => r.ArcScale != null))
             {
                 ArcScaleRangeBarComponent bar = rangeBar;

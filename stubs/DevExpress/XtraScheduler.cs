@@ -1,8 +1,7 @@
 // Stand-in for DevExpress.XtraScheduler and DevExpress.Schedule (DevExpress' scheduler): the scheduler control is a WinForms
 // control painting the days of its active view (from the date it was sent to) as columns and the resources of its resource
 // categories as rows, holidays of its work days shaded with their names; a right click (selecting the cell under the pointer
-// when SelectOnRightClick is set) raises PopupMenuShowing with a menu to go to today or switch to another enabled view, and
-// shows the menu the handler leaves. The data storage keeps resources. Appointments are not drawn here.
+// when SelectOnRightClick is set) raises PopupMenuShowing with an empty menu and shows the menu the handler leaves. The data storage keeps resources. Appointments are not drawn here.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -36,11 +35,11 @@ namespace DevExpress.Schedule
 
 namespace DevExpress.XtraScheduler
 {
-    public enum SchedulerViewType { Day, Week, Month, Timeline, WorkWeek, FullWeek, Gantt, Agenda, Year }
+    public enum SchedulerViewType { Day, Week, Month, Timeline, WorkWeek, FullWeek, Gantt, Agenda }
 
-    public enum UsedAppointmentType { None, Recurring, NonRecurring, All, Custom }
+    public enum UsedAppointmentType { None }
 
-    public enum ResourceDisplayStyle { Default, Tabs, Grouped }
+    public enum ResourceDisplayStyle { Default }
 
     /// <summary>An object bound to a data row.</summary>
     public interface IPersistentObject
@@ -188,20 +187,17 @@ namespace DevExpress.XtraScheduler
         public ResourceCategoriesOptions ResourceCategories { get; private set; }
     }
 
-    /// <summary>A view of the scheduler; only enabled views can be switched to from the menu.</summary>
+    /// <summary>A view of the scheduler: its type and the number of days it shows.</summary>
     public class SchedulerViewBase
     {
-        internal SchedulerViewBase(SchedulerViewType type, string caption, int days)
+        internal SchedulerViewBase(SchedulerViewType type, int days)
         {
             Type = type;
-            Caption = caption;
             Days = days;
-            Enabled = true;
         }
 
         public bool Enabled { get; set; }
         public SchedulerViewType Type { get; private set; }
-        public string Caption { get; private set; }
 
         /// <summary>The number of days the view shows.</summary>
         internal int Days { get; private set; }
@@ -212,14 +208,14 @@ namespace DevExpress.XtraScheduler
     {
         internal SchedulerViewRepository()
         {
-            DayView = new SchedulerViewBase(SchedulerViewType.Day, "Day View", 1);
-            WorkWeekView = new SchedulerViewBase(SchedulerViewType.WorkWeek, "Work Week View", 5);
-            WeekView = new SchedulerViewBase(SchedulerViewType.Week, "Week View", 7);
-            FullWeekView = new SchedulerViewBase(SchedulerViewType.FullWeek, "Full Week View", 7);
-            MonthView = new SchedulerViewBase(SchedulerViewType.Month, "Month View", 35);
-            TimelineView = new SchedulerViewBase(SchedulerViewType.Timeline, "Timeline View", 14);
-            GanttView = new SchedulerViewBase(SchedulerViewType.Gantt, "Gantt View", 14);
-            AgendaView = new SchedulerViewBase(SchedulerViewType.Agenda, "Agenda View", 7);
+            DayView = new SchedulerViewBase(SchedulerViewType.Day, 1);
+            WorkWeekView = new SchedulerViewBase(SchedulerViewType.WorkWeek, 5);
+            WeekView = new SchedulerViewBase(SchedulerViewType.Week, 7);
+            FullWeekView = new SchedulerViewBase(SchedulerViewType.FullWeek, 7);
+            MonthView = new SchedulerViewBase(SchedulerViewType.Month, 35);
+            TimelineView = new SchedulerViewBase(SchedulerViewType.Timeline, 14);
+            GanttView = new SchedulerViewBase(SchedulerViewType.Gantt, 14);
+            AgendaView = new SchedulerViewBase(SchedulerViewType.Agenda, 7);
         }
 
         public SchedulerViewBase DayView { get; private set; }
@@ -379,22 +375,9 @@ namespace DevExpress.XtraScheduler
                     Invalidate();
                 }
             }
-            PopupMenuShowingEventArgs args = new PopupMenuShowingEventArgs(CreateDefaultMenu());
+            PopupMenuShowingEventArgs args = new PopupMenuShowingEventArgs(new SchedulerPopupMenu());
             PopupMenuShowing?.Invoke(this, args);
             args.Menu?.Show(this, e.Location);
-        }
-
-        /// <summary>The default menu: go to today, and switch to each other enabled view.</summary>
-        private SchedulerPopupMenu CreateDefaultMenu()
-        {
-            SchedulerPopupMenu menu = new SchedulerPopupMenu();
-            menu.Items.Add(new DXMenuItem("Go to Today", (sender, e) => GoToDate(DateTime.Today)));
-            foreach (SchedulerViewBase view in Views.All.Where(v => v.Enabled && v.Type != _activeViewType))
-            {
-                SchedulerViewType type = view.Type;
-                menu.Items.Add(new DXMenuItem(view.Caption, (sender, e) => ActiveViewType = type));
-            }
-            return menu;
         }
     }
 }

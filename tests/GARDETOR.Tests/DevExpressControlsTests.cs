@@ -147,7 +147,7 @@ namespace GARDETOR.Tests
             RibbonPageGroup display = ribbon.AddGroup("Affichage", planning);
             ribbon.AddAdvancedButtonToRibbonControl(display, null, "Jour", "Vue du jour", RibbonItemStyles.Large, BarButtonStyle.Default, (sender, e) => clicked = e.Item.Caption, true);
             ribbon.AddAdvancedButtonToRibbonControl(display, 0, "Semaine", "Vue de la semaine", RibbonItemStyles.Large, BarButtonStyle.Default, null, true);
-            ribbon.AddBarCheckItem(display, "Week-end", null, RibbonItemStyles.SmallWithText, (sender, e) => { }, true);
+            ribbon.AddBarCheckItem(display, "Week-end", null, RibbonItemStyles.Default, (sender, e) => { }, true);
             ribbon.AddPage("Ressources");
             ShowAndCheck(ribbon, () =>
             {

@@ -46,15 +46,6 @@ namespace DevExpress.Utils.Behaviors
     {
         private readonly List<Behavior> _behaviors = new List<Behavior>();
 
-        public BehaviorManager()
-        {
-        }
-
-        public BehaviorManager(IContainer container) : this()
-        {
-            container.Add(this);
-        }
-
         /// <summary>The behaviour of this type attached to the owner; the first call attaches a new one.</summary>
         public T GetBehavior<T>(object owner) where T : Behavior, new()
         {
@@ -85,10 +76,10 @@ namespace DevExpress.Utils.Behaviors
 
 namespace DevExpress.Utils.DragDrop
 {
-    public enum DragDropActions { None, Copy, Move, Link, Cancel }
+    public enum DragDropActions { None, Copy, Move, Cancel }
 
     /// <summary>Where dropped items go relative to the item under the pointer.</summary>
-    public enum InsertType { None, Before, After, AsChild }
+    public enum InsertType { None, Before, After }
 
     /// <summary>What an owner of a drag-and-drop behaviour provides: its control, the items to drag, the insert mark.</summary>
     internal interface IDragDropOwner
@@ -125,7 +116,6 @@ namespace DevExpress.Utils.DragDrop
         public DragDropActions Action { get; set; }
         public InsertType InsertType { get; set; }
         public object InsertIndicatorLocation { get; set; }
-        public bool Handled { get; set; }
     }
 
     /// <summary>Arguments of DragDrop: the owners, the data and the action and insert place last given in DragOver.</summary>
@@ -147,7 +137,6 @@ namespace DevExpress.Utils.DragDrop
         public Point Location { get; private set; }
         public DragDropActions Action { get; private set; }
         public InsertType InsertType { get; private set; }
-        public bool Handled { get; set; }
 
         /// <summary>The dragged data as T.</summary>
         public T GetData<T>()

@@ -1,5 +1,5 @@
-// Stand-in for DevExpress.Utils.Svg.SvgImage (DevExpress' vector images): keeps the SVG document and its size. There is no
-// SVG renderer here, so the controls keep the image but do not draw it. Resources may hold an SvgImage as the bytes of the
+// Stand-in for DevExpress.Utils.Svg.SvgImage (DevExpress' vector images): keeps the SVG document. There is no SVG
+// renderer here, so the controls keep the image but do not draw it. Resources may hold an SvgImage as the bytes of the
 // .svg file (the type converter reads them).
 using System;
 using System.ComponentModel;
@@ -9,53 +9,22 @@ using System.Xml.Linq;
 
 namespace DevExpress.Utils.Svg
 {
-    /// <summary>An SVG image: its document and its width and height.</summary>
+    /// <summary>An SVG image: its document.</summary>
     [TypeConverter(typeof(SvgImageTypeConverter))]
     public class SvgImage
     {
         private SvgImage(XDocument document)
         {
             Document = document;
-            XElement root = document.Root;
-            Width = ReadLength(root?.Attribute("width")?.Value);
-            Height = ReadLength(root?.Attribute("height")?.Value);
         }
 
         /// <summary>The SVG document.</summary>
         public XDocument Document { get; private set; }
 
-        public double Width { get; private set; }
-        public double Height { get; private set; }
-
         /// <summary>Reads an SVG document from the stream.</summary>
         public static SvgImage FromStream(Stream stream)
         {
             return new SvgImage(XDocument.Load(stream));
-        }
-
-        /// <summary>Reads an SVG file.</summary>
-        public static SvgImage FromFile(string path)
-        {
-            using (FileStream stream = File.OpenRead(path))
-            {
-                return FromStream(stream);
-            }
-        }
-
-        /// <summary>A length attribute without its unit ("16px" gives 16); 0 when absent.</summary>
-        private static double ReadLength(string text)
-        {
-            if (string.IsNullOrEmpty(text))
-            {
-                return 0;
-            }
-            int end = 0;
-            while (end < text.Length && (char.IsDigit(text[end]) || text[end] == '.'))
-            {
-                end++;
-            }
-            double length;
-            return double.TryParse(text.Substring(0, end), NumberStyles.Float, CultureInfo.InvariantCulture, out length) ? length : 0;
         }
     }
 

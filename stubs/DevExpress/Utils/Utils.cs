@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Utils (DevExpress' shared types): the three-state boolean, alignments, appearances that tell
 // their control when they change, super tool tips (shown as the WinForms tool tip of their control) and the default tool
-// tip controller, which shows a hint beside a control through a WinForms ToolTip.
+// tip controller, which shows a hint at the bottom right corner of a control through a WinForms ToolTip.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -15,9 +15,9 @@ namespace DevExpress.Utils
 
     public enum VertAlignment { Default, Top, Center, Bottom }
 
-    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum WordWrap { Default, NoWrap }
 
-    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
+    public enum ToolTipLocation { Default, RightBottom }
 
     /// <summary>Which appearance settings are in force.</summary>
     public class AppearanceOptions
@@ -167,32 +167,12 @@ namespace DevExpress.Utils
 
         public static ToolTipController DefaultController { get { return _defaultController; } }
 
-        /// <summary>Shows the text (with its title) beside the control, at the given side.</summary>
+        /// <summary>Shows the text (with its title) at the control's bottom right corner (RightBottom, whatever the side given).</summary>
         public void ShowHint(string toolTip, string title, Control control, ToolTipLocation toolTipLocation)
         {
             HideHint();
             _toolTip.ToolTipTitle = title ?? string.Empty;
-            Point at;
-            switch (toolTipLocation)
-            {
-                case ToolTipLocation.RightBottom:
-                case ToolTipLocation.BottomRight:
-                    at = new Point(control.Width, control.Height);
-                    break;
-                case ToolTipLocation.RightTop:
-                case ToolTipLocation.RightCenter:
-                    at = new Point(control.Width, 0);
-                    break;
-                case ToolTipLocation.TopLeft:
-                case ToolTipLocation.TopCenter:
-                case ToolTipLocation.TopRight:
-                    at = new Point(0, -control.Height);
-                    break;
-                default:
-                    at = new Point(0, control.Height);
-                    break;
-            }
-            _toolTip.Show(toolTip, control, at);
+            _toolTip.Show(toolTip, control, new Point(control.Width, control.Height));
             _shownOn = control;
         }
 

@@ -17,9 +17,9 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+    public enum BarItemPaintStyle { Standard, Caption, CaptionGlyph }
 
-    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+    public enum BarButtonStyle { Default }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -112,12 +112,7 @@ namespace DevExpress.XtraBars
         /// <summary>The tool tip shown: the super tool tip's lines, else the hint.</summary>
         internal string ToolTipText { get { return _superTip != null ? _superTip.ToString() : _hint; } }
 
-        /// <summary>Clicks the item (when enabled): raises ItemClick.</summary>
-        public void PerformClick()
-        {
-            PerformClick(null);
-        }
-
+        /// <summary>Clicks the item through the link (when enabled): raises ItemClick.</summary>
         internal void PerformClick(BarItemLink link)
         {
             if (_enabled)
@@ -176,10 +171,6 @@ namespace DevExpress.XtraBars
     public class BarCheckItem : BarItem
     {
         private bool _checked;
-
-        public BarCheckItem()
-        {
-        }
 
         public BarCheckItem(BarManager manager, bool check)
         {
@@ -255,8 +246,6 @@ namespace DevExpress.XtraBars
 
         public int Count { get { return _links.Count; } }
 
-        public BarItemLink this[int index] { get { return _links[index]; } }
-
         /// <summary>Shows the item at the end.</summary>
         public BarItemLink Add(BarItem item)
         {
@@ -275,12 +264,6 @@ namespace DevExpress.XtraBars
         public void RemoveAt(int index)
         {
             _links.RemoveAt(index);
-            OnChanged();
-        }
-
-        public void Clear()
-        {
-            _links.Clear();
             OnChanged();
         }
 
@@ -329,11 +312,6 @@ namespace DevExpress.XtraBars
         public BarManager()
         {
             Items = new BarItems(this);
-        }
-
-        public BarManager(IContainer container) : this()
-        {
-            container.Add(this);
         }
 
         public BarItems Items { get; private set; }

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraBars.Navigation (DevExpress' accordion and navigation pages): the accordion is a WinForms control
 // that paints its elements as rows (a group's children, indented, below it while it is expanded); clicking a row raises the
-// element's Click and opens or closes a group. Each row is painted through CustomDrawElement, whose handler may paint the row
-// itself (Handled) or call the default parts (background, expand button, image, context buttons, text).
+// element's Click and opens or closes a group. Each row is painted by the default parts of CustomDrawElementEventArgs
+// (background, expand button, image, context buttons, text).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -131,9 +131,7 @@ namespace DevExpress.XtraBars.Navigation
         public Rectangle HeaderBounds { get; private set; }
     }
 
-    public delegate void CustomDrawElementEventHandler(object sender, CustomDrawElementEventArgs e);
-
-    /// <summary>Arguments of CustomDrawElement: the surface, the element's information, and the default parts to paint.</summary>
+    /// <summary>The painting of a row: the surface, the element's information, and the default parts to paint.</summary>
     public class CustomDrawElementEventArgs : EventArgs
     {
         private readonly AccordionControl _control;
@@ -223,8 +221,6 @@ namespace DevExpress.XtraBars.Navigation
             BackColor = SystemColors.Window;
         }
 
-        public event CustomDrawElementEventHandler CustomDrawElement;
-
         public AccordionControlElementCollection Elements { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
 
@@ -257,15 +253,11 @@ namespace DevExpress.XtraBars.Navigation
             foreach (AccordionElementBaseViewInfo row in _rows)
             {
                 CustomDrawElementEventArgs args = new CustomDrawElementEventArgs(this, cache, row);
-                CustomDrawElement?.Invoke(this, args);
-                if (!args.Handled)
-                {
-                    args.DrawHeaderBackground();
-                    args.DrawExpandCollapseButton();
-                    args.DrawImage();
-                    args.DrawContextButtons();
-                    args.DrawText();
-                }
+                args.DrawHeaderBackground();
+                args.DrawExpandCollapseButton();
+                args.DrawImage();
+                args.DrawContextButtons();
+                args.DrawText();
             }
         }
 

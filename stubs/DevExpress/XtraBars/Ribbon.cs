@@ -12,9 +12,9 @@ using DevExpress.Utils.Menu;
 namespace DevExpress.XtraBars.Ribbon
 {
     [Flags]
-    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
+    public enum RibbonItemStyles { Default = 0, Large = 1 }
 
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
 
     /// <summary>A group of a page: its caption and item links; a change raises Changed.</summary>
     public class RibbonPageGroup : Component

@@ -12,7 +12,7 @@ namespace DevExpress.XtraBars.ToastNotifications
 {
     public enum ToastNotificationDuration { Default, Long }
 
-    public enum ToastNotificationTemplate { Text01, Text02, Text03, Text04, ImageAndText01, ImageAndText02, ImageAndText03, ImageAndText04, Generic }
+    public enum ToastNotificationTemplate { Text01, ImageAndText02 }
 
     /// <summary>A notification: its id, image, header, texts, template and duration.</summary>
     public class ToastNotification
@@ -47,11 +47,6 @@ namespace DevExpress.XtraBars.ToastNotifications
         public ToastNotificationsManager()
         {
             Notifications = new ToastNotificationCollection();
-        }
-
-        public ToastNotificationsManager(IContainer container) : this()
-        {
-            container.Add(this);
         }
 
         public ToastNotificationCollection Notifications { get; private set; }

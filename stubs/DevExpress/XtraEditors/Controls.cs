@@ -8,19 +8,19 @@ using DevExpress.Utils.Svg;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Ellipsis, Close, Right, Left, Up, Down, OK, Plus, Minus, Undo, Redo, Delete, Search, Clear, Combo, DropDown, SpinUp, SpinDown, SpinLeft, SpinRight, Glyph }
+    public enum ButtonPredefines { Ellipsis, Combo, Glyph }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { Standard, HideTextEditor }
 
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
+    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze }
 
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder }
 
-    public enum CameraMenuItemVisibility { Auto, Always, Never }
+    public enum CameraMenuItemVisibility { Auto }
 
-    public enum CheckBoxStyle { Default, CheckBox, Radio, SvgCheckBox1, SvgToggle1, SvgFlag1, SvgStar1 }
+    public enum CheckBoxStyle { Default, SvgCheckBox1 }
 
-    public enum SearchMode { Default, OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
+    public enum SearchMode { Default, AutoComplete }
 
     /// <summary>Images of an editor button.</summary>
     public class EditorButtonImageOptions

@@ -1,9 +1,10 @@
-// Stand-in for the DevExpress.XtraEditors editors: each is a WinForms control holding an EditValue and raising
-// EditValueChanged. TextEdit/MemoEdit are TextBoxes (MemoEdit multi-line); LookUpEdit is a ComboBox listing the rows of Properties.DataSource
-// (the DisplayMember field shown, the ValueMember field being the value); CheckedComboBoxEdit is a read-only TextBox that
-// shows its checked items and drops down a CheckedListBox of them; TokenEdit is a panel showing the tokens its value holds,
-// with a text box where typing a token's text and Enter adds it; PictureEdit is a PictureBox (SVG images are kept, not drawn:
-// there is no SVG renderer here).
+// Stand-in for the DevExpress.XtraEditors editors: each is a WinForms control; LookUpEdit and TokenEdit hold an
+// EditValue, CheckedComboBoxEdit raises EditValueChanged when its checked items change. TextEdit/MemoEdit are TextBoxes
+// (MemoEdit multi-line); LookUpEdit is a ComboBox listing the rows of Properties.DataSource (the DisplayMember field
+// shown, the ValueMember field being the value); CheckedComboBoxEdit is a read-only TextBox that shows its checked
+// items and drops down a CheckedListBox of them; TokenEdit is a panel showing the tokens its value holds, with a text
+// box where typing a token's text and Enter adds it; PictureEdit is a PictureBox (SVG images are kept, not drawn: there
+// is no SVG renderer here).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,11 +20,11 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum ContextImageAlignment { Near, Far }
+    public enum ContextImageAlignment { Near }
 
     public enum TokenEditValueType { String, List }
 
-    public enum TokenEditAutoHeightMode { Default, Expand, RestrictedExpand }
+    public enum TokenEditAutoHeightMode { Default, RestrictedExpand }
 
     /// <summary>A token: the text shown and the value it stands for.</summary>
     public class TokenEditToken
@@ -90,8 +91,6 @@ namespace DevExpress.XtraEditors
             Properties.PropertiesChanged += (sender, e) => LoadRows();
         }
 
-        public event EventHandler EditValueChanged;
-
         public RepositoryItemLookUpEdit Properties { get; private set; }
 
         /// <summary>The value (ValueMember field, or the row itself without a ValueMember) of the chosen row; null for none.</summary>
@@ -106,7 +105,6 @@ namespace DevExpress.XtraEditors
                 }
                 _editValue = value;
                 SelectRowOfValue();
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -263,20 +261,6 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemCheckedComboBoxEdit Properties { get; private set; }
 
-        /// <summary>The values of the checked items joined by the separator and a space; setting it checks the items it names.</summary>
-        public object EditValue
-        {
-            get { return _editValue; }
-            set
-            {
-                HashSet<string> values = new HashSet<string>(Convert.ToString(value).Split(Properties.SeparatorChar).Select(v => v.Trim()));
-                foreach (CheckedListBoxItem item in Properties.Items)
-                {
-                    item.CheckState = values.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
-                }
-            }
-        }
-
         /// <summary>Drops down the list of items; checking one checks the item.</summary>
         public void ShowPopup()
         {
@@ -342,8 +326,6 @@ namespace DevExpress.XtraEditors
             Controls.Add(_editor);
         }
 
-        public event EventHandler EditValueChanged;
-
         public RepositoryItemTokenEdit Properties { get; private set; }
 
         /// <summary>The chosen tokens' values: separator-joined text (EditValueType String) or a list (List).</summary>
@@ -358,7 +340,6 @@ namespace DevExpress.XtraEditors
                 }
                 _editValue = value;
                 ShowTokens();
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

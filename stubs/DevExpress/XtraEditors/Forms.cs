@@ -10,7 +10,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelAutoSizeMode { Default, Horizontal, Vertical }
 
     /// <summary>A DevExpress form: a WinForms Form.</summary>
     public class XtraForm : Form

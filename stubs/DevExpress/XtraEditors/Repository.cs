@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.Repository (the editors' settings, "repository items"): each keeps the settings that
-// an editor or a grid column uses and tells its editor when a setting changes; the checked combo's settings build its
-// items from the data source, the check editor's raise CheckedChanged for the check box that shows them.
+// an editor or a grid column uses and tells its editor when a setting changes; the check editor's raise CheckedChanged for
+// the check box that shows them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
@@ -138,13 +137,9 @@ namespace DevExpress.XtraEditors.Repository
         public string ValueMember { get { return _valueMember; } set { _valueMember = value; OnPropertiesChanged(); } }
     }
 
-    /// <summary>Settings of a checked combo: its items (taken from the data source when it has one) and the value separator.</summary>
+    /// <summary>Settings of a checked combo: its items and the value separator.</summary>
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemButtonEdit
     {
-        private object _dataSource;
-        private string _displayMember;
-        private string _valueMember;
-
         public RepositoryItemCheckedComboBoxEdit()
         {
             Items = new CheckedListBoxItemCollection();
@@ -156,9 +151,8 @@ namespace DevExpress.XtraEditors.Repository
         public CheckedListBoxItemCollection Items { get; private set; }
         public char SeparatorChar { get; set; }
         public bool IncrementalSearch { get; set; }
-        public object DataSource { get { return _dataSource; } set { _dataSource = value; LoadItems(); } }
-        public string DisplayMember { get { return _displayMember; } set { _displayMember = value; LoadItems(); } }
-        public string ValueMember { get { return _valueMember; } set { _valueMember = value; LoadItems(); } }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
 
         /// <summary>The values of the checked items, joined by the separator and a space.</summary>
         public object GetCheckedItems()
@@ -170,25 +164,6 @@ namespace DevExpress.XtraEditors.Repository
         public CheckedListBoxItemCollection GetItems()
         {
             return Items;
-        }
-
-        /// <summary>With a data source, the items are its rows (value and text from ValueMember and DisplayMember); checks are kept by value.</summary>
-        private void LoadItems()
-        {
-            IList rows = DataHelper.GetList(_dataSource);
-            if (rows == null)
-            {
-                return;
-            }
-            HashSet<object> checkedValues = new HashSet<object>(Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value));
-            Items.Clear();
-            foreach (object row in rows)
-            {
-                object value = DataHelper.GetValue(row, _valueMember);
-                CheckedListBoxItem item = new CheckedListBoxItem(value, Convert.ToString(DataHelper.GetValue(row, _displayMember)));
-                item.CheckState = value != null && checkedValues.Contains(value) ? CheckState.Checked : CheckState.Unchecked;
-                Items.Add(item);
-            }
         }
     }
 
@@ -223,16 +198,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public PictureSizeMode SizeMode { get; set; }
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-
-        /// <summary>The WinForms layout of the picture for SizeMode.</summary>
-        internal ImageLayout Layout
-        {
-            get
-            {
-                return SizeMode == PictureSizeMode.Clip ? ImageLayout.None
-                    : SizeMode == PictureSizeMode.Zoom || SizeMode == PictureSizeMode.Squeeze ? ImageLayout.Zoom : ImageLayout.Stretch;
-            }
-        }
     }
 
     /// <summary>Settings of a token editor: its tokens and how its value holds the chosen ones.</summary>

@@ -13,30 +13,25 @@ using DevExpress.XtraGrid.Views.Base.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
+    public enum ShowButtonModeEnum { Default, ShowAlways }
 
     public enum ScrollVisibility { Auto, Always, Never }
 
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
 
-    /// <summary>Arguments of CustomUnboundColumnData: the column and row; the handler gives (IsGetData) or takes (IsSetData) Value.</summary>
+    /// <summary>Arguments of CustomUnboundColumnData: the column and row; the handler gives Value (a cell read) or takes it (a cell edited).</summary>
     public class CustomColumnDataEventArgs : EventArgs
     {
-        internal CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
+        internal CustomColumnDataEventArgs(GridColumn column, object row, object value)
         {
             Column = column;
-            ListSourceRowIndex = listSourceRowIndex;
             Row = row;
             Value = value;
-            IsGetData = isGetData;
         }
 
         public GridColumn Column { get; private set; }
-        public int ListSourceRowIndex { get; private set; }
         public object Row { get; private set; }
         public object Value { get; set; }
-        public bool IsGetData { get; private set; }
-        public bool IsSetData { get { return !IsGetData; } }
     }
 
     /// <summary>A view of a grid control.</summary>

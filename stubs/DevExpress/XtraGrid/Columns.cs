@@ -80,26 +80,10 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        /// <summary>The place among the visible columns (-1 when hidden); setting it shows the column at that place.</summary>
+        /// <summary>The place among the visible columns (-1 when hidden).</summary>
         public int VisibleIndex
         {
             get { return _visible ? _visibleIndex : -1; }
-            set
-            {
-                if (value < 0)
-                {
-                    Visible = false;
-                    return;
-                }
-                List<GridColumn> order = VisibleOrder().Where(c => c != this).ToList();
-                order.Insert(System.Math.Min(value, order.Count), this);
-                _visible = true;
-                for (int i = 0; i < order.Count; i++)
-                {
-                    order[i]._visibleIndex = i;
-                }
-                OnChanged();
-            }
         }
 
         /// <summary>The width shown: Width within MinWidth and MaxWidth.</summary>

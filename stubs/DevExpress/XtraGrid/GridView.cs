@@ -29,7 +29,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    public enum GridMultiSelectMode { RowSelect, CheckBoxRowSelect }
 
     /// <summary>A set of view options; a change raises Changed, and the view shows itself again.</summary>
     public abstract class ViewBaseOptions
@@ -191,10 +191,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int? _insertIndicatorY;
         private Form _customization;
         private bool _syncing;
-
-        public GridView() : this(null)
-        {
-        }
 
         public GridView(GridControl ownerGrid)
         {
@@ -420,7 +416,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return DataHelper.GetValue(row, column.FieldName);
             }
-            CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(column, rowHandle, row, null, true);
+            CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(column, row, null);
             CustomUnboundColumnData?.Invoke(this, e);
             return e.Value;
         }
@@ -653,7 +649,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             else
             {
-                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, e.RowIndex, row, value, false));
+                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, row, value));
             }
         }
 
