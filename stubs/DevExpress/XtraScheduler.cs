@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraScheduler and DevExpress.Schedule (DevExpress' scheduler): the scheduler control is a WinForms
 // control painting the days of its active view (from the date it was sent to) as columns and the resources of its resource
 // categories as rows, holidays of its work days shaded with their names; a right click (selecting the cell under the pointer
-// when SelectOnRightClick is set) raises PopupMenuShowing with an empty menu and shows the menu the handler leaves. The data storage keeps resources. Appointments are not drawn here.
+// when SelectOnRightClick is set) raises PopupMenuShowing with an empty menu and shows the menu the handler leaves. The
+// data storage keeps resources. Appointments are not drawn here.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
