@@ -1,6 +1,6 @@
 // Part of the ArcGIS Pro stand-in host: reads an add-in's Config.daml, as ArcGIS Pro does, for the
-// module (id, class and whether it loads at start) and the button class of its controls. A class name without a namespace is taken from the
-// root's defaultNamespace.
+// module (id, class and whether it loads at start) and the button class of its controls. A class name
+// without a namespace is taken from the root's defaultNamespace.
 using System.Linq;
 using System.Xml.Linq;
 
