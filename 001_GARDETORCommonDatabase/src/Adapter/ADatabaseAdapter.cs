@@ -298,7 +298,8 @@ namespace GARDETOR.Common.Database.Adapter
 
                     // Only a single-column key is made auto-incrementing, starting at 1; composite
                     // keys are left as the provider reports them.
-                    if (dataTable.PrimaryKey != null && dataTable.PrimaryKey.Length == 1)
+                    if (dataTable.PrimaryKey != null && dataTable.PrimaryKey.Length == 1
+                        && dataTable.PrimaryKey[0].DataType != typeof(string) && dataTable.PrimaryKey[0].DataType != typeof(Guid))
                     {   //If the table data schema primary key is one column, then make it autoincreasment, and the AutoIncrementSeed will be self increasting
                         dataTable.PrimaryKey[0].AutoIncrementSeed = 1;
                         dataTable.PrimaryKey[0].AutoIncrement = true;
@@ -512,7 +513,8 @@ namespace GARDETOR.Common.Database.Adapter
                 IColumnSchema columnSchema = GetColumnSchemaFromColumnSchemaTableRow(schemaTableRow);
                 // Columns are matched by name, so a schema row renamed by the query finds no
                 // column and gets no details.
-                if (dataTable.Columns.Contains(columnSchema.ColumnIdentifier.ColumnName))
+                if (dataTable.Columns.Contains(columnSchema.ColumnIdentifier.ColumnName)
+                    && !dataTable.Columns[columnSchema.ColumnIdentifier.ColumnName].ExtendedProperties.Contains("AliasName"))
                 {
                     DataColumn dataColumn = dataTable.Columns[columnSchema.ColumnIdentifier.ColumnName];
                     dataColumn.ExtendedProperties.Add("AliasName", columnSchema.ColumnAlias);
