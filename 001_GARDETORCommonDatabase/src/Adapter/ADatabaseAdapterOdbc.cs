@@ -201,7 +201,6 @@ namespace GARDETOR.Common.Database.Adapter
                 
                 if (_environmentHandle != IntPtr.Zero)
                 {
-                    SQLFreeEnv(_environmentHandle);
                     SQLFreeHandle(ODBCAPI.SQL_HANDLE_ENV, _environmentHandle);
                     _environmentHandle = IntPtr.Zero;
                 }
@@ -221,6 +220,12 @@ namespace GARDETOR.Common.Database.Adapter
             public Dictionary<IColumnIdentifier, IColumnIdentifier> GetForeignKeyColumnIdentifiersOfTable(string tableName, string tableSchemaName)
             {
                 return GetForeignKeyColumnIdentifiers(tableName, tableSchemaName, false);
+            }
+
+            private static void ClearBoundBuffers(params IntPtr[] buffers)
+            {
+                foreach (IntPtr buffer in buffers)
+                    Marshal.WriteByte(buffer, 0);
             }
 
             private Dictionary<IColumnIdentifier, IColumnIdentifier> GetForeignKeyColumnIdentifiers(string tableName, string tableSchemaName, bool returnColumnsReferencingTable)
@@ -344,9 +349,9 @@ namespace GARDETOR.Common.Database.Adapter
                     // in other tables that point at this table. Filling the foreign-key table
                     // arguments instead lists this table's own foreign keys.
                     if(returnColumnsReferencingTable)
-                        returnCode = SQLForeignKeys(fkStatementHandle, null, 0, fkRTable, (fkRTable == null) ? (short)0 : (short)fkRTable.Capacity, fkRName, (short)fkRName.Capacity, null, 0, null, 0, null, 0);
+                        returnCode = SQLForeignKeys(fkStatementHandle, null, 0, fkRTable, (fkRTable == null) ? (short)0 : (short)fkRTable.Length, fkRName, (short)fkRName.Length, null, 0, null, 0, null, 0);
                     else
-                        returnCode = SQLForeignKeys(fkStatementHandle, null, 0, null, 0, null, 0, null, 0, fkRTable, (fkRTable == null) ? (short)0 : (short)fkRTable.Capacity, fkRName, (short)fkRName.Capacity);
+                        returnCode = SQLForeignKeys(fkStatementHandle, null, 0, null, 0, null, 0, null, 0, fkRTable, (fkRTable == null) ? (short)0 : (short)fkRTable.Length, fkRName, (short)fkRName.Length);
                     Dictionary<IColumnIdentifier, IColumnIdentifier> foreignKeyColumnIds = new Dictionary<IColumnIdentifier, IColumnIdentifier>();
                     // SQL_SUCCESS_WITH_INFO is accepted here, as for the connect call, while
                     // allocation and binding require exactly SQL_SUCCESS.
@@ -357,6 +362,7 @@ namespace GARDETOR.Common.Database.Adapter
 
                     // Each fetch fills the eight bound buffers with the next row; the loop ends on
                     // SQL_NO_DATA.
+                    ClearBoundBuffers(foreignKeyCatalogNameDataBufferPtr, foreignKeySchemaNameDataBufferPtr, foreignKeyTableNameDataBufferPtr, foreignKeyColumnNameDataBufferPtr, pkCatalogNameDataBufferPtr, pkSchemaNameDataBufferPtr, pkTableNameDataBufferPtr, pkColumnNameDataBufferPtr);
                     while ((returnCode = SQLFetch(fkStatementHandle)) != SQL_NO_DATA)
                     {
                         // PtrToStringAnsi reads each buffer up to its first zero byte, which ends
@@ -381,6 +387,7 @@ namespace GARDETOR.Common.Database.Adapter
                             foreignKeyColumnIds.Add(foreignKeyColumn, primaryKeyColumn); //RETURNING: Add foreignKeyColumn that references this.Table, with primaryKeyCOlumn from foreign TABLE
                         else
                             foreignKeyColumnIds.Add(primaryKeyColumn, foreignKeyColumn);//RETURNING: Add primaryKeyColumn from this.Table that is referenced by foreignKeyColumn from foreignTABLE
+                        ClearBoundBuffers(foreignKeyCatalogNameDataBufferPtr, foreignKeySchemaNameDataBufferPtr, foreignKeyTableNameDataBufferPtr, foreignKeyColumnNameDataBufferPtr, pkCatalogNameDataBufferPtr, pkSchemaNameDataBufferPtr, pkTableNameDataBufferPtr, pkColumnNameDataBufferPtr);
                     }
                     return foreignKeyColumnIds;
                 }
