@@ -264,6 +264,7 @@ namespace GARDETOR.Common.Database.Adapter
             {
                 DataColumn c = dataTable.PrimaryKey[i];
                 DbParameter param = CreateAndAddParameter(command, c);
+                param.SourceVersion = DataRowVersion.Original;
                 commandText.AppendFormat(@"{0}{2}{1} = {3}", QUOTEPREFIX, QUOTESUFFIX, EscapeIdentifier(c.ColumnName), param.ParameterName);
                 if (i != dataTable.PrimaryKey.Length - 1)
                 {
