@@ -106,10 +106,12 @@ namespace GARDETOR.Common.Database.DotNET {
 
         public virtual void AcceptChanges() {
             if(_deleted) {
-                // The row is marked Deleted first; the table-wide AcceptChanges then removes it,
-                // and also commits every other pending change in the table.
+                // The row is marked Deleted first; the row's own AcceptChanges then removes it,
+                // leaving pending changes of other rows untouched.
                 base.Delete();
-                base.Table.AcceptChanges();
+                if(base.RowState == DataRowState.Deleted) {
+                    base.AcceptChanges();
+                }
             } else {
                 base.AcceptChanges();
             }
