@@ -31,7 +31,8 @@ namespace GARDETOR.Common.Database.DotNET {
 
         
         public override bool Equals(object obj) {
-            return dataTableCollection.Equals(obj);
+            ADataTableCollectionDotNET other = obj as ADataTableCollectionDotNET;
+            return other != null && dataTableCollection.Equals(other.dataTableCollection);
         }
 
         public override int GetHashCode() {
