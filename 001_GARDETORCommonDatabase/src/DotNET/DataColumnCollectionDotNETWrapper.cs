@@ -7,7 +7,7 @@ using GARDETOR.Common.Database.Schema;
 namespace GARDETOR.Common.Database.DotNET {
     /// <summary>
     /// Snapshot of a DataColumnCollection: the column wrappers are built once, so columns added to
-    /// the table later are missing from the lists, while Count reads the live collection.
+    /// the table later are missing from the lists and from Count.
     /// </summary>
     internal class DataColumnCollectionDotNETWrapper: IColumnSchemaCollection, IEnumerable, IMementoOriginator {
 		internal DataColumnCollection _wrappedDataColumnCollection;
@@ -53,7 +53,7 @@ namespace GARDETOR.Common.Database.DotNET {
 		/// </summary>
 		[IncludeInMemento()]
 		public int Count {
-			get { return this._wrappedDataColumnCollection.Count; }
+			get { return this._columnSchemas.Count; }
 		}
 
 /// <summary>
