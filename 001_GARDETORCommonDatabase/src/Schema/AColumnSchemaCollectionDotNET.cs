@@ -101,9 +101,14 @@ namespace GARDETOR.Common.Database.Schema
 
         public override bool Equals(object obj)
         {
-            // Equality and hash are delegated to the wrapped DataColumnCollection, so a wrapper
-            // does not equal another wrapper over the same collection unless that collection's
-            // Equals says so.
+            // Equality and hash are delegated to the wrapped DataColumnCollection; another wrapper
+            // is compared through the collection it wraps.
+            AColumnSchemaCollectionDotNET other = obj as AColumnSchemaCollectionDotNET;
+            if (other != null)
+            {
+                return this.DataColumnCollection.Equals(other.DataColumnCollection);
+            }
+
             return this.DataColumnCollection.Equals(obj);
         }
 
