@@ -225,10 +225,10 @@ namespace GARDETOR.Common.Networking.Http
             string headerField = null;
             while (!string.IsNullOrEmpty(headerField = streamReader.ReadLine()))
             {
-                string[] splitHeaderField = StringHelper.Split(headerField, ":", false);
+                int separatorIndex = headerField.IndexOf(':');
 
-                string name = splitHeaderField[0].Trim();
-                string value = splitHeaderField[1].Trim();
+                string name = headerField.Substring(0, separatorIndex).Trim();
+                string value = headerField.Substring(separatorIndex + 1).Trim();
 
                 IProperty<string> property = Global.Core.Data.PropertySetFactory.CreateProperty<string>(name, value, "");
                 headerFields.Add((IProperty)property);
