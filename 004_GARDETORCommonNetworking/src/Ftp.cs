@@ -699,7 +699,14 @@ namespace GARDETOR.Common.Networking
         {
             try
             {
-                FtpDirectoryEntry[] directoryListing = ParseDirectoryListing(GetDirectoryListingString(ftpUrlDirectory), ftpUrlDirectory);
+                string directoryListingString = GetDirectoryListingString(ftpUrlDirectory);
+
+                if (directoryListingString.Trim() == "")
+                {
+                    return true;
+                }
+
+                FtpDirectoryEntry[] directoryListing = ParseDirectoryListing(directoryListingString, ftpUrlDirectory);
 
                 if (directoryListing == null)
                 {
@@ -750,9 +757,9 @@ namespace GARDETOR.Common.Networking
 
                 for (int i = 0; i < segments.Length; i++)
                 {
-                    // Runs of spaces are collapsed; a name that contains spaces produces more than
-                    // nine tokens and breaks off the whole listing.
-                    string[] tokens = segments[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                    // Runs of spaces are collapsed; the name is the ninth token and keeps any
+                    // spaces it contains.
+                    string[] tokens = segments[i].Split(new string[] { " " }, 9, StringSplitOptions.RemoveEmptyEntries);
 
                     // Exactly nine columns are expected: column 1 becomes the type code, column 4
                     // the size, column 8 the name.
@@ -760,6 +767,8 @@ namespace GARDETOR.Common.Networking
                     {
                         throw new Exception("Unerwartete Argumentanzahl.");
                     }
+
+                    tokens[8] = tokens[8].TrimStart(' ');
 
                     long size = 0;
 
