@@ -62,13 +62,16 @@ namespace GARDETOR.Common.Networking.Http
             Global.Core.TaskManagement.ThreadFactory.Create(Listen, ApartmentStateGI.STA, false).Start();
         }
 
+        private TcpListener _tcpListener;
+
         /// <summary>
-        /// Only clears the flag. The loop sees it after the next AcceptTcpClient returns, so one
-        /// more connection is accepted before the listener stops.
+        /// Clears the flag and stops the listener, which ends a pending AcceptTcpClient and
+        /// releases the port.
         /// </summary>
         public void Stop()
         {
             this.IsRunning = false;
+            this._tcpListener?.Stop();
         }
 
         private void Listen()
@@ -76,6 +79,7 @@ namespace GARDETOR.Common.Networking.Http
             try
             {
                 TcpListener tcpListener = new TcpListener(System.Net.IPAddress.Parse(this.IPAddress), this.Port);
+                this._tcpListener = tcpListener;
                 tcpListener.Start();
                 this.IsRunning = true;
                 while (this.IsRunning)
@@ -86,6 +90,9 @@ namespace GARDETOR.Common.Networking.Http
                     Global.Core.TaskManagement.ThreadFactory.Create(ProcessHttpRequest, tcpClient).Start();
                 }
                 tcpListener.Stop();
+            }
+            catch (SocketException) when (!this.IsRunning)
+            {
             }
             catch (Exception ex)
             {
