@@ -266,7 +266,7 @@ namespace GARDETOR.Common.Networking.Remoting
             BinaryServerFormatterSinkProvider binaryServerFormatSinkProvider = new BinaryServerFormatterSinkProvider();
 
             /* allow to send objects */
-            binaryServerFormatSinkProvider.TypeFilterLevel = TypeFilterLevel.Full;
+            binaryServerFormatSinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
 
             /* 5.) Create Hashtable for Channel properties */
             Hashtable tableChannelProperties = new Hashtable();
@@ -412,6 +412,7 @@ namespace GARDETOR.Common.Networking.Remoting
             catch(Exception ex)
             {
                 BasicFrame.EH.HandleException(ex);
+                return;
             }
 
             if (this.OnConnectionEstablished != null)
@@ -508,7 +509,8 @@ namespace GARDETOR.Common.Networking.Remoting
                     t.Start(msg);
                     t.Join();
 
-                    message.AddResults((object[])msg.Results);
+                    if (!object.ReferenceEquals(msg, message))
+                        message.AddResults((object[])msg.Results);
                 }
             }
             catch (Exception ex)
