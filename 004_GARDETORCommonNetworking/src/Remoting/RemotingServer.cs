@@ -544,16 +544,29 @@ namespace GARDETOR.Common.Networking.Remoting
 
             foreach (string remotingClientID in remotingClientIds)
             {
-                switch (message.CommunicationMode)
+                try
                 {
-                    case CommunicationMode.NoResponse:
-                        throw new NotSupportedException();
-                    case CommunicationMode.SendAsync:
-                        SendAsync(remotingClientID, message);
-                        break;
-                    case CommunicationMode.SendSync:
-                        Send(remotingClientID, message);
-                        break;
+                    switch (message.CommunicationMode)
+                    {
+                        case CommunicationMode.NoResponse:
+                            throw new NotSupportedException();
+                        case CommunicationMode.SendAsync:
+                            SendAsync(remotingClientID, message);
+                            break;
+                        case CommunicationMode.SendSync:
+                            Send(remotingClientID, message);
+                            break;
+                    }
+                }
+                catch (RemotingExceptionGI)
+                {
+                    lock (this._clients)
+                    {
+                        if (this._clients.ContainsKey(remotingClientID.ToLower()))
+                        {
+                            throw;
+                        }
+                    }
                 }
             }
         }
