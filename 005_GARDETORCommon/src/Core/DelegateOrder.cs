@@ -9,7 +9,7 @@ namespace GARDETOR.Common.Core
         First = 10,
         Second = 20,
         Third = 30,
-        FifthLast = 70,
+        FifthLast = 60,
         FourthLast = 70,
         ThirdLast = 80,
         SecondLast = 90,
