@@ -345,8 +345,7 @@ namespace GARDETOR.Common.Core.FileSystem
                 return false;
             }
 
-            IsStringValidPath(pathToTest);
-            return false;
+            return IsStringValidPath(pathToTest);
         }
 
         /// <summary>
