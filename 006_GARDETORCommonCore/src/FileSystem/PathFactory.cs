@@ -451,7 +451,7 @@ namespace GARDETOR.Common.Core.FileSystem
 
                         IDirectoryPath commonDocuments = CreateDirectoryPath(SpecialDirectoryPath.ApplicationCommonDocumentsDirectoryPath);
 
-                        if (commonDocuments == null)
+                        if (commonDocuments == null || String.IsNullOrEmpty(commonDocuments.RawPath))
                         {
                             commonDocuments = CreateDirectoryPath(SpecialDirectoryPath.ApplicationPersonalDocumentsDirectoryPath); 
                         }
@@ -467,7 +467,7 @@ namespace GARDETOR.Common.Core.FileSystem
 
                         IDirectoryPath commonDocuments = CreateDirectoryPath(SpecialDirectoryPath.ApplicationCommonDocumentsDirectoryPath);
 
-                        if (commonDocuments == null)
+                        if (commonDocuments == null || String.IsNullOrEmpty(commonDocuments.RawPath))
                         {
                             commonDocuments = CreateDirectoryPath(SpecialDirectoryPath.ApplicationPersonalDocumentsDirectoryPath);
                         }
