@@ -44,7 +44,7 @@ namespace GARDETOR.Common.Core.Reflection
         /// </summary>
         public IMethodInfo GetMethod { get { if (_getMethod == null) { _getMethod = new MethodInfo(_propertyInfo.GetMethod); } return _getMethod; } }
         IMethodInfo _setMethod;
-        public IMethodInfo SetMethod { get { if (_setMethod == null) { _setMethod = new MethodInfo(_propertyInfo.SetMethod); } return _setMethod; } }
+        public IMethodInfo SetMethod { get { if (_setMethod == null && _propertyInfo.SetMethod != null) { _setMethod = new MethodInfo(_propertyInfo.SetMethod); } return _setMethod; } }
 
         public Type PropertyType { get { return _propertyInfo.PropertyType; } }
         #endregion
