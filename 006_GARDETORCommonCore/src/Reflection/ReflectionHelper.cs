@@ -390,14 +390,14 @@ namespace GARDETOR.Common.Core.Reflection
                         // null.
                         String[] arr = args.Name.Split(',');
                         assemblyNamepart = arr[0].Trim();
-                        String version = arr[2].Trim();
+                        String version = arr[1].Trim();
                         String publicKeyToken = arr[3].Trim();
 
                         foreach (var assembly in LoadedAssemblies)
                         {
                             String[] arr2 = assembly.FullName.Split(',');
                             String assemblyNamepart2 = arr2[0].Trim();
-                            String version2 = arr2[2].Trim();
+                            String version2 = arr2[1].Trim();
                             String publicKeyToken2 = arr2[3].Trim();
                             // Culture is ignored, so a loaded assembly with the same name, version
                             // and token but another culture satisfies the request.
