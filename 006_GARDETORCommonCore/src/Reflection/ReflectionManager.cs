@@ -274,9 +274,9 @@ namespace GARDETOR.Common.Core.Reflection
         int[] values = new int[fieldsFromEnum.Length];
         for (int i = 0; i < fieldsFromEnum.Length; i++)
         {
-          // Unboxing to int throws InvalidCastException for enums whose underlying type is not
-          // int, such as long or byte.
-          values[i] = (int)fieldsFromEnum[i].GetValue(null);
+          // Converted rather than unboxed, so enums whose underlying type is not int, such as
+          // long or byte, are accepted.
+          values[i] = Convert.ToInt32(fieldsFromEnum[i].GetValue(null));
         }
         enumValues = values;
         _enumValueCache.SetItem(enumType, enumValues);
