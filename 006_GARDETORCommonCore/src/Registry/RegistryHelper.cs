@@ -96,9 +96,8 @@ namespace GARDETOR.Common.Core.Registry
       RegistryValueKind registryValueKind;
       string[] splitValue = SeparateLastElement(keyWithValueName);
 
-      // Missing values come back as null here, so ToString throws a NullReferenceException rather
-      // than returning empty.
-      return ReadValue(rootKey, view, splitValue[0], splitValue[1], out registryValueKind).ToString();
+      // Missing values come back as null here, and Convert.ToString turns that into an empty string.
+      return Convert.ToString(ReadValue(rootKey, view, splitValue[0], splitValue[1], out registryValueKind));
     }
 
     public static string ReadValueAsStringWithException(RootKey rootKey, RegistryKeyView view, string keyWithValueName)
