@@ -272,9 +272,8 @@ namespace GARDETOR.Common.Core.Registry
     {
       lock (_lockObject)
       {
-        // The key is opened without creating it, so Get is null and this throws when the key is
-        // missing.
-        using (var internalRegistryKey = new InternalRegistryKey(this, true, false, View))
+        // The key is created when it is missing before the values are written.
+        using (var internalRegistryKey = new InternalRegistryKey(this, true, true, View))
         {
           var registrySet = propertySet as IRegistryKey;
           if (registrySet == null)
@@ -504,8 +503,7 @@ namespace GARDETOR.Common.Core.Registry
         return false;
       }
 
-      // Equality ignores View and compares keys case-insensitively, yet GetHashCode includes the
-      // view's root name and is case-sensitive.
+      // Equality ignores View and compares keys case-insensitively, and GetHashCode does the same.
       if (RootKey == registryKey.RootKey && Key.Equals(registryKey.Key, StringComparison.InvariantCultureIgnoreCase))
       {
         return true;
@@ -516,7 +514,7 @@ namespace GARDETOR.Common.Core.Registry
 
     public override int  GetHashCode()
     {
-      return RegistryHelper.CombineKey(RegistryHelper.RootKeyToString(RootKey, View), Key).GetHashCode();
+      return RootKey.GetHashCode() ^ StringComparer.InvariantCultureIgnoreCase.GetHashCode(Key ?? string.Empty);
     }
 
     #endregion Standard Methods
