@@ -305,10 +305,9 @@ namespace GARDETOR.Common.Core.Registry
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            // The collection is its own enumerator, so all enumerations share one position and it
-            // is never reset here; two enumerations at once, or a second one without calling
-            // Reset, get in each other's way.
-            return this;
+            // Each call returns a separate enumerator over a snapshot of the subkey names, so
+            // enumerations do not share a position.
+            return GetEnumerator();
         }
 
         /// <summary>
@@ -317,7 +316,8 @@ namespace GARDETOR.Common.Core.Registry
         /// <returns>Enumerator.</returns>
         public IEnumerator<IRegistryKey> GetEnumerator()
         {
-            return this;
+            foreach (string registryKeyName in RegistryKeyNames)
+                yield return this[registryKeyName];
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace GARDETOR.Common.Core.Registry
         /// <returns>Enumerator.</returns>
         IEnumerator<IPropertySet> IEnumerable<IPropertySet>.GetEnumerator()
         {
-            return this;
+            return GetEnumerator();
         }
 
         #endregion
