@@ -28,7 +28,7 @@ namespace KomVish_ArcGISPro_AddIn
         /// <summary>
         /// The map embedded in the map view.
         /// </summary>
-        private Map map = MapView.Active.Map;
+        private Map map = MapView.Active?.Map;
 
         /// <summary>
         /// Active map view.
@@ -179,6 +179,10 @@ namespace KomVish_ArcGISPro_AddIn
 
             QueuedTask.Run(() =>
             {
+                mapView = MapView.Active;
+                if (mapView == null)
+                    return;
+                map = mapView.Map;
                 Uri shapeFileUri = new Uri(_shapefileFilePath.RawPathCorrected);
                 _featureLayerShapefile = LayerFactory.Instance.CreateFeatureLayer(shapeFileUri, map);
                 mapView.ZoomTo(_featureLayerShapefile);
@@ -224,6 +228,9 @@ namespace KomVish_ArcGISPro_AddIn
             Envelope env = null;
             QueuedTask.Run(() =>
             {
+                mapView = MapView.Active;
+                if (mapView == null)
+                    return;
                 env = EnvelopeBuilder.CreateEnvelope(x1, y2, x2, y1);
 
                 // Zoom to coordinates (move)
