@@ -476,6 +476,12 @@ namespace GARDETOR.Common.Database
 
       public void Dispose()
       {            
+         _dataRowSource.DataRowAdded -= new DataRowAdded(_dataRowSource_DataRowAdded);
+         _dataRowSource.DataRowAdding -= new DataRowAdding(_dataRowSource_DataRowAdding);
+         _dataRowSource.DataRowChanged -= new DataRowChanged(_dataRowSource_DataRowChanged);
+         _dataRowSource.DataRowChanging -= new DataRowChanging(_dataRowSource_DataRowChanging);
+         _dataRowSource.DataRowDeleted -= new DataRowDeleted(_dataRowSource_DataRowDeleted);
+         _dataRowSource.DataRowDeleting -= new DataRowDeleting(_dataRowSource_DataRowDeleting);
       }
 
       public bool EqualsDataSource(IDataset dataset)
