@@ -10,10 +10,10 @@ namespace GARDETOR.Common.Database
       public virtual IDataTableViewManager Create(IDataTable dataTable, string dataTableViewName)
       {
        List<IColumnIdentifier> columns = new List<IColumnIdentifier>();
-       // Columns is enumerated as identifiers, so each item must be an IColumnIdentifier.
-       foreach (IColumnIdentifier columnIdentifier in (IEnumerable)dataTable.Columns)
+       // Columns is enumerated as column schemas, so each item contributes its IColumnIdentifier.
+       foreach (IColumnSchema columnSchema in (IEnumerable)dataTable.Columns)
        {
-         columns.Add(columnIdentifier);
+         columns.Add(columnSchema.ColumnIdentifier);
        }
 
          List<IColumnIdentifier> rowAliasColumns = new List<IColumnIdentifier>();
