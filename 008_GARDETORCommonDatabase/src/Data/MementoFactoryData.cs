@@ -61,7 +61,7 @@ namespace GARDETOR.Common.Database.Data
 
             // The originator type comes from the lookup table entry for this property set; only
             // database workspaces produce a dump.
-            if (args.MetaInformationLookUpTable[args.PropertySetRepresentation].Originator is IWorkspaceDatabase)
+            if (Global.Core.Reflection.ReflectionManager.ImplementsInterface(args.MetaInformationLookUpTable[args.PropertySetRepresentation].Originator, typeof(IWorkspaceDatabase)))
                 return new WorkspaceDatabaseDump(args.PropertySetRepresentation, args.MetaInformationLookUpTable);
             return null;
         }
