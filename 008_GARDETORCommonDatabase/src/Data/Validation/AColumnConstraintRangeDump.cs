@@ -47,10 +47,10 @@ namespace GARDETOR.Common.Database.Data.Validation {
 		public T MinValue { get; set; }
 
 		/// <inheritdoc />
-		object IColumnConstraintRange.MaxValue { get; }
+		object IColumnConstraintRange.MaxValue => MaxValue;
 
 		/// <inheritdoc />
-		object IColumnConstraintRange.MinValue { get; }
+		object IColumnConstraintRange.MinValue => MinValue;
 
 		#endregion
 	}
