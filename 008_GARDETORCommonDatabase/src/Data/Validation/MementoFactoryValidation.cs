@@ -112,7 +112,7 @@ namespace GARDETOR.Common.Database.Data.Validation
         {
             if (!_authorizationManager.Initialized) return null;
 
-            ValidationRuleColumnSchemaProperties stateCastMemento = memento as ValidationRuleColumnSchemaProperties;
+            ValidationRuleColumnSchemaDump stateCastMemento = memento as ValidationRuleColumnSchemaDump;
             // The nested column schema memento is converted back into a column schema and wrapped
             // in new properties.
             return new ValidationRuleColumnSchemaProperties(GARDETOR.Global.Core.Memento.MementoManager.ConvertToOriginator(stateCastMemento.ColumnSchema) as IColumnSchema);
