@@ -55,13 +55,16 @@ namespace GARDETOR.Common.Database.MetaQuery
       if (elementCondition2 != null)
         return Create(particleArgument1, binaryRelationalOperator, elementCondition2);
             
-      // Strings are enumerable but stay scalar values. For other sequences the loop runs at most
-      // once: the first element's type becomes the list element type. An empty sequence falls
-      // through and is treated as a single value.
+      // Strings are enumerable but stay scalar values. For other sequences the loop stops at the
+      // first non-null element, whose type becomes the list element type. An empty or all-null
+      // sequence falls through and is treated as a single value.
       if (!(argument2 is String) && (argument2 is System.Collections.IEnumerable))
       {
         foreach (object o in (System.Collections.IEnumerable)argument2)
         {
+          if (o == null)
+            continue;
+
           elementCondition2 = _particleFactory.CreateValueList((System.Collections.IEnumerable)argument2, o.GetType());
           return Create(particleArgument1, binaryRelationalOperator, elementCondition2);
         }
