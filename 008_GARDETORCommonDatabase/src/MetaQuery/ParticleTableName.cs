@@ -1,3 +1,4 @@
+using System;
 using GARDETOR.Common.Core;
 using GARDETOR.Common.Database.Schema;
 
@@ -83,7 +84,15 @@ namespace GARDETOR.Common.Database.MetaQuery
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			var comparer = StringComparer.CurrentCultureIgnoreCase;
+			unchecked
+			{
+				int hash = comparer.GetHashCode(this.DatabaseName);
+				hash = (hash * 397) ^ comparer.GetHashCode(this.NamespaceName);
+				hash = (hash * 397) ^ comparer.GetHashCode(this.TableAlias);
+				hash = (hash * 397) ^ comparer.GetHashCode(this.TableName);
+				return hash;
+			}
 		}
 	}
 }
