@@ -772,9 +772,9 @@ namespace GARDETOR.Common.Database.Query {
             } else if (conditionElement is IParticleValueList) {
                 return "(" + this.Convert((IParticleValueList)conditionElement, ", ") + ")";
             } else if (conditionElement is IElementConditionList) {
-                // This cast re-enters the same method with the same object, and the tests above
-                // decide which branch it takes next.
-                return this.Convert((IElementCondition)(IElementConditionList)conditionElement);
+                // A list of condition elements is written comma-separated in parentheses, like a
+                // value list.
+                return "(" + this.Convert((IElementConditionList)conditionElement, ", ") + ")";
             } else {
                 return this.Convert((IMetaQuery)conditionElement);
             }
