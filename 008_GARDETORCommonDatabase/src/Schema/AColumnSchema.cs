@@ -89,12 +89,28 @@ namespace GARDETOR.Common.Database.Schema
             ITableSchema tableSchema,
             int ordinalPosition,
             IColumnIdentifier foreignKeySource)
-            : this(columnSchema.ColumnIdentifier.ColumnName, columnSchema.ColumnAlias, columnSchema.DataType, columnSchema.Description, columnSchema.IsNullable, columnSchema.NullValue, columnSchema.NumericPrecision, columnSchema.ScalePrecision, columnSchema.IsReadOnly, columnSchema.CharMaxLength, columnSchema.IsSystemColumn, (columnSchema as IColumnSchemaEdit).ValidationRules)
+            : this(columnSchema.ColumnIdentifier.ColumnName, columnSchema.ColumnAlias, columnSchema.DataType, columnSchema.Description, columnSchema.IsNullable, columnSchema.NullValue, columnSchema.NumericPrecision, columnSchema.ScalePrecision, columnSchema.IsReadOnly, columnSchema.CharMaxLength, columnSchema.IsSystemColumn, CopyAddedRules((columnSchema as IColumnSchemaEdit).ValidationRules))
         {
             this._ordinalPosition = ordinalPosition;
             this._tableSchema = tableSchema;
             this._foreignKeySource = foreignKeySource;
             this._valueSecurityAccess = columnSchema.ValueSecurityAccess;
+        }
+
+        private static IList<IValidationRule> CopyAddedRules(IList<IValidationRule> rules)
+        {
+            List<IValidationRule> list = new List<IValidationRule>();
+            if (rules != null)
+            {
+                foreach (IValidationRule rule in rules)
+                {
+                    if (!(rule is ValidationRuleColumnSchemaProperties))
+                    {
+                        list.Add(rule);
+                    }
+                }
+            }
+            return list;
         }
 
         #region Object overwrites
@@ -106,12 +122,11 @@ namespace GARDETOR.Common.Database.Schema
         }
 
         /// <summary>
-        /// Reference-based hash while Equals is value-based, so equal columns can hash differently
-        /// in hash collections.
+        /// Value-based hash built from the column name and data type, consistent with Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.ColumnIdentifier.ColumnName) ^ (this.DataType == null ? 0 : this.DataType.GetHashCode());
         }
 
         public override string ToString()
