@@ -84,7 +84,7 @@ namespace GARDETOR.Common.Database.Schema
         {
             // The index is taken before removal. After the removal the column that followed now
             // sits one slot earlier, at this index.
-            int newStartIndex = columnKeyOrder.IndexOf(column) + 1;
+            int newStartIndex = Math.Max(columnKeyOrder.IndexOf(column), 0);
             columnSchemes.Remove(column);
             columnKeyOrder.Remove(column);
             // When columns remain at or after the start index, their stored copies are recreated
@@ -128,6 +128,10 @@ namespace GARDETOR.Common.Database.Schema
 
         public void AddValidationRule(IValidationRuleRow validationRuleRow)
         {
+            if (_validationRules == null)
+            {
+                _validationRules = new List<IValidationRuleRow>();
+            }
             _validationRules.Add(validationRuleRow);
         }
 
