@@ -119,6 +119,7 @@ namespace GARDETOR.Common.Database.Schema
 		/// <param name="validationRuleTable">Regra de validação a ser associada a esta tabela</param>
 		public void AddValidationRule (IValidationRuleTable validationRuleTable)
 		{
+			if ( _validationRules == null ) { _validationRules = new List<IValidationRuleTable> (); }
 			_validationRules.Add (validationRuleTable);
 		}
 
@@ -131,7 +132,7 @@ namespace GARDETOR.Common.Database.Schema
 			get
 			{
 				// The rules list is not a DataMember, so after deserialization it can be null. It
-				// is recreated lazily here, but AddValidationRule does not do this.
+				// is recreated lazily here and in AddValidationRule.
 				if ( _validationRules == null ) { _validationRules = new List<IValidationRuleTable> (); }
 
 				// A copy is returned, so changes made by callers do not reach the stored rules.
