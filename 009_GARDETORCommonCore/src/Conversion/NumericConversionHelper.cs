@@ -9,10 +9,13 @@ namespace GARDETOR.Common.Core.Conversion
   {
     /// <summary>
     /// Static state holding the source type after the first conversion; it is shared across all
-    /// callers and threads.
+    /// callers on the same thread, and each thread keeps its own copy.
     /// </summary>
+    [System.ThreadStatic]
     private static NumericTypeUnified _unifiedType;
+    [System.ThreadStatic]
     private static NumericType _sourceValueType;
+    [System.ThreadStatic]
     private static bool _valueTypeInitialized;
 
     public static bool IsNumericType(
