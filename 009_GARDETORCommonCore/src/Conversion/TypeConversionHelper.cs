@@ -166,12 +166,14 @@ namespace GARDETOR.Common.Core.Conversion
                 }
 
                 // Any string headed for a non-string target is parsed by type code; on failure the
-                // result is null, not an exception.
+                // result is null (or the default value when one is requested), not an exception.
                 if (targetTypeCode != TypeCodeGI.String && value is string)
                 {
                     object result;
                     ParseHelper.TryParseToSpecificType((string)value,
                                                        targetTypeCode, valueCulture, out result);
+                    if (result == null && returnDefaultValueIfNotConvertable)
+                        return defaultValue;
                     return result;
                 }
 
@@ -179,6 +181,11 @@ namespace GARDETOR.Common.Core.Conversion
                 if (targetTypeCode == TypeCodeGI.Boolean && Global.Core.Reflection.ReflectionManager.IsTypeNumeric(runtimeType))
                 {
                     return Convert.ToBoolean(value);
+                }
+
+                if (targetTypeCode == TypeCodeGI.String)
+                {
+                    return ObjectToString(value, valueCulture);
                 }
 
                 // Targets not covered above get the original value back unconverted.
