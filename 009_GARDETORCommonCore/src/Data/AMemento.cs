@@ -198,7 +198,7 @@ namespace GARDETOR.Common.Core.Data
 		public override int GetHashCode()
 		{
 			// Hashes only the memento type, so equal mementos always share a hash.
-			return MetaInformation.Memento.GetHashCode();
+			return _mementoType.GetHashCode();
 		}
 	}
 }
