@@ -98,8 +98,9 @@ namespace GARDETOR.Common.Core.Data {
             _bulkRemoved.Remove(item);
             break;
           case ObservableCollectionChangeAction.Remove:
-            _bulkAdded.Remove(item);
-            _bulkRemoved.Add(item);
+            if (!_bulkAdded.Remove(item)) {
+              _bulkRemoved.Add(item);
+            }
             break;
           default:
             // Only Add and Remove can be queued.
