@@ -35,8 +35,7 @@ namespace GARDETOR.Common.Core.Data
 				return false;
 
 			// The other sequence is re-enumerated from the start for each element, so the cost is
-			// quadratic. Extra trailing elements in the other sequence are not checked, so a
-			// longer sequence with the same prefix still counts as equal.
+			// quadratic. Sequences of different length are not equal.
 			int index = 0;
 			foreach(var element in _enumerable)
 			{
@@ -65,7 +64,11 @@ namespace GARDETOR.Common.Core.Data
 				index++;
 			}
 
-			return true;
+			int otherCount = 0;
+			foreach(var elementOther in enumerable)
+				otherCount++;
+
+			return otherCount == index;
 		}
 
 		/// <summary>
