@@ -299,22 +299,22 @@ namespace GARDETOR.Common.Core.Data
         /// </summary>
         public override Int32 GetHashCode()
         {
-            // Hashing uses the stored strings, not the resolved types, so two instances equal by
-            // type but with different names hash differently.
-            if (OriginatorRepresentation == null)
+            // Hashing uses the resolved types, as Equals does, so instances equal by type hash
+            // alike whatever names they were stored with.
+            if (Originator == null)
             {
-                if (MementoRepresentation == null)
+                if (Memento == null)
                 {
                     return 0;
                 }
                 else
                 {
-                    return MementoRepresentation.GetHashCode();
+                    return Memento.GetHashCode();
                 }
             }
             else
             {
-                return OriginatorRepresentation.GetHashCode();
+                return Originator.GetHashCode();
             }
         }
 
