@@ -88,7 +88,10 @@ namespace GARDETOR.Common.Core.Data
 
         public bool Contains(IMementoMetaInformation mementoMetaInformation)
         {
-            return this._metaInformationDictionary2.ContainsKey(mementoMetaInformation);
+            lock (this._metaInformationDictionary1)
+            {
+                return this._metaInformationDictionary2.ContainsKey(mementoMetaInformation);
+            }
         }
 
         /// <summary>
@@ -131,13 +134,16 @@ namespace GARDETOR.Common.Core.Data
             get
             {
                 MementoMetaInformation mementoMetaInformation = new MementoMetaInformation(originatorType, mementoType);
-                if (!this.Contains(mementoMetaInformation))
+                lock (this._metaInformationDictionary1)
                 {
-                    this.Add(mementoMetaInformation);
+                    if (!this.Contains(mementoMetaInformation))
+                    {
+                        this.Add(mementoMetaInformation);
+                    }
+                    // Returns the stored instance rather than the probe, so callers share one object
+                    // per originator and memento type pair.
+                    return this._metaInformationDictionary1[this._metaInformationDictionary2[mementoMetaInformation]];
                 }
-                // Returns the stored instance rather than the probe, so callers share one object
-                // per originator and memento type pair.
-                return this._metaInformationDictionary1[this._metaInformationDictionary2[mementoMetaInformation]];
             }
         }
 
@@ -158,7 +164,10 @@ namespace GARDETOR.Common.Core.Data
         /// </summary>
         private IMementoMetaInformation GetMetaInformationByID(string metaInformationID, string mementoClassName = null)
         {
-            if (_metaInformationDictionary1.ContainsKey(metaInformationID)) return _metaInformationDictionary1[metaInformationID];
+            lock (this._metaInformationDictionary1)
+            {
+                if (_metaInformationDictionary1.ContainsKey(metaInformationID)) return _metaInformationDictionary1[metaInformationID];
+            }
 
             string sMsg = "MetaInformation";
 
