@@ -114,6 +114,10 @@ namespace GARDETOR.Common.Core.Data
                     key = propValue.Name;
                     description = propValue.Description;
                     propertyValue = propValue.Value;
+                    if (propertyValue == null)
+                    {
+                        continue;
+                    }
                 }
                 IMemento mementoValue = propertyValue as IMemento;
                 if (mementoValue != null)
