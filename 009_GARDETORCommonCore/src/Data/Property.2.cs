@@ -98,9 +98,9 @@ namespace GARDETOR.Common.Core.Data
                 if (!CompareHelper.CompareUsingEqualsConsideringNull(oldValue, value))
                 {
                     base.Value = value;
-                    // The event carries the new and old values as T; a null new value is cast to T
-                    // here, which gives null for reference types.
-                    WeakEventManager.RaiseEvent("ValueChanged", this, (T)value, oldValue);
+                    // The event carries the new and old values as T; a null new value is read back
+                    // through the typed getter, which gives default(T).
+                    WeakEventManager.RaiseEvent("ValueChanged", this, ((IProperty<T>)this).Value, oldValue);
                 }
             }
         }
@@ -154,7 +154,10 @@ namespace GARDETOR.Common.Core.Data
             IProperty<T> concreteProperty = property as IProperty<T>;
             // Only a property of the same T may be used for the update; anything else throws.
             if (concreteProperty == null) { throw new ArgumentException(); }
-            base.Update(concreteProperty);
+            // As in the base, access rights are copied before the value is assigned; the value goes
+            // through the typed setter, so ValueChanged reaches its subscribers.
+            Global.Core.Security.SecurityAccessManagerClassMember.SetAccess(this, concreteProperty);
+            ((IProperty)this).Value = ((IProperty)concreteProperty).Value;
         }
 
         #region IMementoOriginator Implementation
