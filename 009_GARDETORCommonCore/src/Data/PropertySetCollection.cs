@@ -60,12 +60,15 @@ namespace GARDETOR.Common.Core.Data
         {
             get
             {
-                // Unlike the other members, this read takes no lock.
-                if (!_propertySets.ContainsKey(propertySetName.ToLower()))
+                // Like the other members, this read takes the lock.
+                lock (_propertySets)
                 {
-                    throw new KeyNotFoundException();
+                    if (!_propertySets.ContainsKey(propertySetName.ToLower()))
+                    {
+                        throw new KeyNotFoundException();
+                    }
+                    return _propertySets[propertySetName.ToLower()];
                 }
-                return _propertySets[propertySetName.ToLower()];
             }
         }
 
