@@ -12,11 +12,6 @@ namespace GARDETOR.Common.Core.Data.Validation
     {
         private IEnumerable _validationRules;
         private bool _stopOnFirstInvalidity = false;
-        /// <summary>
-        /// This one list is reused by every Validate call and passed to each returned result set
-        /// without copying.
-        /// </summary>
-        private List<IValidationResult> _validationResults = new List<IValidationResult>();
 
         /// <summary>
         /// Initializes a new instance of a ValidationRuleSet.
@@ -82,22 +77,21 @@ namespace GARDETOR.Common.Core.Data.Validation
             // The set is valid until a rule fails; an empty rule sequence yields a valid result
             // with no entries.
             bool isValid = true;
-            // Clearing here empties the list held by the previous result set, so earlier results
-            // change whenever Validate runs again.
-            _validationResults.Clear();
+            // Each call fills a new list, so result sets returned earlier keep their contents.
+            List<IValidationResult> validationResults = new List<IValidationResult>();
             foreach(IValidationRule validationRule in _validationRules)
             {
                 IValidationResult validationResult = validationRule.Validate(value, validationData, cultureInfo);
                 if(validationResult.IsValid)
                 {
-                    _validationResults.Add(validationResult);
+                    validationResults.Add(validationResult);
                 }
                 else
                 {
                     isValid = false;
                     // Failures pass through GetInvalidResult, so subclasses can replace the
                     // message; valid results are stored unchanged.
-                    _validationResults.Add(GetInvalidResult(validationResult));
+                    validationResults.Add(GetInvalidResult(validationResult));
                     // With stopping on, later rules are skipped and the list holds only the
                     // results up to and including the first failure.
                     if(_stopOnFirstInvalidity)
@@ -106,7 +100,7 @@ namespace GARDETOR.Common.Core.Data.Validation
                     }
                 }
             }
-            return new ValidationResultRuleSet(isValid, this, _validationResults);
+            return new ValidationResultRuleSet(isValid, this, validationResults);
         }
 
         /// <summary>
