@@ -56,6 +56,10 @@ namespace GARDETOR.Common.Core.Data.Validation
             {
                 resultMemento = CreateValidationRuleStringMandatoryOriginator(args.Memento);
             }
+            else if (args.OriginatorType.Equals(typeof(ValidationRuleStringMaxLength)))
+            {
+                resultMemento = CreateValidationRuleStringMaxLengthOriginator(args.Memento);
+            }
             else if (args.OriginatorType.Equals(typeof(ValidationRuleStringNoSpecialCharacters)))
             {
                 resultMemento = CreateValidationRuleStringNoSpecialCharactersOriginator(args.Memento);
@@ -64,7 +68,7 @@ namespace GARDETOR.Common.Core.Data.Validation
             {
                 resultMemento = CreateValidationRuleTypeOriginator(args.Memento);
             }
-            else if (args.OriginatorType.Equals(typeof(ValidationRuleValueRange<>)))
+            else if (args.OriginatorType.IsGenericType && args.OriginatorType.GetGenericTypeDefinition().Equals(typeof(ValidationRuleValueRange<>)))
             {
                 resultMemento = CreateValidationRuleValueRangeOriginator(args.Memento);
             }
@@ -114,6 +118,10 @@ namespace GARDETOR.Common.Core.Data.Validation
             {
                 resultMemento = CreateValidationRuleStringMandatory(args) as IMemento;
             }
+            else if (args.MementoType.Equals(typeof(ValidationRuleStringMaxLengthDump)))
+            {
+                resultMemento = CreateValidationRuleStringMaxLength(args) as IMemento;
+            }
             else if (args.MementoType.Equals(typeof(ValidationRuleStringNoSpecialCharactersDump)))
             {
                 resultMemento = CreateValidationRuleStringNoSpecialCharacters(args) as IMemento;
@@ -122,15 +130,15 @@ namespace GARDETOR.Common.Core.Data.Validation
             {
                 resultMemento = CreateValidationRuleType(args) as IMemento;
             }
-            else if (args.OriginatorType.Equals(typeof(ValidationRuleValueRangeDump<>)))
+            else if (args.MementoType.IsGenericType && args.MementoType.GetGenericTypeDefinition().Equals(typeof(ValidationRuleValueRangeDump<>)))
             {
                 resultMemento = CreateValidationRuleValueRange(args) as IMemento;
             }
-            else if (args.OriginatorType.Equals(typeof(ValidationRuleValueCombinationDump)))
+            else if (args.MementoType.Equals(typeof(ValidationRuleValueCombinationDump)))
             {
                 resultMemento = CreateValidationRuleValueCombination(args) as IMemento;
             }
-            else if (args.OriginatorType.Equals(typeof(ValidationRuleValueListDump)))
+            else if (args.MementoType.Equals(typeof(ValidationRuleValueListDump)))
             {
                 resultMemento = CreateValidationRuleValueList(args) as IMemento;
             }
@@ -402,11 +410,12 @@ namespace GARDETOR.Common.Core.Data.Validation
             }
 
             IMementoMetaInformation metaInformation = memento.MetaInformation;
+            IValidationRuleValueRange valueRangeMemento = memento as IValidationRuleValueRange;
 
             Type[] genericArguments = GARDETOR.Global.Core.Reflection.ReflectionManager.GetGenericArguments(metaInformation.Memento);
 
-            IMementoOriginator resultingValidationRuleValueRange = GARDETOR.Global.Core.Reflection.ReflectionManager.CreateGenericObject(metaInformation.Memento,
-                                                                                                         genericArguments) as IMementoOriginator;
+            IMementoOriginator resultingValidationRuleValueRange = GARDETOR.Global.Core.Reflection.ReflectionManager.CreateGenericObject(typeof(ValidationRuleValueRange<>),
+                                                                                                         genericArguments, valueRangeMemento.AllowNull, valueRangeMemento.MinValue, valueRangeMemento.MaxValue) as IMementoOriginator;
 
             resultingValidationRuleValueRange.SetMemento(memento);
             return resultingValidationRuleValueRange;
@@ -424,8 +433,7 @@ namespace GARDETOR.Common.Core.Data.Validation
             Type[] genericArguments = GARDETOR.Global.Core.Reflection.ReflectionManager.GetGenericArguments(metaInformation.Memento);
 
             object memento =  GARDETOR.Global.Core.Reflection.ReflectionManager.CreateGenericObject(metaInformation.Memento,
-                                                                    genericArguments);
-            (memento as AMemento).FillClassFromPropertySetRepresentation(args.PropertySetRepresentation, args.MetaInformationLookUpTable);
+                                                                    genericArguments, args.PropertySetRepresentation, args.MetaInformationLookUpTable);
             return (memento as IValidationRule);
         }
         #endregion validation rule value range
