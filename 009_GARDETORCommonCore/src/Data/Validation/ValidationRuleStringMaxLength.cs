@@ -24,7 +24,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		} // MaximumLength
 
 		/// <summary>
-		/// Leerzeichen zu den Zeichen zählen.
+		/// Leerzeichen am Rand vor der Prüfung entfernen.
 		/// </summary>
 		public Boolean TrimWhiteSpace
 		{
@@ -68,12 +68,12 @@ namespace GARDETOR.Common.Core.Data.Validation
 				return GetValidResult();
 			} // if (String.IsNullOrEmpty(stringToValidate))
 
-			// Trimming happens only when the flag is false, the opposite of what the name says.
-			// For example, with the flag false, "  ab  " is measured as 2 characters.
-			if (this.TrimWhiteSpace == false)
+			// Trimming happens only when the flag is true, as the name says.
+			// For example, with the flag true, "  ab  " is measured as 2 characters.
+			if (this.TrimWhiteSpace)
 			{
 				stringToValidate = stringToValidate.Trim();
-			} // if (this.TrimWhiteSpace == false)
+			} // if (this.TrimWhiteSpace)
 
 			// The limit itself is allowed. With a maximum of 5, "abcde" passes and "abcdef" fails.
 			if (stringToValidate.Length > this.MaximumLength)

@@ -47,12 +47,11 @@ namespace GARDETOR.Common.Core.Data.Validation
 		} // MaximumLength
 
 		/// <summary>
-		/// Leerzeichen zu den Zeichen zählen.
+		/// Leerzeichen am Rand vor der Prüfung entfernen.
 		/// </summary>
 		public Boolean TrimWhiteSpace
 		{
-			// This has the same inverted meaning as the rule's flag: false means trim before
-			// measuring.
+			// This has the same meaning as the rule's flag: true means trim before measuring.
 			get;
 			set;
 		} // TrimWhiteSpace
