@@ -99,8 +99,12 @@ namespace GARDETOR.Common.Core.Data.Validation
 			IComparable maxValue = (IComparable)this.MaxValue;
 
 
-			// AllowNull is not consulted here, so null passes only if the conversion and
-			// comparison succeed.
+			// With AllowNull set, null is valid without conversion or comparison.
+			if ((value == null) && (this.AllowNull == true))
+			{
+				return GetValidResult();
+			} // if ((value == null) && (this.AllowNull == true))
+
 			Boolean valueInRange = false;
 			try
 			{
