@@ -29,8 +29,8 @@ namespace GARDETOR.Common.Core.Data.Xml
 
         private PropertyValueChanged<string> _genericValueChanged;
         /// <summary>
-        /// Handlers added through the generic interface are stored but not raised by the setter,
-        /// which raises only the non-generic ValueChanged.
+        /// Handlers added through the generic interface are stored and raised by the setter
+        /// together with the non-generic ValueChanged.
         /// </summary>
         event PropertyValueChanged<string> IProperty<string>.ValueChanged
         {
@@ -133,6 +133,7 @@ namespace GARDETOR.Common.Core.Data.Xml
                 this._xAttribute.Value = value as string;
 
                 this.ValueChanged?.Invoke(this, value, oldValue);
+                this._genericValueChanged?.Invoke(this, value as string, oldValue as string);
                 this.FireChanged();
             }
         }
