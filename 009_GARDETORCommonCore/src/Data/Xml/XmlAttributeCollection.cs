@@ -233,7 +233,7 @@ namespace GARDETOR.Common.Core.Data.Xml
         IEnumerator<IProperty> System.Collections.Generic.IEnumerable<IProperty>.GetEnumerator()
         {
             // Resetting the cursor here lets a foreach restart over the same instance; the
-            // non-generic path leaves the cursor where it was.
+            // non-generic path resets it the same way.
             _enumeratorCount = -1;
             _enumeratorAttributeNames = AttributeNames;
             return this;
@@ -247,6 +247,7 @@ namespace GARDETOR.Common.Core.Data.Xml
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
+            _enumeratorCount = -1;
             _enumeratorAttributeNames = AttributeNames;
             return this;
         }
@@ -351,9 +352,8 @@ namespace GARDETOR.Common.Core.Data.Xml
 
         public override int GetHashCode()
         {
-            // Attributes() yields a fresh sequence object, so this hash comes from that sequence
-            // object and not from the attribute contents.
-            return _xmlAttributesOwnerElement.XElement.Attributes().GetHashCode();
+            // Equal collections always share the element name, so the hash is taken from it.
+            return Name.GetHashCode();
         }
     }
 }
