@@ -133,8 +133,10 @@ namespace GARDETOR.Common.Core.Data.Xml
             _cultureInfo = icult.CultureInformation;
 
             // Assigning Value replaces the element's whole content, including child elements and
-            // comments, before attributes, comments and children are copied back in.
-            Value = xmlElement.Value;
+            // comments, so it is only done when the source has no child elements; attributes,
+            // comments and children are copied in afterwards.
+            if (!xmlElement.HasElements)
+                Value = xmlElement.Value;
 
             foreach (IXmlAttribute att in xmlElement)
             {
@@ -181,9 +183,9 @@ namespace GARDETOR.Common.Core.Data.Xml
             }
             set
             {
-                // Reads the field directly, so a setter call before any getter call on an element
-                // with no namespace throws on null.
-                if (_xmlNamespace.Equals(value))
+                // Reads through the getter, so an element with no namespace compares against the
+                // empty namespace.
+                if (Namespace.Equals(value))
                     return;
 
                 var newNamespace = XmlNamespace.Convert(value);
