@@ -267,7 +267,7 @@ namespace GARDETOR.Common.Core.Data.Xml
 
         public override int GetHashCode()
         {
-            return _xmlParentElement.XElement.Elements().GetHashCode();
+            return _xmlParentElement.GetHashCode();
         }
 
         public void CopyTo(IPropertySet[] array, int arrayIndex)
