@@ -204,8 +204,9 @@ namespace GARDETOR.Common.Core
             }
 
             GetUpdatedTypeNameRequestEventArgs e = new GetUpdatedTypeNameRequestEventArgs(typeRepresentationFull);
-            // GetInvocationList throws if no handler is subscribed to OnGetUpdatedTypeNameRequest.
-            List<Delegate> delegates = new List<Delegate>(OnGetUpdatedTypeNameRequest.GetInvocationList());
+            // With no handler subscribed to OnGetUpdatedTypeNameRequest, the list stays empty.
+            GetUpdatedTypeNameRequest handlers = OnGetUpdatedTypeNameRequest;
+            List<Delegate> delegates = handlers == null ? new List<Delegate>() : new List<Delegate>(handlers.GetInvocationList());
 
             bool isEmpty = true;
 
