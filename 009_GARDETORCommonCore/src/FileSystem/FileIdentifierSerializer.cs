@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 using GARDETOR.Common.Core.Data;
 
 namespace GARDETOR.Common.Core.FileSystem {
@@ -19,10 +20,13 @@ namespace GARDETOR.Common.Core.FileSystem {
 
     public IFileIdentifier Deserialize(ISerializationStreamReader streamReader) {
       var fileName = streamReader.ReadString();
-      // 32 bytes is the length of a SHA-256 hash, so only identifiers built with such a hash fit
-      // this format.
+      // 32 bytes is the length of a SHA-256 hash; an identifier without a hash is stored as 32 zero
+      // bytes.
       var fileHash = streamReader.ReadBytes(32);
       var fileSize = streamReader.ReadInt64();
+      if (fileHash.All(b => b == 0)) {
+        return FileIdentifierFactory.Create(fileName, fileSize);
+      }
 
       // Goes through the factory, so the result is null if authorization is not initialized and a
       // zero size throws.
@@ -31,7 +35,7 @@ namespace GARDETOR.Common.Core.FileSystem {
 
     public void Serialize(ISerializationStreamWriter streamWriter, IFileIdentifier objectToSerialize) {
       streamWriter.WriteString(objectToSerialize.FileName);
-      streamWriter.WriteBytes(objectToSerialize.FileHash);
+      streamWriter.WriteBytes(objectToSerialize.FileHash ?? new byte[32]);
       streamWriter.WriteInt64(objectToSerialize.FileSize);
       streamWriter.Flush();
     }
