@@ -83,7 +83,7 @@ namespace GARDETOR.Common.Core.Logging {
         /// Pending buffered text is written before the stream is closed.
         /// </summary>
         ~TextFileLogger() {
-            this.Flush();
+            if (this._opened) this.Flush();
             this.Dispose();
         }
         
@@ -229,6 +229,7 @@ namespace GARDETOR.Common.Core.Logging {
         }
 
         public void Dispose() {
+            if (this._opened) this.Flush();
             this.CloseStream();
         }
 
