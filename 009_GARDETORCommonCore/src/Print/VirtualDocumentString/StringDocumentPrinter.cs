@@ -62,15 +62,15 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 		}
 
 		/// <summary>
-		/// An explicit format wins only when there is no template or the paragraph sets
-		/// OverrideTemplate; otherwise the template format for the paragraph's level is used even
-		/// if the paragraph has its own.
+		/// An explicit format wins only when there is no template, the template has no format for
+		/// the paragraph's level, or the paragraph sets OverrideTemplate; otherwise the template
+		/// format for the paragraph's level is used even if the paragraph has its own.
 		/// </summary>
 		private IParagraphFormat DetermineParagraphFormat(IParagraph paragraph) {
 			if ((virtualDocument.Template == null || virtualDocument.Template.GetFormat(paragraph.Level) == null) && paragraph.Format == null)
 				throw new Exception("Programmatischer Fehler: Template und paragraph.Format auf einem Level dürfen nicht gleichzeitig null sein! Paragraph Header: " + paragraph.Header + ", Paragraph Level: " + paragraph.Level);
 
-			if (virtualDocument.Template == null || paragraph.OverrideTemplate) {
+			if (virtualDocument.Template == null || paragraph.OverrideTemplate || virtualDocument.Template.GetFormat(paragraph.Level) == null) {
 				return paragraph.Format;
 			}
 			return virtualDocument.Template.GetFormat(paragraph.Level);
@@ -189,9 +189,9 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 			length = postfix.Length - format.BorderWidth;
 			if (length < 0)
 				length = 0;
-			// Substring throws when BorderWidth is larger than the postfix length, because the
-			// start index is not clamped the way the length is.
-			string postfixMaking = postfix.Substring(format.BorderWidth, length);
+			// The start index is clamped like the length, so a BorderWidth larger than the
+			// postfix length gives an empty postfix.
+			string postfixMaking = postfix.Substring(Math.Min(format.BorderWidth, postfix.Length), length);
 
 			for (int i = 0; i < format.MarginTop; i++) {
 				OutputWrapper.AppendLine(prefixMaking + GetSpaceString(format.Width + 2 * format.BorderWidth) + postfixMaking);
@@ -207,7 +207,7 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 			length = postfix.Length - format.BorderWidth;
 			if (length < 0)
 				length = 0;
-			string postfixMaking = postfix.Substring(format.BorderWidth, length);
+			string postfixMaking = postfix.Substring(Math.Min(format.BorderWidth, postfix.Length), length);
 
 			for (int i = 0; i < format.MarginBottom; i++) {
 				OutputWrapper.AppendLine(prefixMaking + GetSpaceString(format.Width + 2 * format.BorderWidth) + postfixMaking);
