@@ -92,7 +92,7 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 		}
 
 		/// <summary>
-		/// Throws for an index that is not in either dictionary, for example after ClearContent.
+		/// Throws for an index that is not in either dictionary.
 		/// </summary>
 		public object GetElement(int number) {
 			if (contentDict.ContainsKey(number))
@@ -126,11 +126,16 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 		}
 
 		/// <summary>
-		/// Clears only text contents. Child paragraphs and the counter stay, so ElementCount still
-		/// covers the removed indexes and GetElement then throws for them.
+		/// Clears only text contents. Child paragraphs stay and are renumbered in their order, so
+		/// ElementCount covers only the remaining elements.
 		/// </summary>
 		public void ClearContent() {
 			contentDict.Clear();
+			List<IParagraph> kept = paragraphDict.OrderBy(e => e.Key).Select(e => e.Value).ToList();
+			paragraphDict.Clear();
+			dictCounter = 0;
+			foreach (IParagraph p in kept)
+				paragraphDict[dictCounter++] = p;
 		}
 
 		public bool HasParagraphs {
