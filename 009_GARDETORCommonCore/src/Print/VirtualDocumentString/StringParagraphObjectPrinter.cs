@@ -91,9 +91,8 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 			string tabulator = new StringBuilder().Append(' ', format.TabulatorWidth).ToString();
 			splitLine = splitLine.Replace("#TabEsc_S7r0n9#", tabulator);
 
-			// A line shorter than the width is written as it is. One that is exactly the width
-			// still goes through splitting.
-			if (splitLine.Length < splitWidth) {
+			// A line no longer than the width is written as it is.
+			if (splitLine.Length <= splitWidth) {
 				AddMissingSpacesAndAddToStringList(splitLine, postfix);
 				return;
 			}
@@ -128,7 +127,7 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 				CreateLines(dummy, postfix);
 			}
 			if (tempLinesList.Count > format.Height) {
-				tempLinesList.RemoveRange(format.Height, tempLinesList.Count - format.Height - format.PaddingBottom);
+				tempLinesList.RemoveRange(format.Height, tempLinesList.Count - format.Height);
 			}
 		}
 
