@@ -47,7 +47,7 @@ namespace GARDETOR.Common.Core.Security
                             return GARDETOR.Global.Core.Security.SecurityFactory.CurrentUserOS;
 
                         case SecurityContext.GISServer:
-                            if (SecurityManagerGISServer.CurrentUser == null)
+                            if (SecurityManagerGISServer == null || SecurityManagerGISServer.CurrentUser == null)
                             {
                                 return _systemUser;
                             }
