@@ -17,8 +17,8 @@ namespace GARDETOR.Common.Core.Security
             _accessManager.AddSecurityAccessOverride(securityAccessControllable);
         }
         /// <summary>
-        /// Also runs on the finalizer thread if Dispose was never called. Removal is idempotent, so
-        /// calling it twice does no harm.
+        /// Runs on the finalizer thread only if Dispose was never called; Dispose suppresses it, so
+        /// a later override of the same instance is not removed.
         /// </summary>
         ~SecurityAccessOverride()
         {
@@ -32,6 +32,7 @@ namespace GARDETOR.Common.Core.Security
         public void Dispose()
         {
             _accessManager.RemoveSecurityAccessOverride(_securityAccessControllable);
+            System.GC.SuppressFinalize(this);
         }
     }
 }
