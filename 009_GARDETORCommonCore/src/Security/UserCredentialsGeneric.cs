@@ -49,9 +49,9 @@ namespace GARDETOR.Common.Core.Security
 
         public override int GetHashCode()
         {
-            // Uses the case-sensitive hash of Name, so names that differ only in case can be Equal
-            // yet hash differently. A null Name throws.
-            return this.Name.GetHashCode();
+            // Uses a current-culture, case-insensitive hash of Name, matching the name comparison in
+            // Equals. A null Name throws.
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.Name);
         }
     }
 }
