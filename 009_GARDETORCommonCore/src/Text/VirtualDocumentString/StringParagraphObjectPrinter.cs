@@ -129,7 +129,7 @@ namespace GARDETOR.Common.Core.Text.VirtualDocumentString
 
 
             //String has to be added
-            if (splitLine.Length < splitWidth)
+            if (splitLine.Length <= splitWidth)
             {
                 AddMissingSpacesAndAddToStringList(splitLine, postfix);
                 return;
@@ -179,8 +179,8 @@ namespace GARDETOR.Common.Core.Text.VirtualDocumentString
 
             if (tempLinesList.Count > format.Height)
             {
-                // remove last lines and take care of padding   
-                tempLinesList.RemoveRange(format.Height, tempLinesList.Count - format.Height - format.PaddingBottom);
+                // remove last lines beyond the fixed height
+                tempLinesList.RemoveRange(format.Height, tempLinesList.Count - format.Height);
             }
 
         }
