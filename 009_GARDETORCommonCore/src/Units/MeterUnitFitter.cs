@@ -51,11 +51,12 @@ namespace GARDETOR.Common.Core.Units
                 int val10 = (int)Math.Log10(newValue) + 1;
                 if (val10 < 1)
                 {
-                    // If the value drops below 1 in this unit, the previous unit is chosen, but
-                    // newValue still holds the value computed for this unit.
+                    // If the value drops below 1 in this unit, the previous unit is chosen and
+                    // newValue is recomputed for it.
                     if (i > 0)
                     {
                         linearUnit = tmpList[i - 1];
+                        newValue = metersValue / linearUnit.ConversionFactor;
                     }
                     break;
                 }
