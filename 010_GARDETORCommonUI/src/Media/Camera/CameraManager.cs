@@ -225,9 +225,12 @@ namespace GARDETOR.Common.UI.Media.Camera
                 return;
             }
 
-            // Assumes _activeCamera is still set. Switching ActiveCamera does not reset
+            // _activeCamera may have been cleared meanwhile. Switching ActiveCamera does not reset
             // IsCapturing.
-            _activeCamera.Stop();
+            if (_activeCamera != null)
+            {
+                _activeCamera.Stop();
+            }
             IsCapturing = false;
 
             if (IsCapturingChanged != null)
