@@ -58,8 +58,8 @@ namespace GARDETOR.Common.UI.WPF.Conversion
             }
             else if (targetType.Equals(typeof(short)))
             {
-                // short operands are promoted, so the result is boxed as int, not short.
-                return System.Convert.ToInt16(value) + System.Convert.ToInt16(Summand);
+                // short operands are promoted, so the sum is cast back to short.
+                return (short)(System.Convert.ToInt16(value) + System.Convert.ToInt16(Summand));
             }
             else if (targetType.Equals(typeof(uint)))
             {
@@ -71,8 +71,8 @@ namespace GARDETOR.Common.UI.WPF.Conversion
             }
             else if (targetType.Equals(typeof(ushort)))
             {
-                // ushort operands are promoted too, so the result is boxed as int.
-                return System.Convert.ToUInt16(value) + System.Convert.ToUInt16(Summand);
+                // ushort operands are promoted too, so the sum is cast back to ushort.
+                return (ushort)(System.Convert.ToUInt16(value) + System.Convert.ToUInt16(Summand));
             }
             else
             {
