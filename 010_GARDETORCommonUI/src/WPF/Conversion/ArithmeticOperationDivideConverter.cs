@@ -59,8 +59,8 @@ namespace GARDETOR.Common.UI.WPF.Conversion
             }
             else if (targetType.Equals(typeof(short)))
             {
-                // short operands are promoted, so the result is boxed as int, not short.
-                return System.Convert.ToInt16(value) / System.Convert.ToInt16(Divisor);
+                // short operands are promoted to int, so the quotient is cast back to short.
+                return (short)(System.Convert.ToInt16(value) / System.Convert.ToInt16(Divisor));
             }
             else if (targetType.Equals(typeof(uint)))
             {
@@ -72,8 +72,8 @@ namespace GARDETOR.Common.UI.WPF.Conversion
             }
             else if (targetType.Equals(typeof(ushort)))
             {
-                // ushort operands are promoted too, so the result is boxed as int.
-                return System.Convert.ToUInt16(value) / System.Convert.ToUInt16(Divisor);
+                // ushort operands are promoted too, so the quotient is cast back to ushort.
+                return (ushort)(System.Convert.ToUInt16(value) / System.Convert.ToUInt16(Divisor));
             }
             else
             {
