@@ -37,8 +37,11 @@ namespace GARDETOR.Common.UI.WPF.Conversion {
         /// <param name="culture">Culture info</param>
         /// <returns>Converted value (a number)</returns>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) {
-            // The value is handed to GridLengthConverter, which produces whatever targetType the
-            // binding asks for.
+            // A GridLength going to a numeric target yields its Value; anything else is handed to
+            // GridLengthConverter.
+            if (value is GridLength && targetType != typeof(string) && typeof(IConvertible).IsAssignableFrom(targetType)) {
+                return System.Convert.ChangeType(((GridLength)value).Value, targetType, culture);
+            }
             return _gridLengthConverter.ConvertTo(value, targetType);
         }
     }
