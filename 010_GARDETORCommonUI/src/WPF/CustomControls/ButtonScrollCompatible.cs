@@ -12,7 +12,7 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
     {
         public static readonly DependencyProperty ActivatedProperty = DependencyProperty.Register("Activated", typeof(bool), typeof(ButtonScrollCompatible), new PropertyMetadata(false));
 
-        public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonScrollCompatible), new PropertyMetadata(null));
+        public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonScrollCompatible), new PropertyMetadata(null, OnCommandChanged));
         public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(ButtonScrollCompatible), new PropertyMetadata(null));
         public static readonly DependencyProperty CommandTargetProperty = DependencyProperty.Register("CommandTarget", typeof(IInputElement), typeof(ButtonScrollCompatible), new PropertyMetadata(null));
 
@@ -46,19 +46,27 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
             {
                 return (ICommand)GetValue(CommandProperty);
             }
-            // Subscriptions move with the value only when set through this wrapper; values set by
-            // binding or SetValue directly skip this setter and get no CanExecuteChanged handler.
+            // Subscriptions move with the value in the property changed callback, so values set by
+            // binding or SetValue directly also get the CanExecuteChanged handler.
             set
             {
-                if (Command != null)
-                {
-                    Command.CanExecuteChanged -= Command_CanExecuteChanged;
-                }
                 SetValue(CommandProperty, value);
-                if (Command != null)
-                {
-                    Command.CanExecuteChanged += Command_CanExecuteChanged;
-                }
+            }
+        }
+
+        private static void OnCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ButtonScrollCompatible button = (ButtonScrollCompatible)d;
+            ICommand oldCommand = e.OldValue as ICommand;
+            if (oldCommand != null)
+            {
+                oldCommand.CanExecuteChanged -= button.Command_CanExecuteChanged;
+            }
+            ICommand newCommand = e.NewValue as ICommand;
+            if (newCommand != null)
+            {
+                newCommand.CanExecuteChanged += button.Command_CanExecuteChanged;
+                button.SetCanExecute(newCommand.CanExecute(button.CommandParameter));
             }
         }
 
@@ -88,6 +96,15 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 
         private void Command_CanExecuteChanged(object sender, EventArgs e)
         {
+            if (!Dispatcher.CheckAccess())
+            {
+                Dispatcher.Invoke(new EventHandler(Command_CanExecuteChanged), sender, e);
+                return;
+            }
+            if (Command == null)
+            {
+                return;
+            }
             bool canExecute = Command.CanExecute(CommandParameter);
             SetCanExecute(canExecute);
         }
