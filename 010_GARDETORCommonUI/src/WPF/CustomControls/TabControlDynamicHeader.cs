@@ -68,7 +68,7 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
         private int RealItemsCount
         {
             // Excludes the appended duplicate, so parity is taken from the caller's own items.
-            get { return Items.Count - (_evenItemsCount ? 1 : 0); }
+            get { return Items.Count - (_itemProgrammaticalyAdded ? 1 : 0); }
         }
 
         protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
@@ -93,6 +93,11 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
             {
                 items.RemoveAt(Items.Count - 1);
                 _itemProgrammaticalyAdded = false;
+            }
+            if (Items.Count == 0)
+            {
+                _working = false;
+                return;
             }
             // Worked example: with 5 items and index 1 selected, lastIndex is 2 and numberPlus1 is
             // (5 + 2 - 1) % 5 = 1, so one move brings the selection to index 2.
@@ -119,7 +124,7 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
         {
             if (!_loaded || _working)
                 return;
-            _evenItemsCount = RealItemsCount % 2 == 0;
+            _evenItemsCount = RealItemsCount != 0 && RealItemsCount % 2 == 0;
             if (_evenItemsCount)
             {
                 // For an even count the header is shifted by half a tab width on each side so the
