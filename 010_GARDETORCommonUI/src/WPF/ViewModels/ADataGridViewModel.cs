@@ -69,8 +69,8 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
 			{
                 Highlighted = null;
 
-				// Clears the grid first, which means Loaded_View must have supplied the DataGrid,
-				// or this throws inside the worker and the exception is not caught.
+				// Clears the grid first; until Loaded_View has supplied the DataGrid only DataView
+				// is reset, and Loaded_View starts the rebuild again.
 				CreateColumnsAndInsertRows(null, null);
 				// fill datagrid view concurrently
 				IDataTableViewManager dataTableViewManagerLocal = dataTableViewManager as IDataTableViewManager;
@@ -129,7 +129,12 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
 
 		public void Loaded_View(object sender, RoutedEventArgs e)
 		{
+			DataGrid previousDataGrid = _dataGrid;
 			_dataGrid = sender as DataGrid;
+			if (previousDataGrid == null && _dataGrid != null && _dataTableViewManager != null)
+			{
+				RefreshDataViewAsync(_dataTableViewManager);
+			}
 		}
 
         public event ADataGridViewModelHighlightedChanged HighlightedChanged;
@@ -151,6 +156,10 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
 			
 			// Columns are rebuilt from scratch on every refresh, including the clearing call with
 			// no data.
+			if (_dataGrid == null)
+			{
+				return;
+			}
 			_dataGrid.Columns.Clear();
             if(dataTableView == null)
             {
