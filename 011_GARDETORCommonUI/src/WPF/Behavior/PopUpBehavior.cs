@@ -39,6 +39,9 @@ namespace GARDETOR.Common.UI.WPF.Behavior
         {
             AssociatedObject.DataContextChanged -= AssociatedObject_DataContextChanged;
 
+            if (_popUp.Child != null)
+                _popUp.Child.IsVisibleChanged -= Child_IsVisibleChanged;
+
             AssociatedObject.Children.Remove(_popUp);
 
             if (_currentPopUpViewModelProvider != null)
