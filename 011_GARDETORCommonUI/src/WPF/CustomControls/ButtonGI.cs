@@ -20,7 +20,7 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 		#region Dependency properties
 
 		public static readonly DependencyProperty ActivatedProperty = DependencyProperty.Register("Activated", typeof(bool), typeof(ButtonGI), new PropertyMetadata(false));
-		public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonGI), new PropertyMetadata(null));
+		public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonGI), new PropertyMetadata(null, OnCommandChanged));
 		public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(ButtonGI), new PropertyMetadata(null));
 		public static readonly DependencyProperty CommandTargetProperty = DependencyProperty.Register("CommandTarget", typeof(IInputElement), typeof(ButtonGI), new PropertyMetadata(null));
 		#endregion
@@ -38,20 +38,9 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 			get { return (ICommand)GetValue(CommandProperty); }
 			set
 			{
-				// The old command must be unhooked before replacing it, or its CanExecuteChanged
-				// would keep updating this button. Bindings or styles that set CommandProperty
-				// directly skip this subscription.
-				if (Command != null)
-				{
-					Command.CanExecuteChanged -= Command_CanExecuteChanged;
-				}
-
+				// Subscription is handled in OnCommandChanged so that bindings and styles that set
+				// CommandProperty directly are covered too.
 				SetValue(CommandProperty, value);
-
-				if (Command != null)
-				{
-					Command.CanExecuteChanged += Command_CanExecuteChanged;
-				}
 			}
 		}
 
@@ -76,10 +65,42 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
 			
 		}
 
+		private static void OnCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+		{
+			// The old command must be unhooked before replacing it, or its CanExecuteChanged
+			// would keep updating this button.
+			ButtonGI button = (ButtonGI)d;
+			ICommand oldCommand = e.OldValue as ICommand;
+			if (oldCommand != null)
+			{
+				oldCommand.CanExecuteChanged -= button.Command_CanExecuteChanged;
+			}
+
+			ICommand newCommand = e.NewValue as ICommand;
+			if (newCommand != null)
+			{
+				newCommand.CanExecuteChanged += button.Command_CanExecuteChanged;
+				button.SetCanExecute(newCommand.CanExecute(button.CommandParameter));
+			}
+		}
+
 		private void Command_CanExecuteChanged(object sender, EventArgs e)
 		{
+			// Dependency properties can only be read on the UI thread.
+			if (GARDETOR.Global.Core.TaskManagement.ApplicationMainThreadDispatcher.CheckAccess() == false)
+			{
+				GARDETOR.Global.Core.TaskManagement.ApplicationMainThreadDispatcher.Invoke(new EventHandler(Command_CanExecuteChanged), new object[] { sender, e });
+				return;
+			}
+
+			ICommand command = Command;
+			if (command == null)
+			{
+				return;
+			}
+
 			// Re-queried with the current CommandParameter at each change.
-			bool cancanExecute = Command.CanExecute(CommandParameter);
+			bool cancanExecute = command.CanExecute(CommandParameter);
 			SetCanExecute(cancanExecute);
 		}
 
