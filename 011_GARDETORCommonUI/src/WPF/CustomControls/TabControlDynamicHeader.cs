@@ -132,9 +132,9 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
                 return;
             }
 
-            // Nothing is shifted before the first Loaded measurement or while another shift is
-            // still animating.
-            if (!_initiallyLoaded || _working)
+            // Nothing is shifted before the first Loaded measurement, while another shift is
+            // still animating, or when there is no tab to shift.
+            if (!_initiallyLoaded || _working || Items.Count == 0)
                 return;
 
             _working = true;
@@ -347,7 +347,7 @@ namespace GARDETOR.Common.UI.WPF.CustomControls
             // Finds the first TabItem in the visual tree; this needs the template to be applied,
             // which is why it waits for Loaded.
             TabItem firstTabItem = GetTabItem(this);
-            _initialHeaderElementWidth = firstTabItem.ActualWidth;
+            _initialHeaderElementWidth = firstTabItem != null ? firstTabItem.ActualWidth : 0;
 
             _initialHeaderMargin = new Thickness();
             if (_initialHeaderElementCountIsEven)
