@@ -15,7 +15,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         #region Attributes
 
         private ATabPageCollapsibleViewModel _selectedItem = null;
-        private bool _collapsed = true;
+        private bool _collapsed = false;
         private ObservableCollection<ATabPageCollapsibleViewModel> _tabControlElements = new ObservableCollection<ATabPageCollapsibleViewModel>();
         private double _sizeStandardValue = double.NaN;
         private double _sizeMaximumValue = double.NaN;
