@@ -195,7 +195,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             switch (reason)
             {
                 case TimelineNavigatorChangeReason.Removed:
-                    if (_viewDictionary.ContainsKey(element))
+                    if (element != null && _viewDictionary.ContainsKey(element))
                     {
                         _viewDictionary.Remove(element);
                     }
@@ -207,7 +207,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                 // dropped; the current is kept so its on-screen element stays valid.
                 case TimelineNavigatorChangeReason.Modified:
                     Tuple<FrameworkElement, String> currentElement = null;
-                    if (_viewDictionary.ContainsKey(sender.Current))
+                    if (sender.Current != null && _viewDictionary.ContainsKey(sender.Current))
                     {
                         currentElement = _viewDictionary[sender.Current];
                     }
