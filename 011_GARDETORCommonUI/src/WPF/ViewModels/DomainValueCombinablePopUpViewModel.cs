@@ -130,7 +130,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                 // entry starts the string again without a separator in front.
                 if (newObjectValue == "")
                 {
-                    newObjectValue = (entry.ColumnDomainValue as IProperty).Value as string;
+                    newObjectValue = (entry.ColumnDomainValue as IProperty).Value as string ?? "";
                 }
                 else
                 {
