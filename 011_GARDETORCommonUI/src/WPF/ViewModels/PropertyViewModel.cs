@@ -341,7 +341,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                     {
                         this._displayValue = this._columnDomain.GetStringRepresentation(this._valueObject, this._formatInfo);
                     }
-                    else if(this._valueEditTextBox != null)
+                    else if(this.EditTextBoxActive && this._valueEditTextBox != null)
                     {
                         this._displayValue = this._valueEditTextBox;
                     }
