@@ -68,6 +68,8 @@ namespace GARDETOR.Common.UI
             MemoryStream memoryStream = new MemoryStream();
             stream.CopyTo(memoryStream);
             stream.Seek(0, SeekOrigin.Begin);
+            memoryStream.Seek(0, SeekOrigin.Begin);
+            ActiveLayout = memoryStream;
 
             _MethodSaveVue.Invoke(idVue, this.NomConteneur, stream);
         }
