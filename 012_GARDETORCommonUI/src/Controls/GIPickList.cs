@@ -168,9 +168,10 @@ namespace GARDETOR.Common.UI.Controls
             {
                 // The stored list is emptied and refilled, and both list views are rebuilt. A null
                 // value leaves the suggestions empty.
+                ICollection source = (value != null ? new ArrayList(value) : null);
                 this._suggestedItems.Clear();
-                if (value != null)
-                    foreach (object item in value)
+                if (source != null)
+                    foreach (object item in source)
                         this._suggestedItems.Add(item);
                 this.BindUI();
             }
