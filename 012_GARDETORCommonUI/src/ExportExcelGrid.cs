@@ -142,12 +142,15 @@ namespace GARDETOR.Common.UI
 				   if(objCol.Visible)
 				   {
 				       objDict.Add(objCol.Position, objCol);
+				   }
+			   }
 
+			   foreach (GridEXColumn objCol in objDict.Values)
+			   {
                        if (objCol.AggregateFunction == AggregateFunction.Sum)
                            objDictColSum.Add(iPos, 0);
 
                        iPos++;
-				   }
 			   }
 
 			   return objDict;
