@@ -494,12 +494,12 @@ namespace GARDETOR.Common.UI
                     panelBoutons.Controls.Add(CreerBouton("Annuler", DialogResult.Cancel));
                     break;
                 case GarvarexBoxButtons.YesNo:
-                    panelBoutons.Controls.Add(CreerBouton("Oui", DialogResult.Retry));
-                    panelBoutons.Controls.Add(CreerBouton("Non", DialogResult.Cancel));
+                    panelBoutons.Controls.Add(CreerBouton("Oui", DialogResult.Yes));
+                    panelBoutons.Controls.Add(CreerBouton("Non", DialogResult.No));
                     break;
                 case GarvarexBoxButtons.YesNoCancel:
-                    panelBoutons.Controls.Add(CreerBouton("Oui", DialogResult.Retry));
-                    panelBoutons.Controls.Add(CreerBouton("Non", DialogResult.Cancel));
+                    panelBoutons.Controls.Add(CreerBouton("Oui", DialogResult.Yes));
+                    panelBoutons.Controls.Add(CreerBouton("Non", DialogResult.No));
                     panelBoutons.Controls.Add(CreerBouton("Annuler", DialogResult.Cancel));
                     break;
                 case GarvarexBoxButtons.AbortRetryIgnore:
