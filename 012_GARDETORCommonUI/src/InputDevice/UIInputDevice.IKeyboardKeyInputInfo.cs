@@ -55,9 +55,12 @@ namespace GARDETOR.Common.UI.InputDevice
 
         public override int GetHashCode()
         {
-            // Reference hash: two instances that Equals calls equal can hash differently, so
-            // hashed collections will not find them as equal keys.
-            return base.GetHashCode();
+            // Hash built from the same values that Equals compares.
+            unchecked
+            {
+                int hash = KeyInfo != null ? KeyInfo.GetHashCode() : 0;
+                return (hash * 397) ^ Modifiers.GetHashCode();
+            }
         }
 
         #endregion
