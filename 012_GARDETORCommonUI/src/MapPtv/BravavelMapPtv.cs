@@ -96,7 +96,7 @@ namespace GARDETOR.Common.UI.MapPtv
 
 		#region Ajout élément de structure
 		/// <summary>
-		/// Ajouter un point avec coordonnées (lat, long) et description pour le tooltip
+		/// Ajouter un point avec coordonnées (long, lat) et description pour le tooltip
 		/// </summary>
 		/// <param name="pPoint"></param>
 		public void AddCoordonnees(Tuple<Point, string> pPoint)
@@ -144,7 +144,7 @@ namespace GARDETOR.Common.UI.MapPtv
 		}
 
 		/// <summary>
-		/// Ajouter plusieurs points avec une liste de coordonnées (Lat, Long, Desc)
+		/// Ajouter plusieurs points avec une liste de coordonnées (Long, Lat, Desc)
 		/// </summary>
 		/// <param name="pPoints"></param>
 		public void AddCoordonnees(List<Tuple<Point, string>> pPoints)
@@ -163,7 +163,7 @@ namespace GARDETOR.Common.UI.MapPtv
 		/// <param name="nom"></param>
 		public void AddCoordonnees(double latitude, double longitude, string nom)
 		{
-			AddCoordonnees(new Tuple<Point, string>(new Point(latitude, longitude), nom));
+			AddCoordonnees(new Tuple<Point, string>(new Point(longitude, latitude), nom));
 		}
 		#endregion
 
