@@ -389,8 +389,9 @@ namespace GARDETOR.Common.UI
             try
             {
                 // Selects the first item flagged as default and ignores any error.
-                foreach (object o in uicb.Items)
+                foreach (UIComboBoxItem item in uicb.Items)
                 {
+                    object o = item.Value;
                     if (o != null && o is IDefaultValue && ((IDefaultValue)o).DefaultValue)
                     {
                         uicb.SelectedValue = o;

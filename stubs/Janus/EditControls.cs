@@ -67,7 +67,7 @@ namespace Janus.Windows.EditControls
         public override string ToString() { return Text; }
     }
 
-    /// <summary>The items of a UIComboBox; enumerating gives their values.</summary>
+    /// <summary>The items of a UIComboBox; enumerating gives the items (UIComboBoxItem).</summary>
     public class UIComboBoxItemCollection : IEnumerable
     {
         private readonly ComboBox _comboBox;
@@ -94,12 +94,7 @@ namespace Janus.Windows.EditControls
 
         public IEnumerator GetEnumerator()
         {
-            List<object> values = new List<object>();
-            foreach (UIComboBoxItem item in _comboBox.Items)
-            {
-                values.Add(item.Value);
-            }
-            return values.GetEnumerator();
+            return _comboBox.Items.GetEnumerator();
         }
     }
 
