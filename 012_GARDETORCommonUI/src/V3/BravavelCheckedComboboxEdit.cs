@@ -156,8 +156,12 @@ namespace GARDETOR.Common.UI.V3 {
 		/// <param name="sender">Object d'envoie.</param>
 		/// <param name="e">Objet d'argument.</param>
 		private void BravavelCheckedComboboxEdit_EditValueChanged(object sender, EventArgs e) {
-			// This handler runs on each value change and only sets the text when exactly one item
-			// is checked.
+			// This handler hooks the display text once, on the first value change, and that text
+			// is only set when exactly one item is checked.
+			if (this.fOneItemDisplayTextHooked) {
+				return;
+			}
+			this.fOneItemDisplayTextHooked = true;
 			this.CustomDisplayText += (s, c) => {
 				// Personnalisation du texte d'affichage si un seul élément est sélectionné.
 				if (this.SelectedItems().Count == 1) {
@@ -206,6 +210,7 @@ namespace GARDETOR.Common.UI.V3 {
 		#endregion
 
 		private IContainer components;
+		private bool fOneItemDisplayTextHooked;
 		private DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit fProperties;
 	}
 }
