@@ -271,6 +271,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             return IsDataRow(rowHandle) ? rowHandle : GridControl.InvalidRowHandle;
         }
 
+        /// <summary>True when the handle points at a row of the view.</summary>
+        public bool IsValidRowHandle(int rowHandle)
+        {
+            return IsDataRow(rowHandle);
+        }
+
         /// <summary>The handle of the data source row at this position.</summary>
         public int GetRowHandle(int dataSourceIndex)
         {

@@ -174,9 +174,8 @@ namespace GARDETOR.Common.UI.V3.Grid
         {
             if (pLayout.CanRead)
             {
-                // This rewinds DefaultLayout whatever stream is passed in; pLayout itself is read
-                // from its current position.
-                ConteneurGraphiqueManager.DefaultLayout.Seek(0, SeekOrigin.Begin);
+                // The stream passed in is rewound, so the layout is read from its start.
+                pLayout.Seek(0, SeekOrigin.Begin);
                 RestoreLayoutFromStream(pLayout, new OptionsLayoutGrid());
             }
         }
@@ -521,7 +520,7 @@ namespace GARDETOR.Common.UI.V3.Grid
             GridHitInfo lHitInfo = target.CalcHitInfo(mousePositionOnGrid);
             int[] gridRows = e.GetData<int[]>();            
             int currentRow = lHitInfo.RowHandle;
-            int currentRowDataSource = target.GetDataSourceRowIndex(currentRow);
+            int currentRowDataSource = target.IsValidRowHandle(currentRow) ? target.GetDataSourceRowIndex(currentRow) : dt.Rows.Count - 1;
             List<DataRow> sourceRows = new List<DataRow>();
             foreach (int row in gridRows)
             {
@@ -543,25 +542,24 @@ namespace GARDETOR.Common.UI.V3.Grid
                         DataRow oldRow = sourceRows[i];
                         DataRow newRow = dt.NewRow();
                         newRow.ItemArray = oldRow.ItemArray;
-                        // Each row is copied, removed and re-inserted at the same index; with
-                        // After, the rows go in forward order, so the last-moved row ends first
-                        // and the dragged block comes out reversed.
+                        // Each row is copied, removed and re-inserted in forward order; when moving
+                        // upward the index advances with each row so the block keeps its order.
                         dt.Rows.Remove(oldRow);
-                        dt.Rows.InsertAt(newRow, indexToInsert);
+                        dt.Rows.InsertAt(newRow, currentRowDataSource < gridRows[0] ? indexToInsert + i : indexToInsert);
                     }
                     break;
                 case InsertType.Before:
                     indexToInsert = currentRowDataSource > gridRows[gridRows.Length - 1] ? currentRowDataSource - 1: currentRowDataSource;                    
-                    // Rows are inserted in reverse at a fixed index, so the block keeps its
-                    // original order. Example: dropping rows 5 and 6 before row 2 inserts 6 then 5
-                    // at index 2.
+                    // Rows are inserted in reverse order. Example: dropping rows 5 and 6 before row 2
+                    // inserts 6 then 5 at index 2; when moving downward the index goes back one with
+                    // each row, since each removal shifts the rows below it up.
                     for (int i = sourceRows.Count - 1; i >= 0; i--)
                     {
                         DataRow oldRow = sourceRows[i];
                         DataRow newRow = dt.NewRow();
                         newRow.ItemArray = oldRow.ItemArray;
                         dt.Rows.Remove(oldRow);
-                        dt.Rows.InsertAt(newRow, indexToInsert);
+                        dt.Rows.InsertAt(newRow, currentRowDataSource > gridRows[gridRows.Length - 1] ? indexToInsert - (sourceRows.Count - 1 - i) : indexToInsert);
                     }
                     break;
                 default:
