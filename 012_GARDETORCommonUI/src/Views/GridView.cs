@@ -153,7 +153,7 @@ namespace GARDETOR.Common.UI.Views
             GridEXRow selectedRow = this.gridEX.GetRow();
             // SelectedItemChanged is raised only for root-table records and only when there is a
             // subscriber.
-            if (selectedRow.RowType == RowType.Record && selectedRow.Table.Equals(this.gridEX.RootTable) && this.SelectedItemChanged != null)
+            if (selectedRow != null && selectedRow.RowType == RowType.Record && selectedRow.Table.Equals(this.gridEX.RootTable) && this.SelectedItemChanged != null)
                 this.SelectedItemChanged(this, new ItemEventArgs(selectedRow.DataRow));
         }
 
