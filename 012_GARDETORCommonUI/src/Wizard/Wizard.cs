@@ -156,7 +156,7 @@ namespace GARDETOR.Common.UI.Wizard
                 CurrentStep = x;
 
             int LastStep = x;
-            while (x < _stages.Count - 1)
+            while (x < _stages.Count - 1 && CurrentStep < _stages.Count - 1)
             {
                 CurrentStep += 1;
                 if (_stages[CurrentStep].Enabled == true)
