@@ -48,6 +48,35 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void DeletingARowKeepsThePendingChangesOfTheOtherRows()
+        {
+            DatabaseEnvironment.Ensure();
+            IDataTable table = GARDETOR.Global.Database.DataTableFactory.CreateMicrosoftCompatibleDataTable(CreatePersonTable(), GARDETOR.Global.Core.BasicFrameDefault);
+            IDataRow anna = table.Rows[0];
+            IDataRow bert = table.Rows[1];
+            ((System.Data.DataTable)table).AcceptChanges();
+
+            bert[table.Columns[1].ColumnIdentifier] = "Berta";
+            anna.Delete();
+            anna.AcceptChanges();
+
+            Assert.Equal(1, table.Rows.Count);
+            Assert.Equal(System.Data.DataRowState.Modified, ((System.Data.DataRow)bert).RowState);
+        }
+
+        [Fact]
+        public void ViewOfATableShowsItsColumns()
+        {
+            DatabaseEnvironment.Ensure();
+            IDataTable table = GARDETOR.Global.Database.DataTableFactory.CreateMicrosoftCompatibleDataTable(CreatePersonTable(), GARDETOR.Global.Core.BasicFrameDefault);
+
+            IDataTableViewManager manager = GARDETOR.Global.Database.DataTableViewManagerFactory.Create(table, "People");
+
+            Assert.Equal(2, manager.DataTableView.Columns.Count);
+            Assert.Equal(2, manager.DataTableView.Rows.Count);
+        }
+
+        [Fact]
         public void InMemoryDatabaseTablesStopAtTheGate()
         {
             DatabaseEnvironment.Ensure();

@@ -44,6 +44,15 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void ConditionOnAListStartingWithNullTakesAValueList()
+        {
+            DatabaseEnvironment.Ensure();
+            ICondition condition = GARDETOR.Global.Database.MetaQuery.ConditionFactory.Create("Name", RelationalOperatorBinary.IN, new object[] { null, "Anna" });
+
+            Assert.Equal(typeof(string), ((IParticleValueList)condition.Argument2).Type);
+        }
+
+        [Fact]
         public void RawStatementHasTheTypeTheConverterTests()
         {
             DatabaseEnvironment.Ensure();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using GARDETOR.Common.Core.Data.Validation;
 using GARDETOR.Common.Core.Licensing;
 using GARDETOR.Common.Database;
@@ -55,6 +56,20 @@ namespace GARDETOR.Tests
             Assert.True(ruleSet.Validate("Anna", null, CultureInfo.InvariantCulture).IsValid);
             Assert.False(ruleSet.Validate("Anna Maria", null, CultureInfo.InvariantCulture).IsValid);
             Assert.Empty(template.GetColumnConstraints(name.ColumnIdentifier));
+        }
+
+        [Fact]
+        public void ColumnOfATableHasOneColumnRule()
+        {
+            DatabaseEnvironment.Ensure();
+            IColumnSchema id = Column("Id", typeof(int), false, -1, -1);
+            IColumnSchema name = Column("Name", typeof(string), false, -1, 5);
+            ITableSchema tableSchema = GARDETOR.Global.Database.Schema.TableSchemaFactory.Create(WorkspaceTypeDatabase.SQLite, "", "Person", new[] { id, name }, new[] { id });
+            var template = new DataRowTemplate("default", "", tableSchema, new Dictionary<IColumnIdentifier, Tuple<object, IColumnDomain>>());
+
+            IValidationRuleSet ruleSet = template.GetValidationRuleSetColumn(name.ColumnIdentifier);
+
+            Assert.Same(tableSchema.Columns[name.ColumnIdentifier], ((ValidationRuleColumnSchemaProperties)ruleSet.ValidationRules.Cast<IValidationRule>().Single()).ColumnSchema);
         }
 
         [Fact]
