@@ -127,7 +127,7 @@ namespace GARDETOR.Common.Database.Query
                     { MetaQueryDefinition.FunctionZeroParameter.count, "COUNT" },
                     { MetaQueryDefinition.FunctionZeroParameter.first, "FIRST NOT IMPLEMENTED" },
                     { MetaQueryDefinition.FunctionZeroParameter.last, "LAST NOT IMPLEMENTED" },
-                    { MetaQueryDefinition.FunctionZeroParameter.len, "LEN" },
+                    { MetaQueryDefinition.FunctionZeroParameter.len, "LENGTH" },
                     { MetaQueryDefinition.FunctionZeroParameter.lower, "LOWER" },
                     { MetaQueryDefinition.FunctionZeroParameter.max, "MAX" },
                     { MetaQueryDefinition.FunctionZeroParameter.min, "MIN" },
