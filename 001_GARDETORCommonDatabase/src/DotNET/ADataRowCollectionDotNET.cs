@@ -18,9 +18,10 @@ namespace GARDETOR.Common.Database.DotNET {
             this.dataRowCollection = dataRowCollection;
         }
         public override bool Equals(object obj) {
-            // Equality and hashing are delegated to the wrapped collection, so the result compares
-            // obj against it, not against another wrapper.
-            return dataRowCollection.Equals(obj);
+            // Equality and hashing are delegated to the wrapped collection; another wrapper is
+            // compared through the collection it wraps.
+            ADataRowCollectionDotNET other = obj as ADataRowCollectionDotNET;
+            return other != null && dataRowCollection.Equals(other.dataRowCollection);
         }
 
         public override int GetHashCode() {
