@@ -13,7 +13,7 @@ namespace GARDETOR.Tests
     /// One test a job of the KomVish ArcGIS Pro add-in (007), run as the README starts it: the ArcGIS Pro
     /// stand-in host in a process of its own (through HostOnPorts.exe, which sets the add-in's ports
     /// to free ones first), commands on its standard input, the viewer's requests over TCP. A child
-    /// process, because the add-in's server thread never ends and an exception that reaches the add-in's
+    /// process, because the add-in's server thread runs until the module unloads and an exception that reaches the add-in's
     /// exception handler ends the process under Mono (its WPF message box cannot load PresentationFramework).
     /// Mono traces each NullReferenceException, which shows where the authorization gate stops the path.
     /// </summary>

@@ -59,9 +59,10 @@ namespace GARDETOR.Tests
             Assert.Equal("", reply);
             Assert.False(handlerCalled);
 
-            // Stop only clears the flag; one more connection lets the listener thread end.
+            // Stop stops the listener: the port is released and no further connection is accepted.
             server.Stop();
-            new TcpClient("127.0.0.1", port).Close();
+            var refused = Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port).Close());
+            Assert.Equal(SocketError.ConnectionRefused, refused.SocketErrorCode);
         }
 
         [Fact]
