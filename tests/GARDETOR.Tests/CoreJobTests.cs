@@ -42,6 +42,25 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void EnumerableKeysOfDifferentLengthsDiffer()
+        {
+            Assert.False(new GARDETOR.Common.Core.Data.EnumerableKey(new[] { 1 }).Equals(new GARDETOR.Common.Core.Data.EnumerableKey(new[] { 1, 2 })));
+        }
+
+        [Fact]
+        public void BulkModeReportsNothingForAnItemAddedAndRemovedInIt()
+        {
+            var list = new GARDETOR.Common.Core.Data.ObservableList<string>();
+            int changes = 0;
+            list.Changed += e => changes++;
+            list.BulkModeStart();
+            list.Add("a");
+            list.Remove("a");
+            list.BulkModeStop();
+            Assert.Equal(0, changes);
+        }
+
+        [Fact]
         public void ValidationRuleReportsItsMessage()
         {
             var rule = new GARDETOR.Common.Core.Data.Validation.ValidationRuleStringMaxLength(3, false);
@@ -70,6 +89,13 @@ namespace GARDETOR.Tests
             Assert.True(directoryPath.IsExisting);
             var files = GlobalCore.FileSystem.FileSystemManager.GetFiles(directoryPath, "*.txt", false);
             Assert.Equal(new[] { "a.txt" }, files.Select(f => Path.GetFileName(f.ToString())).ToArray());
+        }
+
+        [Fact]
+        public void CommonDataPathIsRootedWhereThereIsNoCommonDocumentsFolder()
+        {
+            var path = GlobalCore.FileSystem.PathFactory.CreateDirectoryPath(GARDETOR.Common.Core.FileSystem.SpecialDirectoryPath.ApplicationCommonDocumentsUserDirectoryPath);
+            Assert.True(Path.IsPathRooted(path.RawPath), path.RawPath);
         }
 
         [Fact]
