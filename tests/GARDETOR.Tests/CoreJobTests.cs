@@ -32,6 +32,17 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void TextFileLoggerWritesBufferedLinesOnDispose()
+        {
+            string file = Path.Combine(TestSupport.NewTempDirectory(), "log.txt");
+            var logger = GARDETOR.Common.Core.Logging.LoggerFactory.CreateTextFileLogger(GlobalCore.FileSystem.PathFactory.CreateFilePath(file), null);
+            logger.AutoFlush = false;
+            logger.LogLine("buffered");
+            logger.Dispose();
+            Assert.Contains("buffered", File.ReadAllText(file));
+        }
+
+        [Fact]
         public void PropertyModelStopsAtTheAuthorizationGate()
         {
             Assert.False(GlobalCore.AuthorizationManagerDefault.Initialized);
@@ -71,12 +82,50 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void RuleSetResultKeepsItsEntriesAfterTheNextValidation()
+        {
+            var set = new GARDETOR.Common.Core.Data.Validation.ValidationRuleSet(false, new GARDETOR.Common.Core.Data.Validation.ValidationRuleStringMaxLength(3, false));
+            var first = set.Validate("abcd", null, CultureInfo.InvariantCulture);
+            set.Validate("ab", null, CultureInfo.InvariantCulture);
+            Assert.Contains(string.Format(GARDETOR.Common.Core.Resources.ValidationRules.StringMaxLength, 3), first.ErrorMessage);
+        }
+
+        [Fact]
+        public void ValueRangeAcceptsNullWhenAllowed()
+        {
+            var rule = new GARDETOR.Common.Core.Data.Validation.ValidationRuleValueRange<int>(true, 1, 10);
+            Assert.True(rule.Validate(null, null, CultureInfo.InvariantCulture).IsValid);
+        }
+
+        [Fact]
         public void ParsingIsRefusedAndPrintingFormats()
         {
             Assert.Equal(0, GARDETOR.Common.Core.Conversion.ParseHelper.DoubleParse("1.5", CultureInfo.InvariantCulture));
             var format = new GARDETOR.Common.Core.Print.PrintFormatInformation(CultureInfo.InvariantCulture, 3, false);
             Assert.Equal("1234.568", PrintHelper.DoubleToString(1234.56789, format));
             Assert.Equal("Meter", new GARDETOR.Common.Core.Units.MeterUnit().Name);
+        }
+
+        [Fact]
+        public void StringDocumentPrintsAfterItsContentIsReplaced()
+        {
+            var document = GARDETOR.Common.Core.Print.VirtualDocumentFactory.CreateStringDocument(GARDETOR.Common.Core.Print.ParagraphFormatFactory.CreateParagraphFormat(20));
+            document.AddContent(GARDETOR.Common.Core.Print.ParagraphObjectFactory.Create("old"));
+            document.ClearContent();
+            document.AddContent(GARDETOR.Common.Core.Print.ParagraphObjectFactory.Create("new"));
+            string text = document.Print();
+            Assert.Contains("new", text);
+            Assert.DoesNotContain("old", text);
+        }
+
+        [Fact]
+        public void MeterUnitFitterKeepsTheValueOfTheUnitItChooses()
+        {
+            double value = 100;
+            GARDETOR.Common.Core.Units.ILinearUnit unit = new GARDETOR.Common.Core.Units.MeterUnit();
+            new GARDETOR.Common.Core.Units.MeterUnitFitter().PrefixFitter(ref value, ref unit);
+            Assert.Equal("Meter", unit.Name);
+            Assert.Equal(100, value, 9);
         }
 
         [Fact]
