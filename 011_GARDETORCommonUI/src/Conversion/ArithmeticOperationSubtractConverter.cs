@@ -40,13 +40,13 @@ namespace GARDETOR.Common.UI.Conversion
          else if (targetType.Equals(typeof(long)))
             return System.Convert.ToInt64(value) - System.Convert.ToInt64(subtrahend, culture);
          else if (targetType.Equals(typeof(short)))
-            return System.Convert.ToInt16(value) - System.Convert.ToInt16(subtrahend, culture);
+            return (short)(System.Convert.ToInt16(value) - System.Convert.ToInt16(subtrahend, culture));
          else if (targetType.Equals(typeof(uint)))
             return System.Convert.ToUInt32(value) - System.Convert.ToUInt32(subtrahend, culture);
          else if (targetType.Equals(typeof(ulong)))
             return System.Convert.ToUInt64(value) - System.Convert.ToUInt64(subtrahend, culture);
          else if (targetType.Equals(typeof(ushort)))
-            return System.Convert.ToUInt16(value) - System.Convert.ToUInt16(subtrahend, culture);
+            return (ushort)(System.Convert.ToUInt16(value) - System.Convert.ToUInt16(subtrahend, culture));
          else
             throw new NotSupportedException();
       }
