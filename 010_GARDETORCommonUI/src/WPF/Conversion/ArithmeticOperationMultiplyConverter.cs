@@ -51,10 +51,9 @@ namespace GARDETOR.Common.UI.WPF.Conversion {
             if (targetType.Equals(typeof(long)))
                 return System.Convert.ToInt64(value) * System.Convert.ToInt64(Multiplier);
 
-            // Multiplying two shorts yields an int in C#, so the boxed result is an int rather
-            // than a short.
+            // Multiplying two shorts yields an int in C#, so the product is cast back to short.
             if (targetType.Equals(typeof(short)))
-                return System.Convert.ToInt16(value) * System.Convert.ToInt16(Multiplier);
+                return (short)(System.Convert.ToInt16(value) * System.Convert.ToInt16(Multiplier));
 
             if (targetType.Equals(typeof(uint)))
                 return System.Convert.ToUInt32(value) * System.Convert.ToUInt32(Multiplier);
@@ -62,9 +61,9 @@ namespace GARDETOR.Common.UI.WPF.Conversion {
             if (targetType.Equals(typeof(ulong)))
                 return System.Convert.ToUInt64(value) * System.Convert.ToUInt64(Multiplier);
 
-            // Like short, the ushort product is promoted to int before boxing.
+            // Like short, the ushort product is promoted to int, so it is cast back to ushort.
             if (targetType.Equals(typeof(ushort)))
-                return System.Convert.ToUInt16(value) * System.Convert.ToUInt16(Multiplier);
+                return (ushort)(System.Convert.ToUInt16(value) * System.Convert.ToUInt16(Multiplier));
 
             // Any target type not listed above, including nullable numerics and object, ends up
             // here.
