@@ -49,10 +49,10 @@ namespace GARDETOR.Common.UI.WPF.Conversion {
             if (targetType.Equals(typeof(long)))
                 return System.Convert.ToInt64(value) - System.Convert.ToInt64(Subtrahend);
 
-            // Subtracting two shorts yields an int in C#, so the boxed result is an int rather
-            // than a short; the same happens for ushort below.
+            // Subtracting two shorts yields an int in C#, so the difference is cast back to
+            // short; the same is done for ushort below.
             if (targetType.Equals(typeof(short)))
-                return System.Convert.ToInt16(value) - System.Convert.ToInt16(Subtrahend);
+                return (short)(System.Convert.ToInt16(value) - System.Convert.ToInt16(Subtrahend));
 
             // Unsigned subtraction is unchecked, so value 2 minus Subtrahend 3 wraps to 4294967295
             // instead of going negative.
@@ -63,7 +63,7 @@ namespace GARDETOR.Common.UI.WPF.Conversion {
                 return System.Convert.ToUInt64(value) - System.Convert.ToUInt64(Subtrahend);
 
             if (targetType.Equals(typeof(ushort)))
-                return System.Convert.ToUInt16(value) - System.Convert.ToUInt16(Subtrahend);
+                return (ushort)(System.Convert.ToUInt16(value) - System.Convert.ToUInt16(Subtrahend));
 
             // Any target type not listed above, including nullable numerics and object, ends up
             // here.
