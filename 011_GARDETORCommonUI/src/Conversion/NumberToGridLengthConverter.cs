@@ -21,6 +21,10 @@ namespace GARDETOR.Common.UI.Conversion
 
       public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
       {
+         // A GridLength going to a numeric target yields its Value; anything else is handed to
+         // GridLengthConverter.
+         if (value is GridLength && targetType != typeof(string) && typeof(IConvertible).IsAssignableFrom(targetType))
+            return System.Convert.ChangeType(((GridLength)value).Value, targetType, culture);
          return _gridLengthConverter.ConvertTo(value, targetType);
       }
    }
