@@ -247,12 +247,17 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
         #region DataGrid-Control Methods
 
         /// <summary>
-        /// The DataGrid is captured here; CreateColumnsAndInsertRows uses it, so the view must be
-        /// loaded before the first refresh reaches that point.
+        /// The DataGrid is captured here; CreateColumnsAndInsertRows uses it, so a refresh that
+        /// ran before the view was loaded is started again once the grid is known.
         /// </summary>
         public void Loaded_View(object sender, RoutedEventArgs e)
         {
+            DataGrid previousDataGrid = this._dataGrid;
             this._dataGrid = sender as DataGrid;
+            if (previousDataGrid == null && this._dataGrid != null && this._dataTableViewManager != null)
+            {
+                this.RefreshDataViewAsync();
+            }
         }
 
         public void MouseDoubleClick_View(object sender, MouseButtonEventArgs e)
@@ -371,6 +376,10 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             this._dataView = null;
             FirePropertyChanged("DataView");
 
+            if (this._dataGrid == null)
+            {
+                return;
+            }
             this._dataGrid.Columns.Clear();
 
             if (dataTableView == null)
