@@ -1,7 +1,9 @@
+using System;
 using System.Globalization;
 using System.IO;
 using GARDETOR.Common.Core.Print;
 using GARDETOR.Common.Core.Report;
+using GARDETOR.Common.Database.Schema;
 using GARDETOR.Common.UI.WPF.ViewModels;
 using Xunit;
 
@@ -9,7 +11,8 @@ namespace GARDETOR.Tests
 {
     /// <summary>
     /// A report view's property rows (011 PropertyViewModel without a column schema): the value is shown
-    /// through the print format; a click copies to WPF's clipboard, which Mono lacks.
+    /// through the print format; a click copies to WPF's clipboard, which Mono lacks. An editable row (with a
+    /// column schema) shows the value its editor sets.
     /// </summary>
     [Collection("Global environment")]
     public class UIPropertyViewModelTests
@@ -48,6 +51,22 @@ namespace GARDETOR.Tests
             // The click handlers write to System.Windows.Clipboard; under Mono loading it fails.
             var exception = Assert.Throws<FileNotFoundException>(() => area.ExecuteValue());
             Assert.Contains("PresentationCore", exception.Message);
+        }
+
+        [Fact]
+        public void DateRowShowsTheDateItWasChangedTo()
+        {
+            DatabaseEnvironment.Ensure();
+            IColumnSchema column = GARDETOR.Global.Database.Schema.ColumnSchemaFactory.Create("Surveyed", "Surveyed", typeof(DateTime), "", true, null, -1, -1, false, -1, false, null);
+            var formatInfo = new PrintFormatInformation(CultureInfo.InvariantCulture, 2, true);
+            var row = new PropertyViewModel(null, formatInfo, column, new DateTime(2020, 1, 2), null);
+            Assert.Equal("01/02/2020 00:00:00", row.DisplayValue);
+
+            // The date picker sets the value; the shown text (and what Validate checks) follows it.
+            row.ValueObject = new DateTime(2021, 3, 4);
+
+            Assert.True(row.EditDatePickerActive);
+            Assert.Equal("03/04/2021 00:00:00", row.DisplayValue);
         }
     }
 }
