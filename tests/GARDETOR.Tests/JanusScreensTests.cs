@@ -110,6 +110,33 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void Grid_view_shows_its_rows_again_after_a_refresh()
+        {
+            int rows = -1;
+            Exception error = null;
+            List<Person> people = new List<Person> { new Person { Name = "Ada", Age = 36 }, new Person { Name = "Linus", Age = 28 } };
+            TestSupport.RunUI(() =>
+            {
+                using (Form form = new Form { Width = 700, Height = 420 })
+                {
+                    ListView view = new ListView { Dock = DockStyle.Fill, DataSource = people };
+                    form.Controls.Add(view);
+                    form.Shown += (sender, e) =>
+                    {
+                        Application.DoEvents();
+                        try { view.Refresh(); }
+                        catch (Exception ex) { error = ex; }
+                        rows = view.GridRowCount;
+                        form.Close();
+                    };
+                    Application.Run(form);
+                }
+            });
+            Assert.Null(error);
+            Assert.Equal(2, rows);
+        }
+
+        [Fact]
         public void Wizard_steps_forward_and_back()
         {
             List<string> captions = new List<string>();
@@ -134,6 +161,38 @@ namespace GARDETOR.Tests
                 }
             });
             Assert.Equal(new[] { "Etape 1", "Etape 2", "Etape 1" }, captions);
+        }
+
+        [Fact]
+        public void Wizard_next_skips_the_disabled_steps_up_to_the_last_one()
+        {
+            string caption = null;
+            List<string> errors = new List<string>();
+            TestSupport.RunUI(() =>
+            {
+                using (Wizard wizard = new Wizard())
+                {
+                    for (int i = 1; i <= 4; i++)
+                    {
+                        wizard.AddWizardStep(new WizardStep { Description = "Etape " + i, ShortDescription = "E" + i, Enabled = i == 1 });
+                    }
+                    // An error box that the wizard opens is noted and closed.
+                    System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+                    closer.Tick += (sender, e) => Application.OpenForms.OfType<MessageForm>().ToList().ForEach(f => { errors.Add(f.Message); f.Close(); });
+                    wizard.Shown += (sender, e) =>
+                    {
+                        closer.Start();
+                        Field<Button>(wizard, "UiButtonNext").PerformClick();
+                        caption = wizard.Text;
+                        closer.Stop();
+                        wizard.Close();
+                    };
+                    Application.Run(wizard);
+                    closer.Dispose();
+                }
+            });
+            Assert.Empty(errors);
+            Assert.Equal("Etape 4", caption);
         }
 
         [Fact]
