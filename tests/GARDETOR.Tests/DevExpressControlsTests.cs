@@ -113,6 +113,73 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void Modal_list_dialog_returns_yes_or_no_for_the_button_clicked()
+        {
+            DialogResult no = DialogResult.None, yes = DialogResult.None;
+            TestSupport.RunUI(() =>
+            {
+                // Once the dialog is open, click the button with this text.
+                Func<string, DialogResult> askAndClick = text =>
+                {
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        ContainerForm form = Application.OpenForms.OfType<ContainerForm>().FirstOrDefault();
+                        if (form == null) return;
+                        timer.Stop();
+                        Descendants(form).OfType<Button>().First(b => b.Text == text).PerformClick();
+                    };
+                    timer.Start();
+                    DialogResult result = GarvarexModale.CreerEtAfficherModaleAvecListe(People(),
+                        new[] { new BravavelGridViewColumn("Nom", "Name", UnboundColumnType.Bound, true) },
+                        "Suppression", "Supprimer ces personnes ?", MessageBoxButtonsGI.YesNo);
+                    timer.Dispose();
+                    return result;
+                };
+                no = askAndClick("Non");
+                yes = askAndClick("Oui");
+            });
+            Assert.Equal(DialogResult.No, no);
+            Assert.Equal(DialogResult.Yes, yes);
+        }
+
+        [Fact]
+        public void Bravavel_grid_moves_a_dragged_block_of_rows_in_its_order()
+        {
+            List<string> afterMoveUp = null, afterMoveDown = null;
+            System.Data.DataTable people = new System.Data.DataTable();
+            people.Columns.Add("Name", typeof(string));
+            foreach (string n in new[] { "A", "B", "C", "D", "E" }) people.Rows.Add(n);
+            BravavelGridControl grid = new BravavelGridControl { Dock = DockStyle.Fill };
+            BravavelGridView view = (BravavelGridView)grid.MainView;
+            view.AddColumn("Nom", "Name", UnboundColumnType.Bound, true);
+            grid.DataSource = people;
+            DevExpress.Utils.Behaviors.BehaviorManager behaviors = new DevExpress.Utils.Behaviors.BehaviorManager();
+            view.AllowDragAndDrop(ref behaviors, ref view);
+            DevExpress.Utils.DragDrop.DragDropBehavior dragDrop = behaviors.GetBehavior<DevExpress.Utils.DragDrop.DragDropBehavior>(view);
+            // Drops the rows with the pointer on the middle of the target row, the way the behaviour raises DragDrop.
+            Action<int[], int, DevExpress.Utils.DragDrop.InsertType> drop = (rows, target, insertType) =>
+            {
+                DataGridView table = grid.Controls.OfType<DataGridView>().Single();
+                Rectangle bounds = table.GetRowDisplayRectangle(target, false);
+                Cursor.Position = grid.PointToScreen(new Point(table.Left + bounds.Left + bounds.Width / 2, table.Top + bounds.Top + bounds.Height / 2));
+                object args = typeof(DevExpress.Utils.DragDrop.DragDropEventArgs).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)[0]
+                    .Invoke(new object[] { view, view, rows, Cursor.Position, DevExpress.Utils.DragDrop.DragDropActions.Move, insertType });
+                typeof(BravavelGridView).GetMethod("onDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new[] { dragDrop, args });
+            };
+            ShowAndCheck(grid, () =>
+            {
+                // D and E dragged up after A, then down before C, the last row.
+                drop(new[] { 3, 4 }, 0, DevExpress.Utils.DragDrop.InsertType.After);
+                afterMoveUp = people.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Name"]).ToList();
+                drop(new[] { 1, 2 }, 4, DevExpress.Utils.DragDrop.InsertType.Before);
+                afterMoveDown = people.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Name"]).ToList();
+            });
+            Assert.Equal(new[] { "A", "D", "E", "B", "C" }, afterMoveUp);
+            Assert.Equal(new[] { "A", "B", "D", "E", "C" }, afterMoveDown);
+        }
+
+        [Fact]
         public void Clearable_lookup_edit_clears_its_value_when_the_eraser_is_clicked()
         {
             object valueBefore = null, valueAfter = "not cleared";
