@@ -417,9 +417,9 @@ namespace GARDETOR.Common.Core
             {
                 List<int> enumValueList = new List<int>();
 
-                foreach (int enumValue in enumValues)
+                foreach (object enumValue in enumValues)
                 {
-                    enumValueList.Add(enumValue);
+                    enumValueList.Add(Convert.ToInt32(enumValue));
                 }
 
                 return enumValueList;
