@@ -1,141 +1,37 @@
-using System;
-using System.Collections;
-
 namespace GARDETOR.Common.Office.Spreadsheet
 {
-    /// <summary>
-    /// Definition of a spreadsheet cell.
-    /// </summary>
-    public interface ICell
-    {
-        #region Properties
+  /// <summary>
+  /// One worksheet of an ISpreadsheetDocument. The table-range members wrap a block of cells as an
+  /// ITableRange keyed by primaryKey.
+  /// </summary>
+  public interface ISpreadsheet
+  {
+    ICellCollection Cells { get; }
 
-        /// <summary>
-        /// An unique identifier for the column the cell is within.
-        /// </summary>
-        object ColumnID { get; }
-
-        /// <summary>
-        /// An unique identifier for the row the cell is within.
-        /// </summary>
-        object RowID { get; }
-
-        /// <summary>
-        /// The value type.
-        /// </summary>
-        Type ValueType { get; }
-
-        /// <summary>
-        /// The value of the cell.
-        /// </summary>
-        object Value { get; set; }
-
-        #endregion
-    }
+    bool Editable { get; }
+    bool EditModeActive { get; }
 
     /// <summary>
-    /// Definition of a spreadsheet cell collection.
+    /// The Find overloads take only the top-left corner, so the implementation decides the extent.
+    /// The Get overloads take both corners explicitly.
     /// </summary>
-    public interface ICellCollection : IEnumerable
-    {
-        #region Properties
-
-        /// <summary>
-        /// An unique identifier for the first column in this cell collection.
-        /// </summary>
-        object StartColumnID { get; }
-
-        /// <summary>
-        /// An unique identifier for the first row in this cell collection.
-        /// </summary>
-        object StartRowID { get; }
-
-        /// <summary>
-        /// An unique identifier for the last column in this cell collection.
-        /// </summary>
-        object EndColumnID { get; }
-
-        /// <summary>
-        /// An unique identifier for the last row in this cell collection.
-        /// </summary>
-        object EndRowID { get; }
-
-        #endregion
-
-        #region Methods
-
-        /// <summary>
-        /// Adds a cell to this cell collection.
-        /// </summary>
-        /// <param name="cell">The cell to add.</param>
-        void Add(ICell cell);
-
-        /// <summary>
-        /// Adds a range of cells to this cell collection.
-        /// </summary>
-        /// <param name="cellCollection">The cell collection to add.</param>
-        void AddRange(ICellCollection cellCollection);
-
-        /// <summary>
-        /// The count of cells in this cell collection.
-        /// </summary>
-        long Count { get; }
-
-        /// <summary>
-        /// Gets the cell corresponding to the given row and column id.
-        /// </summary>
-        /// <param name="rowID">The row id.</param>
-        /// <param name="columnID">The column id.</param>
-        /// <returns>The corresponding cell.</returns>
-        ICell GetCell(object rowID, object columnID);
-
-        /// <summary>
-        /// Gets the specified cell collection.
-        /// </summary>
-        /// <param name="startRowID">The start row id.</param>
-        /// <param name="startColumnID">The start column id.</param>
-        /// <param name="endRowID">The end row id.</param>
-        /// <param name="endColumnID">The end column id.</param>
-        /// <returns>The cells within the given range.</returns>
-        ICellCollection GetCells(object startRowID, object startColumnID, object endRowID, object endColumnID);
-
-        /// <summary>
-        /// Removes a cell from this cell collection.
-        /// </summary>
-        /// <param name="cell">The cell to remove.</param>
-        void Remove(ICell cell);
-
-        /// <summary>
-        /// Removes a range of cells from this cell collection.
-        /// </summary>
-        /// <param name="cellCollection">The cell collection to remove.</param>
-        void RemoveRange(ICellCollection cellCollection);
-
-        #endregion
-    }
-
+    GARDETOR.Common.Office.Spreadsheet.Table.ITableRange FindTableRange(object firstColumnID, object firstRowID, System.Collections.Generic.IEnumerable<string> primaryKey);
+    GARDETOR.Common.Office.Spreadsheet.Table.ITableRange FindTableRange(ICell cellTopLeft, System.Collections.Generic.IEnumerable<string> primaryKey);
+    GARDETOR.Common.Office.Spreadsheet.Table.ITableRange GetTableRange(object firstColumnID, object lastColumnID, object firstRowID, object lastRowID, System.Collections.Generic.IEnumerable<string> primaryKey);
+    GARDETOR.Common.Office.Spreadsheet.Table.ITableRange GetTableRange(ICell cellTopLeft, ICell cellBottomRight, System.Collections.Generic.IEnumerable<string> primaryKey);
     /// <summary>
-    /// Definition of a spreadsheet range.
+    /// overwrite decides whether existing cell content at the target may be replaced. The
+    /// ITableSchema overload writes the column layout from a schema rather than a data table.
     /// </summary>
-    public interface IRange
-    {
-        #region Properties
+    GARDETOR.Common.Office.Spreadsheet.Table.ITableRange InsertTable(GARDETOR.Common.Database.IDataTable table, object columnID, object rowID, bool overwrite);
+    GARDETOR.Common.Office.Spreadsheet.Table.ITableRange InsertTable(GARDETOR.Common.Database.IDataTable table, ICell cellTopLeft, bool overwrite);
+    GARDETOR.Common.Office.Spreadsheet.Table.ITableRange InsertTable(GARDETOR.Common.Database.Schema.ITableSchema tableSchema, ICell cellTopLeft, bool overwrite);
 
-        /// <summary>
-        /// The first cell.
-        /// </summary>
-        ICell FirstCell { get; }
-
-        /// <summary>
-        /// The last cell.
-        /// </summary>
-        ICell LastCell { get; }
-
-        /// <summary>
-        /// The worksheet.
-        /// </summary>
-        ISpreadsheet Spreadsheet { get; }
-
-        #endregion
-    }
+    string Name { get; }
+    ISpreadsheetDocument SpreadsheetDocument { get; }
+    /// <summary>
+    /// UsedCells is a subset of Cells, limited to the cells that hold content.
+    /// </summary>
+    ICellCollection UsedCells { get; }
+  }
 }

@@ -1,25 +1,9 @@
-#region Using Directives
-
-using GARDETOR.Common.Core.Data.Validation;
-using System;
-
-#endregion Using Directives
-
 namespace GARDETOR.Common.Database.Data.Domain
 {
     /// <summary>
-    /// Range domain; T must implement IComparable so values can be compared with the bounds.
+    /// A domain that bounds the values of a column; MinValue and MaxValue are read untyped.
     /// </summary>
-    public interface IColumnDomainRange<T> : IColumnDomainRange, IColumnDomain, IValidationRule, IValidationRuleValueRange where T : IComparable
+    public interface IColumnDomainRange : IColumnDomain, GARDETOR.Common.Core.Data.Validation.IValidationRuleValueRange
     {
-        #region Properties
-
-        /// <summary>
-        /// The range is bounded by MinValue and MaxValue.
-        /// </summary>
-        T MaxValue { get; }
-        T MinValue { get; }
-
-        #endregion Properties
     }
 }
