@@ -361,7 +361,7 @@ namespace GARDETOR.Common.Core
 
             // Each path is wrapped in double quotes and joined with the platform path-list
             // separator. No outer brackets are added.
-            return (ListHelper.ListToString((IEnumerable)pathList, Global.Core.FileSystem.PathSeparatorDefault, "", "", "\"", "\"", nullRepresentation, false, false, Global.Core.Print.Format.General));
+            return (ListHelper.ListToString(pathList, Global.Core.FileSystem.PathSeparatorDefault, "", "", "\"", "\"", nullRepresentation, false, false, Global.Core.Print.Format.General));
         }
 
         public static string PointToString(IPoint point, IPrintFormatInformation formatInfo)

@@ -81,11 +81,11 @@ namespace GARDETOR.Examples
         {
             // A relative path has no parent folder of its own, so it is made absolute first.
             IFilePath filePath = Global.Core.FileSystem.PathFactory.CreateFilePath(System.IO.Path.GetFullPath(rawPath));
-            Console.WriteLine("Core: file '{0}': exists {1}", ((IPath)filePath).Name, ((IPath)filePath).IsExisting);
-            IDirectoryPath directoryPath = ((IPath)filePath).ParentDirectoryPath;
+            Console.WriteLine("Core: file '{0}': exists {1}", filePath.Name, filePath.IsExisting);
+            IDirectoryPath directoryPath = filePath.ParentDirectoryPath;
             var files = Global.Core.FileSystem.FileSystemManager.GetFiles(directoryPath, "*", false);
-            Console.WriteLine("Core: files of its folder: {0}", string.Join(" ", files.Select(f => ((IPath)f).Name).OrderBy(n => n, StringComparer.Ordinal)));
-            if (((IPath)filePath).IsExisting)
+            Console.WriteLine("Core: files of its folder: {0}", string.Join(" ", files.Select(f => f.Name).OrderBy(n => n, StringComparer.Ordinal)));
+            if (filePath.IsExisting)
             {
                 using (var stream = Global.Core.FileSystem.FileSystemManager.OpenFile(filePath, FileModeGI.Open, FileAccessGI.Read, FileShareGI.ReadWrite))
                 {

@@ -134,10 +134,10 @@ namespace GARDETOR.Common.Database.DotNET {
 				foreach (IDataTable dt in base.Tables) {
 					// A table whose NamespaceName is null would throw here; ADataTableDotNET
 					// returns null for NamespaceName.
-					if(((ITableSchema)dt).NamespaceName.Equals("", StringComparison.CurrentCultureIgnoreCase)) {
-						ret.Add(((ITableSchema)dt).TableName);
+					if(dt.NamespaceName.Equals("", StringComparison.CurrentCultureIgnoreCase)) {
+						ret.Add(dt.TableName);
 					} else {
-						ret.Add(((ITableSchema)dt).NamespaceName + "." + ((ITableSchema)dt).TableName);
+						ret.Add(dt.NamespaceName + "." + dt.TableName);
 					}
 				}
 				return ret;

@@ -467,7 +467,7 @@ namespace GARDETOR.Common.Core.FileSystem
 		{
 			// The raw path, not the corrected one, is appended, so any parameter text stays in the
 			// new path, which is then taken as already corrected.
-			string newPath = Path.Combine(((IPath)toPrepend).RawPathCorrected, this.RawPath);
+			string newPath = Path.Combine(toPrepend.RawPathCorrected, this.RawPath);
 			return this.CreateNewPath(newPath, newPath, this.ParameterSeparators, _parametersDictionary);
 		}
     /// <summary>

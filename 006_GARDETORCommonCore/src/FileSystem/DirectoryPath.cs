@@ -244,7 +244,7 @@ namespace GARDETOR.Common.Core.FileSystem
 
       IFilePath filePath = this.AppendFilePath(datasetName);
       if (filePath.IsExisting)
-        dataset = (IDataset)filePath;
+        dataset = filePath;
 
       IDirectoryPath directoryPath = this.AppendDirectoryPath(datasetName);
       // A name that exists as both a file and a directory is refused rather than guessed at.
@@ -253,7 +253,7 @@ namespace GARDETOR.Common.Core.FileSystem
         if (dataset != null)
           throw new ArgumentException("Can't delete '" + datasetName + "', as it is ambiguous. The name '" + datasetName + "' exists in directory '" + this.RawPathCorrected + "' as file and directory.");
 
-        dataset = (IDataset)directoryPath;
+        dataset = directoryPath;
       }
 
       // When nothing exists under the name, dataset is null and Delete(IDataset) does nothing.

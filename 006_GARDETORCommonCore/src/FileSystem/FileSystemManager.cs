@@ -113,7 +113,7 @@ namespace GARDETOR.Common.Core.FileSystem
                 List<IFilePath> filteredFilePaths = new List<IFilePath>();
                 foreach (var item in filePaths)
                 {
-                    if (((IPath)item).NameExtension.Length == 4)
+                    if (item.NameExtension.Length == 4)
                     {
                         filteredFilePaths.Add(item);
                     }

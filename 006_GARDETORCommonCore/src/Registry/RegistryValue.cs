@@ -139,7 +139,7 @@ namespace GARDETOR.Common.Core.Registry
         /// <param name="registryValue">Registrierungsschlüsselwert mit den neuen Werten.</param>
         public void Update(IRegistryValue registryValue)
         {
-            ((IProperty)this).Update((IProperty)registryValue);
+            ((IProperty)this).Update(registryValue);
         }
 
         #endregion

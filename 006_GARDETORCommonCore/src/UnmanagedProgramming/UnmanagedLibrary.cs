@@ -85,7 +85,7 @@ namespace GARDETOR.Common.Core.UnmanagedProgramming
     /// </summary>
     public string Name
     {
-      get { return ((IPath)this._filePath).Name; }
+      get { return this._filePath.Name; }
     }
 
     /// <summary>

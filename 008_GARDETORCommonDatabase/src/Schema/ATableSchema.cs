@@ -130,7 +130,7 @@ namespace GARDETOR.Common.Database.Schema
             foreach (IColumnSchema columnSchema in primaryKey)
             {
                 // Uses object.Equals on the identifier, so the identifier's own override decides.
-                if (((object)columnSchema.ColumnIdentifier).Equals(columnIdentifier))
+                if (columnSchema.ColumnIdentifier.Equals(columnIdentifier))
                 {
                     return true;
                 }

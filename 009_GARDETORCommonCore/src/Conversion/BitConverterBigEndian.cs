@@ -43,7 +43,7 @@ namespace GARDETOR.Common.Core.Conversion
       for (int i = 0; i < bytesToConvert; i++)
       {
         // Bytes are not sign-extended: FF FF read as 2 bytes gives 65535, not -1.
-        ret = (ret << 8) | (byte)(buffer[startIndex + i]);
+        ret = (ret << 8) | buffer[startIndex + i];
       }
 
       return ret;

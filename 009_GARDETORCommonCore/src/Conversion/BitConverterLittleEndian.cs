@@ -30,7 +30,7 @@ namespace GARDETOR.Common.Core.Conversion
       {
         // Reads from the last byte back to the first, so 02 01 gives 0x0102; the result is not
         // sign-extended.
-        ret = (ret << 8) | (byte)buffer[startIndex + bytesToConvert - 1 - i];
+        ret = (ret << 8) | buffer[startIndex + bytesToConvert - 1 - i];
       }
 
       return ret;

@@ -419,7 +419,7 @@ namespace GARDETOR.Common.Core.Data
 
                 IPropertySet childPropertySet = (contentObject as IMemento).PropertySetRepresentation;
                 childPropertySet.Name = contentName;
-                (parentPropertySet.PropertySets as ICollection<IPropertySet>).Add(childPropertySet);
+                parentPropertySet.PropertySets.Add(childPropertySet);
                 parentPropertySet.PropertyNames.Add(contentName);
             }
             else if (ListHelper.IsEnumerable(type))
@@ -428,7 +428,7 @@ namespace GARDETOR.Common.Core.Data
                 // The header entry lets the reader look up the collection's originator type.
                 enumeratableSet.Add(metaInformationLookupTable[type, null].IDRepresentation);
 
-                (parentPropertySet.PropertySets as ICollection<IPropertySet>).Add(enumeratableSet);
+                parentPropertySet.PropertySets.Add(enumeratableSet);
 
 
                 if (ListHelper.IsDictionary(type))

@@ -23,7 +23,7 @@ namespace GARDETOR.Common.Core.Data
         /// </summary>
         new public T this[int index]
         {
-            get { return (T)this._internalList[index]; }
+            get { return this._internalList[index]; }
             set
             {
                 RemoveAt(index);

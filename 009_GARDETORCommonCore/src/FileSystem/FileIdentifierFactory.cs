@@ -73,7 +73,7 @@ namespace GARDETOR.Common.Core.FileSystem {
 
       // Only the file name, not the full path, goes into the identifier, so equal files in
       // different folders compare equal.
-      return Create(((IPath) filePath).Name, fileInfo.Size, fileHash);
+      return Create(filePath.Name, fileInfo.Size, fileHash);
     }
   }
 }

@@ -31,7 +31,7 @@ namespace GARDETOR.Common.Core.Data.Ini
 		/// <param name="ini">Das zu übernehmende Dokument.</param>
 		public void Update(IIniDocument ini)
 		{
-			((IIniSection)this).Update((IIniSection)ini);
+			((IIniSection)this).Update(ini);
 		} // Update(…)
 
 		/// <summary>

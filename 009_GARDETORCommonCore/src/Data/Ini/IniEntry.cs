@@ -62,10 +62,9 @@ namespace GARDETOR.Common.Core.Data.Ini
 		/// </summary>
 		/// <param name="iniEntryToCopy">Der zu kopierende Eintrag.</param>
 		public IniEntry(IIniEntry iniEntryToCopy)
-			: base((IProperty<String>)iniEntryToCopy)
+			: base(iniEntryToCopy)
 		{
-			// The copy source must also be an ICultureSpecific, or the cast throws.
-			this._cultureInfo = ((ICultureSpecific)iniEntryToCopy).CultureInformation;
+			this._cultureInfo = iniEntryToCopy.CultureInformation;
 		} // Constructor
 
 		#endregion Constructors

@@ -35,7 +35,7 @@ namespace GARDETOR.Common.Core.Data.Ini
       IIniSection iniSectionToCopy
       )
       : base(
-          (IPropertySet)iniSectionToCopy
+          iniSectionToCopy
           )
     {
       _cultureInfo = iniSectionToCopy.CultureInformation;

@@ -206,7 +206,7 @@ namespace GARDETOR.Common.Core.Data.Ini
 
       bool firstSection = true;
       foreach (IIniSection iniSection in
-        ((IIniDocument)objectToSerialize).IniSections
+        objectToSerialize.IniSections
         )
       {
         // Sections are separated by one blank line, with none before the first section.

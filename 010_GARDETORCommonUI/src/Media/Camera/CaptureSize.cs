@@ -123,9 +123,9 @@ namespace GARDETOR.Common.UI.Media.Camera
             var x = (ICaptureSize)this;
             // Always false for "this"; the null branches only matter for y. A null y sorts after
             // every instance.
-            if ((object)x == null)
+            if (x == null)
             {
-                if ((object)y == null)
+                if (y == null)
                 {
                     return 0;
                 }
@@ -136,7 +136,7 @@ namespace GARDETOR.Common.UI.Media.Camera
             }
             else
             {
-                if ((object)y == null)
+                if (y == null)
                 {
                     return 1;
                 }
