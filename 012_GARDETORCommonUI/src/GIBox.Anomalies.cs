@@ -20,8 +20,7 @@ namespace GARDETOR.Common.UI
             // The form is disposed on return. Only its DialogResult is kept.
             using (var form = new ListeAnomalies(anomalies, continueThreshLevel, bTri))
             {
-                DialogResult result = form.ShowDialog();
-                return result;
+                return form.ShowDialog();
             }
         }
 
@@ -37,8 +36,7 @@ namespace GARDETOR.Common.UI
             // closing the window.
             using (var form = new ListeAnomalies(anomalies, null, bTri) { ButtonOKText = "OK", DisplayButtonCancel = false })
             {
-                DialogResult result = form.ShowDialog();
-                return result;
+                return form.ShowDialog();
             }
         }
     }

@@ -28,8 +28,7 @@ namespace GARDETOR.Common.Core.Cryptography
     public override byte[] ComputeHash(Stream stream)
     {
       // Reads the stream from its current position to the end.
-      byte[] hash = _sha256.ComputeHash(stream);
-      return hash;
+      return _sha256.ComputeHash(stream);
     }
 
     //http://msdn.microsoft.com/en-us/library/system.security.cryptography.sha256.aspx
@@ -40,8 +39,7 @@ namespace GARDETOR.Common.Core.Cryptography
     /// <returns>Gibt den Hashwert des byte[]-Wertes (Länge 32) zurück.</returns>
     public override byte[] ComputeHash(byte[] buffer)
     {
-      byte[] hash = _sha256.ComputeHash(buffer);
-      return hash;
+      return _sha256.ComputeHash(buffer);
     }
 
     public override byte[] ComputeHash(byte[] buffer, byte[] salt)

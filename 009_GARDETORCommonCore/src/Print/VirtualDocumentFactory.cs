@@ -7,15 +7,13 @@ namespace GARDETOR.Common.Core.Print {
     /// </summary>
     public static class VirtualDocumentFactory {
         public static IVirtualDocument CreateStringDocument() {
-            IVirtualDocument ret = new StringDocument();
-            return ret;
+            return new StringDocument();
         }
         /// <summary>
         /// Passes the template through unchecked, so it may be null.
         /// </summary>
         public static IVirtualDocument CreateStringDocument(IVirtualDocumentTemplate template) {
-            IVirtualDocument ret = new StringDocument(template);
-            return ret;
+            return new StringDocument(template);
         }
         public static IVirtualDocument CreateStringDocument(IVirtualDocumentTemplate template, IParagraphObject teaser) {
             if (template == null) {
@@ -26,20 +24,17 @@ namespace GARDETOR.Common.Core.Print {
                 throw new Exception("Programmatischer Fehler: Level0 Format von template darf nicht null sein!");
             }
 
-            IVirtualDocument ret = new StringDocument(template, teaser);
-            return ret;
+            return new StringDocument(template, teaser);
         }
         public static IVirtualDocument CreateStringDocument(IParagraphFormat format) {
-            IVirtualDocument ret = new StringDocument(format);
-            return ret;
+            return new StringDocument(format);
         }
         public static IVirtualDocument CreateStringDocument(IParagraphFormat format, IParagraphObject teaser) {
             if (format == null) {
                 throw new Exception("Programmatischer Fehler: format darf nicht null sein!");
             }
 
-            IVirtualDocument ret = new StringDocument(format, teaser);
-            return ret;
+            return new StringDocument(format, teaser);
         }
     }
 }
