@@ -211,8 +211,8 @@ namespace GARDETOR.Tests
                 Arguments = string.Join(" ", "--trace=E:System.NullReferenceException",
                     Quote(Path.Combine(binDirectory, "HostOnPorts.exe")), "ArcGISPro", "GARDETOR.Global.KomVish_GIS_AddIn",
                     portIncoming, portOutgoing,
-                    Quote(Path.Combine(root, "007_GARDETOR", "bin", configuration, "net48", "KomVish_ArcGISPro_AddIn.dll")),
-                    Quote(Path.Combine(root, "007_GARDETOR", "Config.daml"))),
+                    Quote(Path.Combine(root, "KomVish_ArcGISPro_AddIn", "bin", configuration, "net48", "KomVish_ArcGISPro_AddIn.dll")),
+                    Quote(Path.Combine(root, "KomVish_ArcGISPro_AddIn", "Config.daml"))),
                 WorkingDirectory = root,
             };
             startInfo.EnvironmentVariables["TMPDIR"] = tempDirectory;
