@@ -115,7 +115,7 @@ namespace GARDETOR.Common.Networking
                 else
                 {
                     smtpClient.UseDefaultCredentials = false;
-                    smtpClient.Credentials = ((ICredentialsByHost)(credential));
+                    smtpClient.Credentials = credential;
                 }
 
                 return smtpClient;

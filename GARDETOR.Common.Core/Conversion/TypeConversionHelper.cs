@@ -41,7 +41,7 @@ namespace GARDETOR.Common.Core.Conversion
             if (list != null)
                 return list;
             list = new List<object>();
-            foreach (object obj in enumerable as IEnumerable)
+            foreach (object obj in enumerable)
                 list.Add(obj);
             return list;
         }

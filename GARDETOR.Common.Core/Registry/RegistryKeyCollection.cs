@@ -169,7 +169,7 @@ namespace GARDETOR.Common.Core.Registry
         /// <param name="registryKeyCollection">Registrierungsschlüsselsammlung mit den neuen Daten.</param>
         public void Update(IRegistryKeyCollection registryKeyCollection)
         {
-            ((IPropertySetCollection)this).Update((IPropertySetCollection)registryKeyCollection);
+            ((IPropertySetCollection)this).Update(registryKeyCollection);
         }
 
         #endregion
@@ -209,7 +209,7 @@ namespace GARDETOR.Common.Core.Registry
                 {
                     if (((ICollection<IPropertySet>)this).Contains(propertySet))
                     {
-                        ((IPropertySet)this[propertySet.Name]).Update(propertySet);
+                        this[propertySet.Name].Update(propertySet);
                     }
                     else
                     {
@@ -238,9 +238,9 @@ namespace GARDETOR.Common.Core.Registry
                     if (ik == null || ik.Get == null) Global.Core.BasicFrameDefault.EH.LogException(new RegistryKeyNotFoundException(regKey.RootKey, regKey.Key));
                     // Values are copied first, then each nested set is added recursively through
                     // the subkey collection.
-                    foreach (IProperty property in item) ((ICollection<IProperty>)regKey).Add(property);
+                    foreach (IProperty property in item) regKey.Add(property);
                     foreach (IPropertySet propertySet in item.PropertySets)
-                        ((ICollection<IPropertySet>)regKey.SubKeys).Add(propertySet);
+                        regKey.SubKeys.Add(propertySet);
                 }
             }
         }

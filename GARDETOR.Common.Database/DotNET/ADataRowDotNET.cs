@@ -30,7 +30,7 @@ namespace GARDETOR.Common.Database.DotNET {
         [IncludeInMemento()]
         public virtual IColumnSchemaCollection ColumnSchemas
         {
-            get { return (Table as ITableSchema).Columns; }
+            get { return Table.Columns; }
         }
 
 

@@ -77,8 +77,8 @@ namespace GARDETOR.Common.Database.DotNET {
                 // The current culture is used for the case-insensitive comparison, and the first
                 // match wins. A table with a null NamespaceName throws NullReferenceException
                 // here.
-                if (((ITableSchema)dataTable).NamespaceName.Equals(namespaceName, StringComparison.CurrentCultureIgnoreCase) 
-                   && ((ITableSchema)dataTable).TableName.Equals(tableName, StringComparison.CurrentCultureIgnoreCase))
+                if (dataTable.NamespaceName.Equals(namespaceName, StringComparison.CurrentCultureIgnoreCase) 
+                   && dataTable.TableName.Equals(tableName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     // dataTable found -> return it
                     return dataTable;

@@ -260,7 +260,7 @@ namespace GARDETOR.Common.Database.Query {
             // Without an alias the referenced element is written inline, whatever defineAlias
             // says. With an alias and defineAlias, the output is "(inner) AS [alias]". Without
             // defineAlias only the alias is written, which is how later references to it appear.
-            if (((IParticleTable)element).TableAlias == "") {
+            if (element.TableAlias == "") {
                 return this.Convert(element.TableElement);
             } else {
                 StringBuilder resultString = new StringBuilder();
@@ -271,7 +271,7 @@ namespace GARDETOR.Common.Database.Query {
                     // nothing to do
                 }
 
-                resultString.Append(this.translator.GetNameEnvelopeOpen() + ((IParticleTable)element).TableAlias +
+                resultString.Append(this.translator.GetNameEnvelopeOpen() + element.TableAlias +
                                     this.translator.GetNameEnvelopeClose());
                 return resultString.ToString();
             }
@@ -301,7 +301,7 @@ namespace GARDETOR.Common.Database.Query {
             // With an alias, defineAlias decides between the full "[ns].[tab] AS [alias]" form
             // used in FROM and JOIN and the alias on its own used when referring back to the
             // table.
-            if (((IParticleTable)element).TableAlias != "") {
+            if (element.TableAlias != "") {
                 if (defineAlias) {
                     if (element.NamespaceName != "") {
                         resultString.Append(this.translator.GetNameEnvelopeOpen() + element.NamespaceName +
@@ -318,7 +318,7 @@ namespace GARDETOR.Common.Database.Query {
                     // nothing to do
                 }
 
-                resultString.Append(this.translator.GetNameEnvelopeOpen() + ((IParticleTable)element).TableAlias +
+                resultString.Append(this.translator.GetNameEnvelopeOpen() + element.TableAlias +
                                     this.translator.GetNameEnvelopeClose());
             } else {
                 if (element.NamespaceName != "") {

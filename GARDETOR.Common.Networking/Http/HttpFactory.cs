@@ -162,7 +162,7 @@ namespace GARDETOR.Common.Networking.Http
                     }
 
                     var property = Global.Core.Data.PropertySetFactory.CreateProperty<string>(name, value, "");
-                    urlParameters.Add((IProperty)property);
+                    urlParameters.Add(property);
                 }
             }
 
@@ -231,7 +231,7 @@ namespace GARDETOR.Common.Networking.Http
                 string value = headerField.Substring(separatorIndex + 1).Trim();
 
                 IProperty<string> property = Global.Core.Data.PropertySetFactory.CreateProperty<string>(name, value, "");
-                headerFields.Add((IProperty)property);
+                headerFields.Add(property);
             }
 
             return headerFields;

@@ -510,7 +510,7 @@ namespace GARDETOR.Common.Networking.Remoting
                     t.Join();
 
                     if (!object.ReferenceEquals(msg, message))
-                        message.AddResults((object[])msg.Results);
+                        message.AddResults(msg.Results);
                 }
             }
             catch (Exception ex)
@@ -537,7 +537,7 @@ namespace GARDETOR.Common.Networking.Remoting
 
             try
             {
-                msg.AddResults((object[])this._remoteServer.ReceiveMessage(msg));
+                msg.AddResults(this._remoteServer.ReceiveMessage(msg));
             }
             catch (SerializationException sEx)
             {
@@ -620,7 +620,7 @@ namespace GARDETOR.Common.Networking.Remoting
 
                 if (!msg.Equals(message))
                 {
-                    message.AddResults((object[])msg.Results);
+                    message.AddResults(msg.Results);
                 }
             }
             catch (Exception ex)

@@ -504,7 +504,7 @@ namespace GARDETOR.Common.Networking.Remoting
             if (!message.Equals(msg))
             {
                 // add results of internal message to original message
-                message.AddResults((object[])msg.Results);
+                message.AddResults(msg.Results);
             }
         }
 

@@ -194,9 +194,9 @@ namespace GARDETOR.Common.UI.MapPtv
 
 			// This must run before SetEvenementClique, which takes the marker from
 			// _LstMarker.Last().
-			_LstMarker.Add(new Tuple<FrameworkElement, Point>((FrameworkElement)IconMarker, p.Item1));
+			_LstMarker.Add(new Tuple<FrameworkElement, Point>(IconMarker, p.Item1));
 
-			SetEvenementClique((FrameworkElement)IconMarker);
+			SetEvenementClique(IconMarker);
 
 			_Marker.Shapes.Add((FrameworkElement)IconMarker);
 		}

@@ -94,9 +94,8 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <returns>Derzeitiger <see cref="IValidationResult"/>.</returns>
 		public override IValidationResult Validate(Object value, Object validationData, CultureInfo cultureInfo)
 		{
-			// The T : IComparable constraint guarantees these casts succeed for non-null bounds.
-			IComparable minValue = (IComparable)this.MinValue;
-			IComparable maxValue = (IComparable)this.MaxValue;
+			IComparable minValue = this.MinValue;
+			IComparable maxValue = this.MaxValue;
 
 
 			// With AllowNull set, null is valid without conversion or comparison.

@@ -277,9 +277,9 @@ namespace GARDETOR.Common.Core.Data.Xml
 
         public IEnumerator<IPropertySet> GetEnumerator()
         {
-            // The cast of List<XmlElement>.Enumerator to IEnumerator<IPropertySet> goes through
-            // boxing.
-            return (IEnumerator<IPropertySet>)_xmlElements.GetEnumerator();
+            // The conversion of List<XmlElement>.Enumerator to IEnumerator<IPropertySet> goes
+            // through boxing.
+            return _xmlElements.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -84,7 +84,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
                 IFeatureSketch attributeFeature = validationData as IFeatureSketch;
                 if (attributeFeature != null)
                 {
-                    this._validationRuleSet = ((IDataRow)attributeFeature).Template.GetValidationRuleSetColumn(columnSchema.ColumnIdentifier);
+                    this._validationRuleSet = attributeFeature.Template.GetValidationRuleSetColumn(columnSchema.ColumnIdentifier);
                     // Keeps this view model in step with changes made to the feature elsewhere.
                     attributeFeature.AttributeValueChanged += this.FeatureSketch_AttributeValueChanged;
                 }
@@ -497,7 +497,7 @@ namespace GARDETOR.Common.UI.WPF.ViewModels
             }
 
             if (result == null || result.IsValid)
-                return Global.Core.Data.ValidationFactory.CreateValidationResultValid((IValidationRule)this._validationRuleSet);
+                return Global.Core.Data.ValidationFactory.CreateValidationResultValid(this._validationRuleSet);
 
             return result;
         }
