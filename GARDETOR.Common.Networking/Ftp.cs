@@ -641,8 +641,7 @@ namespace GARDETOR.Common.Networking
                 else
                 {
                     // letzten Block abschneiden
-                    string directoryUrl = tempUrl.Substring(0, tempUrl.LastIndexOf("/") + 1);
-                    return directoryUrl;
+                    return tempUrl.Substring(0, tempUrl.LastIndexOf("/") + 1);
                 }
             }
             catch (Exception ex)

@@ -215,8 +215,7 @@ namespace GARDETOR.Common.Core.Reflection
 
       if (type == typeof(string))
       {
-        string typedValue = String.Empty;
-        return typedValue;
+        return String.Empty;
       }
 
       // Any other reference type has no non-null default and throws.

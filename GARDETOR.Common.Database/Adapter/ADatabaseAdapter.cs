@@ -532,8 +532,7 @@ namespace GARDETOR.Common.Database.Adapter
         /// </summary>
         public IParticleTableName GetParticleTableName(string tableName)
         {
-            IParticleTableName particleTableName = Global.Database.MetaQuery.ParticleFactory.CreateTable(tableName);
-            return particleTableName;
+            return Global.Database.MetaQuery.ParticleFactory.CreateTable(tableName);
         }
 
         #endregion
