@@ -382,23 +382,23 @@ namespace GARDETOR.Common.Core.Registry
     /// </summary>
     public static Microsoft.Win32.RegistryKey GetRegistryKeyRoot(RootKey rootKey, RegistryKeyView view)
     {
-      Microsoft.Win32.RegistryView mview;
+      Microsoft.Win32.RegistryView registryView;
       switch (view)
       {
         case RegistryKeyView.Default:
-          mview = Microsoft.Win32.RegistryView.Default;
+          registryView = Microsoft.Win32.RegistryView.Default;
           break;
         case RegistryKeyView.Registry32:
-          mview = Microsoft.Win32.RegistryView.Registry32;
+          registryView = Microsoft.Win32.RegistryView.Registry32;
           break;
         case RegistryKeyView.Registry64:
-          mview = Microsoft.Win32.RegistryView.Registry64;
+          registryView = Microsoft.Win32.RegistryView.Registry64;
           break;
         default:
           throw new NotImplementedException();
       }
 
-      return Microsoft.Win32.RegistryKey.OpenBaseKey(RootKeyToRegistryHive(rootKey), mview);
+      return Microsoft.Win32.RegistryKey.OpenBaseKey(RootKeyToRegistryHive(rootKey), registryView);
     }
 
     private static object GetValue(RootKey rootKey, RegistryKeyView view, string key, string valueName, out RegistryValueKind registryValueKind)

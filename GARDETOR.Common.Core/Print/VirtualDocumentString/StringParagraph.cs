@@ -49,8 +49,8 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 			}
 
 			if (child.HasParagraphs) {
-				foreach (StringParagraph cchild in child.Paragraphs) {
-					this.UpdateChild(child, cchild);
+				foreach (StringParagraph grandchild in child.Paragraphs) {
+					this.UpdateChild(child, grandchild);
 				}
 			}
 		}

@@ -69,11 +69,11 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 
 			if (contentSplitByLine[contentSplitByLine.Length - 1].Equals("")) {
 				//alle bis auf den letzten
-				string[] dummy = new string[contentSplitByLine.Length - 1];
+				string[] linesWithoutLast = new string[contentSplitByLine.Length - 1];
 				for (int i = 0; i < contentSplitByLine.Length - 1; i++) {
-					dummy[i] = contentSplitByLine[i];
+					linesWithoutLast[i] = contentSplitByLine[i];
 				}
-				contentSplitByLine = dummy;
+				contentSplitByLine = linesWithoutLast;
 			}
 
 			foreach (string splitLine in contentSplitByLine) {
@@ -123,8 +123,8 @@ namespace GARDETOR.Common.Core.Print.VirtualDocumentString {
 				throw new Exception("autoHeight ist off und trimHeight ist <= 0, das fuehrt zur loeschung des gesamten contents");
 
 			if (tempLinesList.Count < format.Height) {
-				int dummy = format.Height - tempLinesList.Count;
-				CreateLines(dummy, postfix);
+				int numberOfMissingLines = format.Height - tempLinesList.Count;
+				CreateLines(numberOfMissingLines, postfix);
 			}
 			if (tempLinesList.Count > format.Height) {
 				tempLinesList.RemoveRange(format.Height, tempLinesList.Count - format.Height);
