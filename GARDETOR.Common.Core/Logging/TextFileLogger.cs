@@ -83,7 +83,6 @@ namespace GARDETOR.Common.Core.Logging {
         /// Pending buffered text is written before the stream is closed.
         /// </summary>
         ~TextFileLogger() {
-            if (this._opened) this.Flush();
             this.Dispose();
         }
         
