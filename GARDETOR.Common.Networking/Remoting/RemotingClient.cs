@@ -509,7 +509,7 @@ namespace GARDETOR.Common.Networking.Remoting
                     t.Start(msg);
                     t.Join();
 
-                    if (!object.ReferenceEquals(msg, message))
+                    if (!msg.Equals(message))
                         message.AddResults(msg.Results);
                 }
             }
