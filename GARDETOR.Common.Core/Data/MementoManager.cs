@@ -552,7 +552,7 @@ namespace GARDETOR.Common.Core.Data
             // Add memento properties to memento serialization dictionary for include
             foreach (var item in GetMementoPropertiesToInclude(mementoClass))
             {
-                mementoClass.PropertySerializationDictionary.Add(item.Name, MementoSerializationLevel.Necessary);
+                mementoClass.PropertySerializationDictionary[item.Name] = MementoSerializationLevel.Necessary;
             }
             // Remove memento properties from memento serialization dictionary for exclude
             foreach (var item in GetMementoPropertiesToIgnore(metaType))
@@ -870,7 +870,7 @@ namespace GARDETOR.Common.Core.Data
 
             // Get all protected and public properties from the originator class
             IList<IPropertyInfo> sourcePropertyInfos =
-                Global.Core.Reflection.ReflectionManager.GetProperties(sourceClassType, BindingFlagsGI.NonPublic | BindingFlagsGI.Instance);
+                Global.Core.Reflection.ReflectionManager.GetProperties(sourceClassType, BindingFlagsGI.Public | BindingFlagsGI.NonPublic | BindingFlagsGI.Instance);
             // Get all properties to ignore for the originator class
             IList<IPropertyInfo> propertiesToIgnore = GetMementoPropertiesToIgnore(sourceClassType);
             // Get all protected and public properties from the memento class

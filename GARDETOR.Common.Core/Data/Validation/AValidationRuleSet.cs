@@ -27,6 +27,7 @@ namespace GARDETOR.Common.Core.Data.Validation
         /// <summary>
         /// Gets whether or not to stop on the first invalidity.
         /// </summary>
+        [IncludeInMemento]
         public bool StopOnFirstInvalidity
         {
             get
@@ -38,6 +39,7 @@ namespace GARDETOR.Common.Core.Data.Validation
         /// <summary>
         /// The set of rules to use for validation.
         /// </summary>
+        [IncludeInMemento]
         public IList ValidationRules
         {
             // Each call builds a fresh list copied from the rule sequence, so changing the

@@ -14,6 +14,7 @@ namespace GARDETOR.Common.Core.Data.Validation
         /// <summary>
         /// Gets the maximum number of decimal places allowed.
         /// </summary>
+        [IncludeInMemento]
         public int MaxNumberOfDecimalPlaces { get; }
 
         /// <summary>

@@ -13,11 +13,13 @@ namespace GARDETOR.Common.Core.Data.Validation
         /// <summary>
         /// Gets the exact length used for validation.
         /// </summary>
+        [IncludeInMemento]
         public int ExactLength { get; }
 
         /// <summary>
         /// Gets a flag whether white spaces around the string should be trimmed.
         /// </summary>
+        [IncludeInMemento]
         public bool TrimWhiteSpace { get; }
 
         /// <summary>

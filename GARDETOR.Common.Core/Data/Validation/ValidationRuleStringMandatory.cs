@@ -17,6 +17,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <summary>
 		/// Darf nur aus Leerzeichen bestehen.
 		/// </summary>
+		[IncludeInMemento]
 		public bool TreatWhiteSpaceAsValidCharacters
 		{
 			get;

@@ -17,6 +17,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <summary>
 		/// Maximale Zeichenlänge.
 		/// </summary>
+		[IncludeInMemento]
 		public Int32 MaximumLength
 		{
 			// There is no range check, so a negative limit rejects every non-empty text.
@@ -26,6 +27,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <summary>
 		/// Leerzeichen am Rand vor der Prüfung entfernen.
 		/// </summary>
+		[IncludeInMemento]
 		public Boolean TrimWhiteSpace
 		{
 			get;

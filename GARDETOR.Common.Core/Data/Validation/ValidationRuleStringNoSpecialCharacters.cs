@@ -19,6 +19,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <summary>
 		/// Zeichen die verwendet werden dürfen.
 		/// </summary>
+		[IncludeInMemento]
 		public IList<Char> AllowedChars
 		{
 			// This list is mutable through its interface after construction and is read on every
@@ -29,6 +30,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <summary>
 		/// Leerzeichen sollen als Spezielzeichen interpretiert werden.
 		/// </summary>
+		[IncludeInMemento]
 		public Boolean TreatWhiteSpaceAsSpecialCharacter
 		{
 			get;
@@ -37,6 +39,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <summary>
 		/// Leerzeichen am Anfang und Ende entfernen.
 		/// </summary>
+		[IncludeInMemento]
 		public Boolean TrimWhiteSpace
 		{
 			get;

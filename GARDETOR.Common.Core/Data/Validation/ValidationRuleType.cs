@@ -19,6 +19,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <summary>
 		/// Gibt den verlangten Wertetyp zurück.
 		/// </summary>
+		[IncludeInMemento]
 		public Type ValueType
 		{
 			get;

@@ -19,6 +19,7 @@ namespace GARDETOR.Common.Core.Data.Validation
 		/// <summary>
 		/// Gibt eine Liste mit zulässigen Wertenzurück.
 		/// </summary>
+		[IncludeInMemento]
 		public IList ValidValues
 		{
 			get { return this._validValues; }			
