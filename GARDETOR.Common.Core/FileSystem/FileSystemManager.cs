@@ -327,10 +327,11 @@ namespace GARDETOR.Common.Core.FileSystem
                         containerStream = global::GARDETOR.Global.Core.FileSystem.FileSystemManager.GetTripleDESEncryptStream(resultStream, encryptionKey, encoding);
                         break;
                     case FileAccessGI.ReadWrite:
-                        // The file lock is already taken here, and the file stream is not closed
-                        // before throwing.
+                        // The file stream is closed before throwing, which releases the file lock.
+                        resultStream.Dispose();
                         throw new ArgumentException("Programmatische Unklarheit fileAccess == ReadWrite und Verschlüßelung: Es ist nicht klar ob ein Encrypt oder ein Decrypt Stream gebaut werden soll. Bitte FileAccess eindeutig bestimmen.");
                     default:
+                        resultStream.Dispose();
                         throw new NotImplementedException();
                 }
 
@@ -369,6 +370,7 @@ namespace GARDETOR.Common.Core.FileSystem
                     return Global.Core.Compression.CompressionHelper.GetGZipCompressStream(resultStream);
                 case FileAccessGI.ReadWrite:
                 default:
+                    resultStream.Dispose();
                     throw new NotSupportedException("Für einen compressed Stream muss der FileAccess eindeutig sein, entweder Read oder Write");
             }
         }
@@ -389,6 +391,7 @@ namespace GARDETOR.Common.Core.FileSystem
                     return Global.Core.Compression.CompressionHelper.GetGZipCompressStream(resultStream);
                 case FileAccessGI.ReadWrite:
                 default:
+                    resultStream.Dispose();
                     throw new NotSupportedException("Für einen compressed Stream muss der FileAccess eindeutig sein, entweder Read oder Write");
             }
         }
