@@ -327,9 +327,6 @@ namespace GARDETOR.Common.Database.DotNET {
         public IDataRow CreateRow(IDataRowTemplate template) {
 
             ADataRowDotNET tempRow = this.NewRow() as ADataRowDotNET;
-            // The row is added before its values are filled, so constraints and events fire while
-            // it still holds default values.
-            base.Rows.Add(tempRow);
 
             foreach(IColumnSchema column in this.Columns) {
                 object value = null;
@@ -339,6 +336,10 @@ namespace GARDETOR.Common.Database.DotNET {
                 // The template fills value; a null value is stored as the column's NullValue.
                 tempRow[column.ColumnIdentifier] = value;
             }
+
+            // The row is added once its values are filled, so key constraints check the template
+            // values.
+            base.Rows.Add(tempRow);
 
             return tempRow;
         }
