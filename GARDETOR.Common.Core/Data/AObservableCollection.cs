@@ -200,11 +200,11 @@ namespace GARDETOR.Common.Core.Data {
         removedItems = new List<T>(_internalCollection);
         _internalCollection.Clear();
         if (_bulkModeActive) {
-          // Earlier queued adds and removes are discarded and replaced by every cleared item, so
-          // adds made during bulk mode are reported as removes.
-          _bulkAdded.Clear();
-          _bulkRemoved.Clear();
-          _bulkRemoved.AddRange(removedItems);
+          // Each cleared item is queued as a remove, so earlier removes stay queued and adds made
+          // during bulk mode cancel out.
+          foreach (T item in removedItems) {
+            BulkHandling(ObservableCollectionChangeAction.Remove, item);
+          }
           return;
         }
       }
