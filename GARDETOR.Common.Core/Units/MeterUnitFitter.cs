@@ -23,9 +23,9 @@ namespace GARDETOR.Common.Core.Units
         {
             foreach (ILinearUnit unit in _unitList)
             {
-                // Conversion factors are used as sorted keys, so units iterate in ascending factor
-                // order, and two units with equal factors would throw.
-                _conversionUnitList.Add(unit.ConversionFactor, unit);
+                // Meters per unit are used as sorted keys, so units iterate from the smallest to the
+                // largest, and two units of equal size would throw.
+                _conversionUnitList.Add(unit.MetersPerUnit, unit);
             }
         }
 
@@ -34,8 +34,8 @@ namespace GARDETOR.Common.Core.Units
         /// </summary>
         public void PrefixFitter(ref double value, ref ILinearUnit unit)
         {
-            // The value is first brought to meters through MetersPerUnit, while the division below
-            // uses ConversionFactor. The two must agree for each unit in the list.
+            // The value is first brought to meters through MetersPerUnit, and the division below
+            // brings it to each unit of the list the same way.
             double metersValue = unit.MetersPerUnit * value;
 
             ILinearUnit linearUnit = null;
@@ -45,7 +45,7 @@ namespace GARDETOR.Common.Core.Units
             for (int i = 0; i < _conversionUnitList.Count; i++)
             {
                 linearUnit = tmpList[i];
-                newValue = metersValue / linearUnit.ConversionFactor;
+                newValue = metersValue / linearUnit.MetersPerUnit;
                 // val10 is the number of integer digits, for example 1234.5 gives 4. Values below
                 // 1 give 0 or less, and zero or negative values yield a nonsensical log.
                 int val10 = (int)Math.Log10(newValue) + 1;
@@ -56,7 +56,7 @@ namespace GARDETOR.Common.Core.Units
                     if (i > 0)
                     {
                         linearUnit = tmpList[i - 1];
-                        newValue = metersValue / linearUnit.ConversionFactor;
+                        newValue = metersValue / linearUnit.MetersPerUnit;
                     }
                     break;
                 }
@@ -66,7 +66,7 @@ namespace GARDETOR.Common.Core.Units
                 }
                 // This is the number of decimal digits between adjacent units. The loop stops once
                 // the value has fewer digits than that gap.
-                int diff = (int)Math.Log10(tmpList[i + 1].ConversionFactor / linearUnit.ConversionFactor);
+                int diff = (int)Math.Log10(tmpList[i + 1].MetersPerUnit / linearUnit.MetersPerUnit);
                 if (val10 < diff)
                 {
                     break;
