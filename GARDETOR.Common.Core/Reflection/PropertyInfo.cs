@@ -73,9 +73,9 @@ namespace GARDETOR.Common.Core.Reflection
             if (base.Equals(obj)) { return true; }
             PropertyInfo propertyInfo = (obj as PropertyInfo);
             if (propertyInfo == null) { return false; }
-            // Equality compares the name and declaring module only, so same-named properties of
-            // different types in one module are treated as equal.
-            return Name.Equals(propertyInfo.Name) && _propertyInfo.Module.Equals(propertyInfo._propertyInfo.Module);
+            // Equality compares the name and declaring type, so a property read through a derived
+            // type equals the one of its base.
+            return Name.Equals(propertyInfo.Name) && _propertyInfo.DeclaringType.Equals(propertyInfo._propertyInfo.DeclaringType);
         }
         public override Int32 GetHashCode()
         {
