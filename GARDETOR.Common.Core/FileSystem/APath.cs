@@ -266,18 +266,14 @@ namespace GARDETOR.Common.Core.FileSystem
       {
         this.RawPathIsUnc = true;
         this._uncPath = this.RawPathCorrected;
-        this._uncPathServerName = System.IO.Path.GetPathRoot(this._uncPath);
+        // GetPathRoot returns server and share, e.g. "\\server\share"; its last segment is the
+        // share, the part before it the server, and the rest of the path follows the root.
+        string uncRoot = System.IO.Path.GetPathRoot(this._uncPath);
+        string[] sharePathParts = StringHelper.Split(FileSystemHelper.ReplaceDirectorySeparatorsToDefaultSeparator(uncRoot), FileSystemHelper.DirectorySeparatorDefault, false);
 
-        // The +1 skips the separator after the root GetPathRoot returns; the first remaining
-        // segment is the share.
-        string rawPathUncWithoutServer = this._uncPath.Remove(0, this._uncPathServerName.Length + 1);
-        rawPathUncWithoutServer = FileSystemHelper.ReplaceDirectorySeparatorsToDefaultSeparator(rawPathUncWithoutServer);
-        string[] sharePathParts = StringHelper.Split(rawPathUncWithoutServer, FileSystemHelper.DirectorySeparatorDefault, false);
-
-        this._uncPathShareName = sharePathParts[0];
-        // Throws when nothing follows the share name, because the +1 then runs past the end of the
-        // string.
-        this._uncPathRemaining = rawPathUncWithoutServer.Remove(0, this._uncPathShareName.Length + 1);
+        this._uncPathShareName = sharePathParts[sharePathParts.Length - 1];
+        this._uncPathServerName = uncRoot.Remove(uncRoot.Length - this._uncPathShareName.Length);
+        this._uncPathRemaining = this._uncPath.Remove(0, uncRoot.Length);
       }
       // Every other string could be a local path which can be referenced as an unc path.
       else
@@ -307,13 +303,12 @@ namespace GARDETOR.Common.Core.FileSystem
         this._uncPathRemaining = APath.CorrectPath(unc.RemainingPath);
       }
 
-      // Both indexers throw on an empty string, so this assumes both branches above leave a server
-      // name and a remaining path that are not empty.
+      // The server name is never empty here; the remaining path is empty for a share or drive root.
       if (FileSystemHelper.DirectorySeparatorsList.Contains(this._uncPathServerName[this._uncPathServerName.Length - 1].ToString()))
       {
         this._uncPathServerName = this._uncPathServerName.Remove(this._uncPathServerName.Length - 1, 1);
       }
-      if (FileSystemHelper.DirectorySeparatorsList.Contains(this._uncPathRemaining[0].ToString()))
+      if (this._uncPathRemaining.Length > 0 && FileSystemHelper.DirectorySeparatorsList.Contains(this._uncPathRemaining[0].ToString()))
       {
         this._uncPathRemaining = this._uncPathRemaining.Remove(0, 1);
       }
@@ -989,9 +984,9 @@ namespace GARDETOR.Common.Core.FileSystem
 		}
 		public override int GetHashCode()
 		{
-			// Built from RawPath only, so paths Equals matches through UNC or full-path resolution
-			// can hash differently.
-			return this.RawPath.ToLower().GetHashCode();
+			// Built from the last segment of the corrected path, which paths Equals matches through
+			// UNC or full-path resolution share.
+			return this.RawPathCorrected.Substring(this.RawPathCorrected.LastIndexOfAny(FileSystemHelper.DirectorySeparatorChars) + 1).ToLower().GetHashCode();
 		}
 
 
