@@ -37,16 +37,17 @@ namespace GARDETOR.Common.Core.Security
 
             foreach (IUser u in securityContainer.Users)
             {
-                // The section name is the user name. Each user is written only as name, password
-                // hash and hint.
+                // The section name is the user name. Each user is written as name, password hash,
+                // hint and role.
                 IIniSection userSection = _iniFactory.CreateIniSection(u.Credentials.Name, "");
                 IIniEntry userNameEntry = _iniFactory.CreateIniEntry("credentialsUserName", u.Credentials.Name, "");
                 IIniEntry userPWEntry = _iniFactory.CreateIniEntry("credentialsPasswordHash", u.Credentials.PasswordHash, "");
-                // Roles are not written, so a user's role does not survive a round trip.
                 IIniEntry userPWhintEntry = _iniFactory.CreateIniEntry("credentialsPasswordHint", u.Credentials.PasswordHint, "");
+                IIniEntry userRoleEntry = _iniFactory.CreateIniEntry("credentialsRole", u.Role.ToString(), "");
                 userSection.Add(userNameEntry);
                 userSection.Add(userPWEntry);
                 userSection.Add(userPWhintEntry);
+                userSection.Add(userRoleEntry);
                 iniDocument.IniSections.Add(userSection);
             }
 
@@ -68,13 +69,15 @@ namespace GARDETOR.Common.Core.Security
 
             foreach (IIniSection userSection in iniDocument.IniSections)
             {
-                // A section without these three entries fails here.
+                // A section without these three entries fails here; the role entry may be missing.
                 string userName = userSection["credentialsUserName"].Value;
                 string userPWHash = userSection["credentialsPasswordHash"].Value;
                 string userPWHint = userSection["credentialsPasswordHint"].Value;
                 IUserCredentials userCredentials = GARDETOR.Global.Core.Security.SecurityFactory.CreateUserCredentials(userName, userPWHash, userPWHint);
-                // Each loaded user gets the role of the current OS user, not a stored role.
-                IUser user = GARDETOR.Global.Core.Security.SecurityFactory.CreateUser(userCredentials, GARDETOR.Global.Core.Security.SecurityFactory.CurrentUserOS.Role);
+                // Each loaded user gets its stored role; a section written without one gets the
+                // role of the current OS user.
+                UserRole userRole = userSection.Contains("credentialsRole") ? (UserRole)System.Enum.Parse(typeof(UserRole), userSection["credentialsRole"].Value) : GARDETOR.Global.Core.Security.SecurityFactory.CurrentUserOS.Role;
+                IUser user = GARDETOR.Global.Core.Security.SecurityFactory.CreateUser(userCredentials, userRole);
 
                 result.AddUser(user);
             }
