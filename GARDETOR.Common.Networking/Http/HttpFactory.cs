@@ -121,7 +121,7 @@ namespace GARDETOR.Common.Networking.Http
 
             var headerFields = ParseHeaderFields(streamReader);
 
-            var body = ParseBody(streamReader);
+            var body = ParseBody(streamReader, headerFields);
 
             return CreateRequest(requestMethod, url, urlParameters, version, headerFields, body);
         }
@@ -185,7 +185,7 @@ namespace GARDETOR.Common.Networking.Http
 
             var headerFields = ParseHeaderFields(streamReader);
 
-            var body = ParseBody(streamReader);
+            var body = ParseBody(streamReader, headerFields);
 
             return CreateResponse(statusCode, statusMessage, version, headerFields, body);
         }
@@ -237,11 +237,26 @@ namespace GARDETOR.Common.Networking.Http
             return headerFields;
         }
 
-        private string ParseBody(StreamReader streamReader)
+        /// <summary>
+        /// A body with a Content-Length is read to that length, as the peer may keep the connection
+        /// open for the answer; without one it is read to the end of the stream.
+        /// </summary>
+        private string ParseBody(StreamReader streamReader, IPropertySet headerFields)
         {
             string body = "";
             try
             {
+                if (headerFields != null && headerFields.Contains("Content-Length"))
+                {
+                    int remainingBytes = ParseHelper.Int32Parse(headerFields["Content-Length"].Value as string, _culture);
+                    int current;
+                    while (remainingBytes > 0 && (current = streamReader.Read()) >= 0)
+                    {
+                        body += (char)current;
+                        remainingBytes -= streamReader.CurrentEncoding.GetByteCount(new[] { (char)current });
+                    }
+                    return body;
+                }
                 while (!streamReader.EndOfStream)
                 {
                     var current = streamReader.ReadLine();
