@@ -200,12 +200,16 @@ namespace GARDETOR.Common.Core.TaskManagement
         }
 
         /// <summary>
-        /// Before start, subtracting TimeSpan.MinValue from MaxValue overflows and throws.
+        /// Before start, when there is no execution duration yet, the whole estimate remains.
         /// </summary>
         public TimeSpan EstimatedRemainingExecutionDuration
         {
             get
             {
+                if (this.CurrentExecutionDuration == TimeSpan.MinValue)
+                {
+                    return this.EstimatedExecutionDuration;
+                }
                 return this.EstimatedExecutionDuration - this.CurrentExecutionDuration;
             }
         }
@@ -458,10 +462,12 @@ namespace GARDETOR.Common.Core.TaskManagement
 
             lock (this._estimatedExecutionDurationLock)
             {
-                // Milliseconds per percent times 100 is the total time in milliseconds, but it is
-                // passed as ticks. Example: 2000 ms at 25 % gives 8000 ticks. At 0 % the division
-                // yields infinity and the cast gives an undefined long.
-                this._estimatedExecutionDuration = new TimeSpan(100 * (long)(Math.Ceiling(this.CurrentExecutionDuration.TotalMilliseconds / finishedPercentage)));
+                // Milliseconds per percent times 100 is the total time in milliseconds. Example:
+                // 2000 ms at 25 % gives 8000 ms. At 0 % there is no estimate yet, so it is kept.
+                if (finishedPercentage > 0)
+                {
+                    this._estimatedExecutionDuration = TimeSpan.FromMilliseconds(100 * Math.Ceiling(this.CurrentExecutionDuration.TotalMilliseconds / finishedPercentage));
+                }
             }
 
             this.SetFinishedPercentage(finishedPercentage);
