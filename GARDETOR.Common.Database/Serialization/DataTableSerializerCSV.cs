@@ -115,7 +115,7 @@ namespace GARDETOR.Common.Database.Serialization
                 for (int i = 0; i < metadataColumnIndecies.Count; i++)
                 {
                     var columnIndex = metadataColumnIndecies[i].Item2;
-                    dataRow[columnIndex] = dataRowStrings[i];
+                    dataRow[columnIndex] = dataRowStrings[i].Replace("\"\"", "\"");
                 }
                 // Accepting changes marks each loaded row as unchanged.
                 dataRow.AcceptChanges();
@@ -158,8 +158,7 @@ namespace GARDETOR.Common.Database.Serialization
             {
                 if (dataTable.Columns[i].DataType.Equals(typeof(string)))
                 {
-                    // A delimiter inside the value is not escaped, so such text cannot be read
-                    // back unchanged.
+                    // A delimiter inside the value is written twice, and read back as one.
                     columnDelimiterDictionary.Add(i, this.TextDelimiter.ToString());
                 }
                 else
@@ -200,7 +199,12 @@ namespace GARDETOR.Common.Database.Serialization
                 {
                     text += Separator.ToString();
                 }
-                text += string.Format("{0}{1}{0}", columnDelimiterDictionary[i], TypeConversionHelper.ObjectToString(dataRow[i], CultureInformation));
+                string value = TypeConversionHelper.ObjectToString(dataRow[i], CultureInformation);
+                if (columnDelimiterDictionary[i] != "")
+                {
+                    value = value.Replace(columnDelimiterDictionary[i], columnDelimiterDictionary[i] + columnDelimiterDictionary[i]);
+                }
+                text += string.Format("{0}{1}{0}", columnDelimiterDictionary[i], value);
             }
             return text;
         }
