@@ -27,12 +27,15 @@ namespace GARDETOR.Common.Core.Registry
       {
         return RegistryValueKind.String;
       }
-      if ((type == typeof(Int32)) || (type == typeof(long)) || (type == typeof(bool)))
+      if ((type == typeof(Int32)) || (type == typeof(bool)))
       {
         return RegistryValueKind.DWord;
       }
+      if (type == typeof(long))
+      {
+        return RegistryValueKind.QWord;
+      }
 
-      // long and bool are mapped to DWord as well, so values above 32 bits do not fit this kind.
       throw new NotSupportedException("Der angegebene Type wird nicht unterstüzt");
     }
 
