@@ -30,7 +30,7 @@ namespace GARDETOR.Common.GIS.Media
         /// <summary>
         /// Color used for the polygon.
         /// </summary>
-        IColor Polygon { get; }
+        IColor Polygon { get; set; }
 
         /// <summary>
         /// Color used for the outline of the polygon.
