@@ -49,9 +49,11 @@ namespace GARDETOR.Common.Core.Data
 			throw new System.NotSupportedException();
 		}
 
+		/// <summary>
+		/// A snapshot holds nothing to release.
+		/// </summary>
 		public void Dispose()
 		{
-			throw new System.NotSupportedException();
 		}
 
 		/// <summary>
