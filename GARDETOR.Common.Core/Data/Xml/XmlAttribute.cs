@@ -53,8 +53,8 @@ namespace GARDETOR.Common.Core.Data.Xml
             this._xAttribute = xAttribute;
             this._xmlNamespace = xmlNamespace;
 
-            // Subscribes to a static event that holds this instance, so it stays referenced for as
-            // long as the subscription lasts.
+            // The static event keeps its handlers through weak references, so the subscription
+            // does not keep this instance alive.
             Global.Core.Security.SecurityAccessManagerClassMember.AccessChanged += new SecurityAccessManagerClassMemberAccessChanged(SecurityAccessManagerClassMember_AccessChanged);
         }
 
