@@ -72,6 +72,19 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void BulkModeReportsAnEarlierRemoveAfterAClear()
+        {
+            var list = new GARDETOR.Common.Core.Data.ObservableList<string> { "a", "b" };
+            var removed = new System.Collections.Generic.List<object>();
+            list.Changed += e => removed.AddRange(e.OldItems.Cast<object>());
+            list.BulkModeStart();
+            list.Remove("a");
+            list.Clear();
+            list.BulkModeStop();
+            Assert.Equal(new object[] { "a", "b" }, removed);
+        }
+
+        [Fact]
         public void ValidationRuleReportsItsMessage()
         {
             var rule = new GARDETOR.Common.Core.Data.Validation.ValidationRuleStringMaxLength(3, false);
@@ -126,6 +139,26 @@ namespace GARDETOR.Tests
             new GARDETOR.Common.Core.Units.MeterUnitFitter().PrefixFitter(ref value, ref unit);
             Assert.Equal("Meter", unit.Name);
             Assert.Equal(100, value, 9);
+
+            value = 5000;
+            new GARDETOR.Common.Core.Units.MeterUnitFitter().PrefixFitter(ref value, ref unit);
+            Assert.Equal(GARDETOR.Common.Core.Resources.Texts.GI_Common_Units_KilometerName, unit.Name);
+            Assert.Equal(5, value, 9);
+        }
+
+        [Fact]
+        public void RuleMementoKeepsItsMaximum()
+        {
+            var memento = new GARDETOR.Common.Core.Data.Validation.ValidationRuleNumericMaxNumberOfDecimalPlaces(1).CreateMemento(null);
+            Assert.Equal(1, memento.GetType().GetProperty("MaxNumberOfDecimalPlaces").GetValue(memento));
+        }
+
+        [Fact]
+        public void PropertyWrappersOfTwoClassesDiffer()
+        {
+            var maxLength = GlobalCore.Reflection.ReflectionManager.GetProperties(typeof(GARDETOR.Common.Core.Data.Validation.ValidationRuleStringMaxLength)).Single(p => p.Name == "TrimWhiteSpace");
+            var exactLength = GlobalCore.Reflection.ReflectionManager.GetProperties(typeof(GARDETOR.Common.Core.Data.Validation.ValidationRuleStringExactLength)).Single(p => p.Name == "TrimWhiteSpace");
+            Assert.NotEqual(maxLength, exactLength);
         }
 
         [Fact]
@@ -138,6 +171,20 @@ namespace GARDETOR.Tests
             Assert.True(directoryPath.IsExisting);
             var files = GlobalCore.FileSystem.FileSystemManager.GetFiles(directoryPath, "*.txt", false);
             Assert.Equal(new[] { "a.txt" }, files.Select(f => Path.GetFileName(f.ToString())).ToArray());
+        }
+
+        [Fact]
+        public void RefusedEncryptedOpenReleasesTheFile()
+        {
+            string file = Path.Combine(TestSupport.NewTempDirectory(), "x.bin");
+            File.WriteAllText(file, "abc");
+            var filePath = GlobalCore.FileSystem.PathFactory.CreateFilePath(file);
+            var manager = GlobalCore.FileSystem.FileSystemManager;
+            Assert.Throws<ArgumentException>(() => manager.OpenFile(filePath, GARDETOR.Common.Core.FileSystem.FileModeGI.Open, GARDETOR.Common.Core.FileSystem.FileAccessGI.ReadWrite, GARDETOR.Common.Core.FileSystem.FileShareGI.None, GARDETOR.Common.Core.Cryptography.CryptographyAlgorithm.TripleDES, "key", System.Text.Encoding.UTF8));
+
+            var open = System.Threading.Tasks.Task.Run(() => manager.OpenFile(filePath, GARDETOR.Common.Core.FileSystem.FileModeGI.Open, GARDETOR.Common.Core.FileSystem.FileAccessGI.Read, GARDETOR.Common.Core.FileSystem.FileShareGI.Read));
+            Assert.True(open.Wait(5000));
+            open.Result.Dispose();
         }
 
         [Fact]

@@ -77,6 +77,20 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void RowFromATemplateTakesItsKey()
+        {
+            DatabaseEnvironment.Ensure();
+            IDataTable table = GARDETOR.Global.Database.DataTableFactory.CreateMicrosoftCompatibleDataTable(CreatePersonTable(), GARDETOR.Global.Core.BasicFrameDefault);
+            var values = table.Columns.Cast<GARDETOR.Common.Database.Schema.IColumnSchema>().ToDictionary(c => c.ColumnIdentifier, c => Tuple.Create<object, GARDETOR.Common.Database.Data.Domain.IColumnDomain>(c.ColumnIdentifier.ColumnName == "Id" ? (object)3 : "Cleo", null));
+            var template = new GARDETOR.Common.Database.DataRowTemplate("default", "", table, values);
+
+            IDataRow row = table.CreateRow(template);
+
+            Assert.Equal(3, table.Rows.Count);
+            Assert.Equal("Cleo", row[table.Columns[1].ColumnIdentifier]);
+        }
+
+        [Fact]
         public void InMemoryDatabaseTablesStopAtTheGate()
         {
             DatabaseEnvironment.Ensure();
