@@ -206,11 +206,12 @@ namespace GARDETOR.Common.Core.TaskManagement
         {
             get
             {
-                if (this.CurrentExecutionDuration == TimeSpan.MinValue)
+                TimeSpan currentExecutionDuration = this.CurrentExecutionDuration;
+                if (currentExecutionDuration == TimeSpan.MinValue)
                 {
                     return this.EstimatedExecutionDuration;
                 }
-                return this.EstimatedExecutionDuration - this.CurrentExecutionDuration;
+                return this.EstimatedExecutionDuration - currentExecutionDuration;
             }
         }
 
