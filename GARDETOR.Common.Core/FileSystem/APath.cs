@@ -460,10 +460,10 @@ namespace GARDETOR.Common.Core.FileSystem
     /// <returns>file or directory path</returns>
 		public IPath Prepend(IDirectoryPath toPrepend)
 		{
-			// The raw path, not the corrected one, is appended, so any parameter text stays in the
-			// new path, which is then taken as already corrected.
+			// The raw path keeps any parameter text; the corrected path is built from the corrected
+			// one, as the new path is taken as already corrected.
 			string newPath = Path.Combine(toPrepend.RawPathCorrected, this.RawPath);
-			return this.CreateNewPath(newPath, newPath, this.ParameterSeparators, _parametersDictionary);
+			return this.CreateNewPath(newPath, Path.Combine(toPrepend.RawPathCorrected, this.RawPathCorrected), this.ParameterSeparators, _parametersDictionary);
 		}
     /// <summary>
     /// Prepends a String to the current file or directory path and 
@@ -475,7 +475,7 @@ namespace GARDETOR.Common.Core.FileSystem
 		public IPath Prepend(string toPrepend)
 		{
 			string newPath = Path.Combine(toPrepend, this.RawPath);
-			return this.CreateNewPath(newPath, newPath, this.ParameterSeparators, _parametersDictionary);
+			return this.CreateNewPath(newPath, Path.Combine(toPrepend, this.RawPathCorrected), this.ParameterSeparators, _parametersDictionary);
 		}
 
 		#region U R I - V E R W A L T U N G
@@ -880,8 +880,17 @@ namespace GARDETOR.Common.Core.FileSystem
 			if (this._parametersDictionary.ContainsKey(parameterSeparator))
 				return this._parametersDictionary[parameterSeparator];
 			
-			// An unknown separator is added to this path for good and the path reprocessed, so the
-			// call changes later state and always finds the key.
+			// A path holds one separator, as ExtractParameter supports no more: another one is read
+			// from the raw path without changing this path.
+			if ((this._parameterSeparators.Count > 0) && !this._parameterSeparators.Contains(parameterSeparator))
+			{
+				Dictionary<string, List<string>> parametersDictionary;
+				ExtractParameter(this.RawPath, new List<string> { parameterSeparator }, out parametersDictionary);
+				return parametersDictionary[parameterSeparator];
+			}
+
+			// The first unknown separator is added to this path for good and the path reprocessed, so
+			// the call changes later state and always finds the key.
 			this.AddParameterSeparator(parameterSeparator);
 			this.ProcessPath();
 			return this._parametersDictionary[parameterSeparator];
@@ -958,7 +967,8 @@ namespace GARDETOR.Common.Core.FileSystem
 
 				foreach (string parameterSeparator in this._parametersDictionary.Keys)
 				{
-					// GetParameters may add the separator to the other path and reprocess it.
+					// GetParameters adds the separator to the other path and reprocesses it when that path has
+					// none yet; else it reads the raw path without changing it.
 					List<string> parameterThis = this.GetParameters(parameterSeparator);
 					List<string> parameterOther = other.GetParameters(parameterSeparator);
 

@@ -174,6 +174,22 @@ namespace GARDETOR.Tests
         }
 
         [Fact]
+        public void PathParametersStayOutOfThePathAndOfASecondSeparator()
+        {
+            string directory = TestSupport.NewTempDirectory();
+            File.WriteAllText(Path.Combine(directory, "a.txt"), "a");
+            var paths = GlobalCore.FileSystem.PathFactory;
+            var file = paths.CreateFilePath("a.txt|x");
+            file.AddParameterSeparator("|");
+            var prepended = file.Prepend(paths.CreateDirectoryPath(directory));
+            Assert.Equal("a.txt", prepended.Name);
+            Assert.True(prepended.IsExisting);
+
+            Assert.Empty(prepended.GetParameters(";"));
+            Assert.Equal(new[] { "x" }, prepended.GetParameters("|"));
+        }
+
+        [Fact]
         public void RefusedEncryptedOpenReleasesTheFile()
         {
             string file = Path.Combine(TestSupport.NewTempDirectory(), "x.bin");
